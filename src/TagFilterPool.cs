@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members, so it only serves as a marker component.
+/// </summary>
+public class TagFilterPool : MonoBehaviour
+{
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using com.priravo.net;
+using com.priravo;
+/// <summary>
+/// Sends message 4100 carrying the bet amount and this component's dao index.
+/// </summary>
+public class UIDaoBet : MonoBehaviour {
+
+    [SerializeField]
+    private int daoIndex;
+
+    public void addBet(int bet) {
+       GameSocket.instance.send(new MsgTwoInt(4100,bet,daoIndex));
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using com.priravo.net;
+
+/// <summary>
+/// Sends a dealer bid of the given rate to the server under message code 1080.
+/// </summary>
+public class UIQiangZhuang : MonoBehaviour
+{
+	public void qiangZhuang(int rate)
+	{
+		GameSocket.instance.send(new MsgOneInt(1080, rate));
+	}
+}

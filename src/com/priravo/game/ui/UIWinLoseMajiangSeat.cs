@@ -1,0 +1,48 @@
+using System;
+using com.priravo.game.poker.message;
+using com.priravo.game.poker.ui;
+using UnityEngine;
+
+namespace com.priravo.game.ui
+{
+	public class UIWinLoseMajiangSeat: UIWinLoseSeat
+	{
+	    [SerializeField]
+	    PokerCombinationShow pokerList;//玩家最终牌列表显示控件
+
+        [SerializeField]
+        UIBaseSeat[] uiSeats;
+		
+	    public override void setGameResult (MsgGameAccountMul accountMsg)
+	    {
+            try
+            {            
+	            base.setGameResult(accountMsg);
+	
+	            if (pokerList != null)
+	            {
+	                if (accountMsg != null) 
+	                {
+	                    pokerList.setSeatIndex(seatIndex);
+	                }
+	                else 
+	                {
+	                    pokerList.setSeatIndex(-1);
+	                }
+	            }
+	
+				if (uiSeats != null) {
+					for (int i=0, imax=uiSeats.Length; i<imax; i++) {
+						if (accountMsg != null) {
+							uiSeats [i].setSeatIndex (seatIndex);
+						}
+					}
+				}
+            }
+            catch (System.Exception e)
+            {
+                GLog.error(e.ToString());
+            }
+	    }
+	}
+}
