@@ -7,3 +7,50 @@ public delegate void AlertCallBack( int ynCode  );
 /// Like AlertCallBack, but also passes the entered text.
 /// </summary>
 public delegate void AlertInputCallBack( int ynCode, string input );
+
+/// <summary>
+/// A message box with yes and no. Each alert is its own object and stays across scene loads
+/// until it is answered.
+/// </summary>
+public class Alert : UnityEngine.MonoBehaviour
+{
+	public const int YES = 1;
+	public const int NO = 0;
+
+	private UnityEngine.UI.Text infoText;
+	private AlertCallBack callBack;
+
+	public static void alert (string info)
+	{
+		alert (info, null);
+	}
+
+	public static void alert (string info, AlertCallBack callBack)
+	{
+		GLog.log ("Alert: " + info);
+		UnityEngine.GameObject go = new UnityEngine.GameObject ("Alert");
+		DontDestroyOnLoad (go);
+		Alert a = go.AddComponent<Alert> ();
+		a.infoText = AlertInput.addChild<UnityEngine.UI.Text> (go, "Info");
+		a.infoText.text = info;
+		a.callBack = callBack;
+	}
+
+	public void yes ()
+	{
+		close (YES);
+	}
+
+	public void no ()
+	{
+		close (NO);
+	}
+
+	private void close (int ynCode)
+	{
+		Destroy (gameObject);
+		if (callBack != null) {
+			callBack (ynCode);
+		}
+	}
+}

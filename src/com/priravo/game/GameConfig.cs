@@ -17,7 +17,7 @@ namespace com.priravo.game {
 		public static int VERSION=448;//当前客户端版本
 
 
-		public static MajiangGameSwitchURL gameUrl = new MajiangGameSwitchURL();
+		public static IGameURL gameUrl = new MajiangGameSwitchURL();
 
 		public static int NEW_VERSION = 0;//0 不显示升级窗口 1 下次登录显示升级窗口 2 不升级，不显示升级窗口
 

@@ -16,7 +16,7 @@ namespace com.priravo.game {
 	/// <summary>
 	/// No access modifier, so it is internal to the assembly.
 	/// </summary>
-	interface IGameURL {
+	public interface IGameURL {
 		string WEB_ROOT { get; }
 		string WEB_TJ { get; }
 		string APP_PAGE { get; }
