@@ -7,11 +7,9 @@ using UnityEngine.SceneManagement;
 
 using com.priravo.game;
 using com.priravo.game.mall;
-using com.priravo.game.p3;
 using com.priravo.top.ui;
 using com.priravo.net;
 using com.priravo.top;
-using com.priravo.gate.net;
 using com.priravo.gate.message;
 using com.priravo.gate.room.ui;
 using com.priravo.room.message;

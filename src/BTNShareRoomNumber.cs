@@ -1,9 +1,7 @@
 using System;
-using Assets.Scripts.PacketSend;
 using cn.sharesdk.unity3d;
 using com.priravo.game;
 using com.priravo.room.message;
-using cs.role.client;
 using UnityEngine;
 
 public class BTNShareRoomNumber:MonoBehaviour

@@ -3,7 +3,6 @@ using System.Collections;
 using com.priravo.gps;
 using com.priravo.net;
 using com.priravo.net.message;
-using com.priravo.phone.location;
 using com.priravo.room.message;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using com.priravo.net;
 using com.priravo.net.message;
-using com.priravo.phone.location;
 using com.priravo.gps;
 using com.priravo.gate.message;
 

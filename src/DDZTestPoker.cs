@@ -1,17 +1,11 @@
 using System;
 
-using priravo.resource;
-using priravo.language;
-using common.priravo.poker.view;
-using common.priravo.poker.global;
 
-using com.priravo.module;
 using com.priravo.game.poker;
 using com.priravo.game.poker.core;
 using com.priravo.game.poker.ddz.core;
 using com.priravo.game.poker.thirtween.core;
 using com.priravo.game.poker.thirtween.core.services;
-using priravo.ui;
 
 using UnityEngine;
 using UnityEngine.UI;

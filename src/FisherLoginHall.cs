@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using com.priravo.tools;
 using DG.Tweening;
 using com.priravo.game.fisher.message;
 using com.priravo.gate.message;

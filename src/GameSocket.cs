@@ -14,7 +14,6 @@ using com.priravo.game.reward;
 using com.priravo.game.roulette.hanlder;
 using com.priravo.game.stat;
 using com.priravo.room.message;
-using com.priravo.antirecord;
 using com.priravo.top;
 using com.priravo.admin.handler;
 using com.priravo.vote;

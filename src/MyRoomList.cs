@@ -1,6 +1,5 @@
 using com.priravo.gate.message;
 using com.priravo.net;
-using com.priravo.util;
 using com.priravo.uicomp;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using com.priravo.gate.message;
-using com.priravo.game.ui.nature;
 using UnityEngine;
 using com.priravo.room.message;
 using MoPhoGames.USpeak.Interface;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using com.priravo.game;
 using com.priravo.game.user;
-using com.priravo.study.thirtween.web;
 using UnityEngine.UI;
 
 public class testChat : MonoBehaviour {

@@ -1,5 +1,4 @@
 	using UnityEngine;
-	using com.priravo.game.room;
 	using com.priravo.net;
 	using com.priravo.game.poker.ddz;
 	using com.priravo.game.poker;

@@ -1,4 +1,3 @@
-using com.priravo.tcd;
 
 namespace com.priravo.pdp
 {

@@ -2,8 +2,6 @@ using UnityEngine;
 using com.priravo.gate;
 using com.priravo.gate.hanlder;
 using com.priravo.game.poker;
-using com.priravo.game.command;
-using com.priravo.tcd;
 using com.priravo.net;
 using com.priravo.game.message;
 

@@ -10,11 +10,9 @@ using UnityEngine.SceneManagement;
 
 using com.priravo.game;
 using com.priravo.game.mall;
-using com.priravo.game.p3;
 using com.priravo.top.ui;
 using com.priravo.net;
 using com.priravo.top;
-using com.priravo.gate.net;
 using com.priravo.gate.message;
 using com.priravo.gate.room.ui;
 using com.priravo.room.message;
@@ -23,7 +21,6 @@ using com.priravo.admin.ui;
 using com.priravo.admin.message;
 using com.priravo.utils;
 using com.priravo.game.ddz.ui;
-using com.priravo.room.net;
 
 namespace com.priravo.admin.ui
 {

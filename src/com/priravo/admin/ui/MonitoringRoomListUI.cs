@@ -9,7 +9,6 @@ using com.priravo.game.mall;
 using com.priravo.top.ui;
 using com.priravo.net;
 using com.priravo.top;
-using com.priravo.gate.net;
 using com.priravo.gate.message;
 using com.priravo.gate.room.ui;
 using com.priravo.room.message;
@@ -18,7 +17,6 @@ using com.priravo.admin.ui;
 using com.priravo.admin.message;
 using com.priravo.utils;
 
-using com.priravo.game.p3.ui;
 
 namespace com.priravo.admin.ui
 {

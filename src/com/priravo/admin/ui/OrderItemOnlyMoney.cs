@@ -7,26 +7,14 @@ using UnityEngine.Events;
 using com.priravo.utils;
 using com.priravo.game;
 using com.priravo.game.mall;
-using com.priravo.game.p3;
 using com.priravo.top.ui;
 using com.priravo.net;
 using com.priravo.top;
-using com.priravo.gate.net;
 using com.priravo.gate.message;
 using com.priravo.gate.room.ui;
-using com.priravo.gate.net.msgHandler;
-using com.priravo.game.utils;
 using com.priravo.uicomp;
-using com.priravo.data;
-using com.priravo.game.time;
 using com.priravo.room.message;
-using com.priravo.game.loader;
-using com.priravo.game.util;
-using com.priravo.pay;
-using com.priravo.pay.ui;
-using com.priravo.pay.msg;
 using com.priravo.admin.message;
-using com.priravo.game.microPhone.message;
 
 namespace com.priravo.admin.ui
 {

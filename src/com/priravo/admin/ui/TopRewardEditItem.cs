@@ -7,18 +7,12 @@ using UnityEngine.UI;
 using com.priravo.utils;
 using com.priravo.game;
 using com.priravo.game.mall;
-using com.priravo.game.p3;
 using com.priravo.top.ui;
 using com.priravo.net;
-using com.priravo.gate.net;
 using com.priravo.gate.message;
 using com.priravo.gate.room.ui;
-using com.priravo.gate.net.msgHandler;
-using com.priravo.game.utils;
 using com.priravo.uicomp;
-using com.priravo.data;
 using com.priravo.top;
-using com.priravo.common.constants;
 
 namespace com.priravo.admin.ui
 {

@@ -2,8 +2,6 @@ using UnityEngine;
 using com.priravo.net;
 using com.priravo.net.message;
 using com.priravo.admin.message;
-using com.priravo.admin.message.max;
-using com.priravo.net.rsa;
 using com.priravo.gate;
 using com.priravo.gate.room;
 using com.priravo.room.message;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using com.priravo.admin.message.max;
-using com.priravo.profile;
 using com.priravo.net;
 using com.priravo.uicomp;
 using UnityEngine.Events;

@@ -1,5 +1,4 @@
 using com.priravo.gate.message;
-using com.priravo.link.message;
 using com.priravo.utils;
 
 namespace com.priravo.game.mall

@@ -1,8 +1,6 @@
 using UnityEngine;
 using com.priravo.game.poker.message;
 using com.priravo.game.message;
-using com.priravo.game.msg;
-using com.priravo.game.main;
 using com.priravo.utils;
 using com.priravo.game.poker;
 using com.priravo.game.poker.core;

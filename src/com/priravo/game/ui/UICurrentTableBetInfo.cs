@@ -2,7 +2,6 @@ using UnityEngine;
 using com.priravo.game.poker.message;
 using com.priravo.utils;
 using com.priravo.game.poker;
-using com.priravo.game.poker.dataType;
 
 namespace com.priravo.game.ui
 {

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using com.priravo.utils;
-using com.priravo.util;
-using com.priravo.convert;
 using com.priravo.game.message;
 using com.priravo.game;
 

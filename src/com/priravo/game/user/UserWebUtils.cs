@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Assets.scripts;
-using Assets.scripts.utils;
 using com.priravo.utils;
 using System.Collections.Generic;
 using System;

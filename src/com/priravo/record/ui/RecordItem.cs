@@ -2,11 +2,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using com.priravo.uicomp;
 using com.priravo.game;
-using com.priravo.game.player;
 using com.priravo.net;
 using com.priravo.playback;
 using com.priravo.utils;
-using com.priravo.utils.res;
 
 namespace com.priravo.record.ui {
 	/// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using com.priravo.uicomp;
-using com.priravo.game.player;
 using UnityEngine.UI;
 using com.priravo.utils;
 

@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using com.priravo.parser;
 using com.priravo.net;
 using com.priravo.uicomp;
-using com.priravo.gate.net;
 using com.priravo.gate.message;
 using com.priravo.game;
 using com.priravo.admin.ui;

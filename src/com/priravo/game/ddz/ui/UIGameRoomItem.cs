@@ -2,7 +2,6 @@ using UnityEngine;
 using com.priravo.pdp;
 using UnityEngine.UI;
 using com.priravo.room.message;
-using com.priravo.utils.res;
 using com.priravo.uicomp;
 
 namespace com.priravo.game.ddz.ui {

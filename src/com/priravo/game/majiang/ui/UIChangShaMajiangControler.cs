@@ -1,5 +1,4 @@
 using com.priravo.game.poker;
-using com.priravo.quick.framework;
 using com.priravo.game.poker.message;
 using com.priravo.game.poker.core;
 using com.priravo.game;

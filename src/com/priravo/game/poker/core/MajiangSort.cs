@@ -40,7 +40,7 @@ namespace com.priravo.game.poker.core
         }
 		
 		/// <summary>
-		/// Wild cards rank at 16000, above every normal tile. Others rank style*100 + rotated
+		/// Wild cards rank at 4000, above every normal tile. Others rank style*100 + rotated
 		/// value*10, e.g. minPoker 1: 5 of style 2 gives 200+40 = 240. Code 0 gives -1.
 		/// </summary>
 		public override int getPokerPower(short poker){
@@ -52,7 +52,7 @@ namespace com.priravo.game.poker.core
 			short style = Poker.getPokerStyle (poker);
 			
 			if(isXpoker(poker)){
-				return getPokerValue(POKE_X)*1000;
+				return Poker.getPokerValue(Poker.POKE_X)*1000;
 			}
 			
 			if (pokerVal >= minPoker) {
@@ -66,10 +66,10 @@ namespace com.priravo.game.poker.core
 		
 		//风牌特殊处理
 		public override int getPokerIndex(short poker){
-			short pokerVal = getPokerValue (poker);
+			short pokerVal = Poker.getPokerValue (poker);
 			// Wind tiles use value*10 as index, so any two of them differ by at least 10 and never
 			// count as adjacent in isNext.
-			if (getPokerStyle (poker) == FENG_INDEX) {
+			if (Poker.getPokerStyle (poker) == Majiang.FENG_INDEX) {
 				return pokerVal*10;
 			}
 			if (pokerVal >= minPoker) {

@@ -1,13 +1,7 @@
 using System;
 
-using priravo.resource;
-using priravo.language;
-using common.priravo.poker.view;
-using common.priravo.poker.global;
 
 using com.priravo.net;
-using com.priravo.module;
-using com.priravo.game.table;
 using com.priravo.game.poker;
 using com.priravo.game.poker.core;
 using com.priravo.game;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using com.priravo.game.conf;
-using com.priravo.game.utils;
 using UnityEngine.UI;
 using com.priravo.utils;
 

@@ -4,9 +4,7 @@ using com.priravo.net;
 using com.priravo.game.ui;
 using com.priravo.game.poker.zipai;
 using com.priravo.game.poker.core;
-using com.priravo.app;
 using com.priravo.game.majiang.ui;
-using com.priravo.game.poker.test;
 
 namespace com.priravo.game.poker.ui
 {

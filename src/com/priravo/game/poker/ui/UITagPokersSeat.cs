@@ -1,7 +1,6 @@
 using UnityEngine;
 using com.priravo.game.poker.core;
 using com.priravo.game.poker;
-using com.priravo.game.player;
 
 namespace com.priravo.game.poker.ui{
 	/// <summary>

@@ -1,7 +1,6 @@
 using UnityEngine;
 using com.priravo.utils.ui;
 using com.priravo.game.ui.sound;
-using com.priravo.game.player;
 using com.priravo.game.ui;
 
 namespace com.priravo.game.poker.ui{

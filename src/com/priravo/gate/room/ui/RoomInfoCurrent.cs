@@ -1,7 +1,6 @@
 using UnityEngine;
 using com.priravo.room.message;
 using com.priravo.game;
-using com.priravo.lib;
 using com.priravo.utils;
 
 namespace com.priravo.gate.room.ui

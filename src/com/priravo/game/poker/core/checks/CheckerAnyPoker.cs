@@ -1,6 +1,5 @@
 using System;
 using com.priravo.game.poker.core;
-using com.priravo.mj.core;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using com.priravo.game.poker.core;
-using com.priravo.mj.core;
 using UnityEngine;
 using UnityEngine.UI;
 

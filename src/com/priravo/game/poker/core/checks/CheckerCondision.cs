@@ -1,4 +1,3 @@
-using com.priravo.mj.core;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using com.priravo.game.poker.core;
 using com.priravo.room.message;
 using com.priravo.game.poker.message;
-using com.priravo.msg;
 using com.priravo.utils;
 using UnityEngine.UI;
 

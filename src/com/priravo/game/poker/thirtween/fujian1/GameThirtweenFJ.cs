@@ -5,8 +5,6 @@ using com.priravo.game.poker.core.checks;
 using com.priravo.game.poker.thirtween.core;
 using com.priravo.game.poker.thirtween.fujian1.core;
 using com.priravo.game.poker.message;
-using com.priravo.game.poker.message.types;
-using com.priravo.game.poker.message.validtypes;
 
 namespace com.priravo.game.poker.thirtween.fujian1
 {

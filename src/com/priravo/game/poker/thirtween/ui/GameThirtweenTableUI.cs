@@ -7,16 +7,12 @@ using DG.Tweening.Plugins.Options;
 
 using com.priravo.utils;
 using com.priravo.game.ui;
-using com.priravo.game.ui.common;
 using com.priravo.game.ui.sound;
 
 using com.priravo.game.poker;
 using com.priravo.game.poker.core;
-using com.priravo.game.poker.iteminoutuseroptimize;
 using com.priravo.game.poker.message;
-using com.priravo.game.poker.v5;
 using com.priravo.game.poker.ui;
-using com.priravo.game.poker.dialog;
 using com.priravo.game.poker.thirtween;
 using com.priravo.game.poker.thirtween.core;
 using UnityEngine.UI;

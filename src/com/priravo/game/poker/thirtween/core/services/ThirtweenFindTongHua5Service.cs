@@ -3,8 +3,6 @@ using com.priravo.game.poker.core;
 using com.priravo.game.poker.core.checks;
 using com.priravo.game.poker.thirtween.core;
 using com.priravo.game.poker.message;
-using com.priravo.game.poker.message.types;
-using com.priravo.game.poker.message.validtypes;
 using com.priravo.game.poker.thirtween.fujian1.core;
 
 namespace com.priravo.game.poker.thirtween.core.services{

@@ -1,4 +1,3 @@
-using com.priravo.game.poker.fujian1.ui;
 using UnityEngine;
 
 namespace com.priravo.game.poker.thirtween.fujian1.ui

@@ -1,4 +1,3 @@
-using com.priravo.game.poker.fujian1.core;
 using com.priravo.game.poker.thirtween.core;
 using com.priravo.game.poker.thirtween.ui;
 using com.priravo.utils;
