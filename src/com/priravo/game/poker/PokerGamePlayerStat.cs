@@ -23,6 +23,16 @@ namespace com.priravo.game.poker
 		
 		public const int DA = 0x200;
 
+		public const int PENG = 0x800;
+
+		public const int MO_GANG = 0x1000;
+
+		public const int HU = 0x4000;
+
+		public const int MO_PAI = 0x100000;
+
+		public const int STAT_TING = 0x2000000;
+
 		public const int ZHUANG = 0x40000000;
 		
 		public const int UI_ABLE = 0x20000000;

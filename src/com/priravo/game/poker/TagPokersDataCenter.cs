@@ -19,6 +19,9 @@ namespace com.priravo.game.poker
 		public const int	TAG_LIANGPAI_POKERS = 7;	//亮牌
 		public const int	TAG_BIPAI_POKERS = 8;		//比牌
 		public const int	TAG_HU_PAI = 9;				//胡牌
+		public const int	TAG_MO_PAI = TAG_MOPAI_POKERS;	//摸牌
+		public const int	TAG_HAND_PACKS = TAG_LIANGPAI_POKERS;	//手上亮出的牌组
+		public const int	TAG_CAN_PLAY_PACKS = TAG_CAN_HU_PAI;	//本地算出的可胡牌
 		public const int	TAG_SURPLUS = 10;				//剩余牌
 		
 		public const int TAG_CURRENT_CHECK_DO = 11;	//当前操作角色

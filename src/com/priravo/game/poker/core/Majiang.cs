@@ -11,6 +11,23 @@ namespace com.priravo.game.poker.core
 		public const int TIAO = 2;
 		public const int BIN = 4;
 		public const int FENG = 8;
+
+		/// <summary>One copy of each tile, as makeMajiangGroup counts.</summary>
+		public const int MAJIANG_WAN = 1;
+		/// <summary>The honour tiles' style bit, FENG.</summary>
+		public const int MAJIANG_DONG = FENG;
+
+		// Set types of the chi, peng and gang actions.
+		public const int ACTION_PENG = 32;
+		public const int ACTION_CHI = 64;
+		public const int ACTION_GANG = 128;
+		// Options the server pushes after a chi.
+		public const int CCG_MICRO_ACTION_CHI = 0x10000;
+		public const int CCG_MICRO_ACTION_PENG_AFTER_CHI = 0x20000;
+		public const int CCG_MICRO_ACTION_GANG_AFTER_CHI = 0x40000;
+
+		/// <summary>How many tiles are switched (换三张).</summary>
+		public const int SWITCH_NUM = 3;
 		
 		public const short FENG_DONG = 1;
 		public const short FENG_NAN = 2;

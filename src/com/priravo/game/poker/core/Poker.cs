@@ -19,6 +19,12 @@ namespace com.priravo.game.poker.core
         public const short STYLE_HONGXIN = 1;
         public const short STYLE_MEIHUA = 2;
         public const short STYLE_FANGKUAI = 3;
+
+        // Majiang suit filters, one bit a suit as Majiang.WANG, TIAO, BIN and FENG.
+        public const int FILTER_STYLE_WAN = 1;
+        public const int FILTER_STYLE_TIAO = 2;
+        public const int FILTER_STYLE_TONG = 4;
+        public const int FILTER_STYLE_ZI = 8;
         
 		public static short POKER_X_CODE = getPokerCode(POKE_X, 0);
         /// <summary>

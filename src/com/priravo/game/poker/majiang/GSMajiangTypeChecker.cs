@@ -110,11 +110,11 @@ namespace com.priravo.game.poker.majiang {
 			regChecker(new CheckerPokerSameNumSameStyle(128, 4, false, true));
 
 			//东南西北
-			CheckerCombinationRang rangScorer1 = new CheckerCombinationRang(1028, 3, new CheckerTypesAdd(0, new CheckerPokerCombinationSpec(0, Majiang.CODE_FENG_DONG, Majiang.CODE_FENG_NAN, Majiang.CODE_FENG_XI, Majiang.CODE_FENG_BEI), new CheckerPokerSpecified(0, 1, 14, Poker.getPokerCode(Majiang.MAJIANG_WAN, 0), Poker.getPokerCode(Majiang.MAJIANG_WAN, 1), Poker.getPokerCode(Majiang.MAJIANG_WAN, 2))));
+			CheckerCombinationRang rangScorer1 = new CheckerCombinationRang(1028, 3, new CheckerTypesAdd(0, new IPokerTypeChecker[]{ new CheckerPokerCombinationSpec(0, new short[]{ Majiang.CODE_FENG_DONG, Majiang.CODE_FENG_NAN, Majiang.CODE_FENG_XI, Majiang.CODE_FENG_BEI }), new CheckerPokerSpecified(0, 1, 14, new short[]{ Poker.getPokerCode(Majiang.MAJIANG_WAN, 0), Poker.getPokerCode(Majiang.MAJIANG_WAN, 1), Poker.getPokerCode(Majiang.MAJIANG_WAN, 2) }) }));
 			regChecker(rangScorer1);
 
 			//中发白
-			CheckerCombinationRang rangScorer2 = new CheckerCombinationRang(1026, 3, new CheckerTypesAdd(0, new CheckerPokerCombinationSpec(0, Majiang.CODE_FENG_ZHONG, Majiang.CODE_FENG_FA, Majiang.CODE_FENG_BAI), new CheckerPokerSpecified(0, 1, 14, Poker.getPokerCode(Majiang.MAJIANG_WAN, 0), Poker.getPokerCode(Majiang.MAJIANG_WAN, 1), Poker.getPokerCode(Majiang.MAJIANG_WAN, 2))));
+			CheckerCombinationRang rangScorer2 = new CheckerCombinationRang(1026, 3, new CheckerTypesAdd(0, new IPokerTypeChecker[]{ new CheckerPokerCombinationSpec(0, new short[]{ Majiang.CODE_FENG_ZHONG, Majiang.CODE_FENG_FA, Majiang.CODE_FENG_BAI }), new CheckerPokerSpecified(0, 1, 14, new short[]{ Poker.getPokerCode(Majiang.MAJIANG_WAN, 0), Poker.getPokerCode(Majiang.MAJIANG_WAN, 1), Poker.getPokerCode(Majiang.MAJIANG_WAN, 2) }) }));
 			regChecker(rangScorer2);
 
 			//杠子
