@@ -71,12 +71,9 @@ namespace com.priravo.net.handler
          * */
         private void stopRun()
         {
+            // The loop ends by itself once isRunning is false.
             isRunning = false;
-            if (runThread != null)
-            {
-                runThread.Abort();
-                runThread = null;
-            }
+            runThread = null;
         }
 
         private void idelCheck()
