@@ -83,8 +83,8 @@ public class LocFly : MonoBehaviour
             return null;
         }
         RectTransform rectTransform = flys[flyObjIndex];
-        // Passing true lets DOTween rotate past 360 degrees instead of taking the shortest path.
-        rectTransform.DOLocalRotate(rot, flyTime, true);
+        // FastBeyond360 lets DOTween rotate past 360 degrees instead of taking the shortest path.
+        rectTransform.DOLocalRotate(rot, flyTime, RotateMode.FastBeyond360);
         return rectTransform;
     }
 

@@ -215,11 +215,6 @@ namespace DG.Tweening
                 },
                 v => target.localEulerAngles = v, endValue, duration, (a, b, t) => Vector3.LerpUnclamped(a, end, t)));
         }
-        /// <summary>The old overload the scripts call with a bool third argument (taken as "use shortest path").</summary>
-        public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, bool useShortest360Route)
-        {
-            return DOLocalRotate(target, endValue, duration, useShortest360Route ? RotateMode.Fast : RotateMode.FastBeyond360);
-        }
         public static Tweener DOFade(this Material target, float endValue, float duration)
         {
             return DOTween.Add(new ValueTweener<float>(target, () => target.color.a, a => { var c = target.color; c.a = a; target.color = c; }, endValue, duration, Mathf.LerpUnclamped));
