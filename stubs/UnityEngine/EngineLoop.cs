@@ -18,8 +18,8 @@ namespace UnityEngine
         public static float FrameStep = 0.02f;
         /// <summary>Milliseconds the loop sleeps each frame so other threads (sockets) progress.</summary>
         public static int SleepMsPerFrame = 1;
-        /// <summary>Set by Application.Quit; Run stops when it is set. Cleared by Reset.</summary>
-        public static bool QuitRequested { get; internal set; }
+        /// <summary>Set by Application.Quit; Run stops when it is set. Cleared by Reset, or by a test that saw the quit.</summary>
+        public static bool QuitRequested { get; set; }
         /// <summary>True while a frame is running (then Destroy and LoadScene wait for its end).</summary>
         public static bool InFrame { get; private set; }
         public static int FrameCount { get { return Time.frameCount; } }
