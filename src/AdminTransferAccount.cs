@@ -18,7 +18,7 @@ using com.priravo.admin.ui;
 using com.priravo.admin.message;
 
 /// <summary>
-/// Sends coins or room cards to a player after confirmation; goodsType 0 means coins and -1 room
+/// Sends coins or room cards to a player after confirmation; goodsType 0 means coins and 1 room
 /// cards.
 /// </summary>
 public class AdminTransferAccount : MonoBehaviour {
@@ -53,7 +53,7 @@ public class AdminTransferAccount : MonoBehaviour {
         int goodsType = 0;
         if (!moneyToggle.isOn)
         {
-            goodsType= -1;
+            goodsType= 1;
         }
         if (goodsType == 0)
         {

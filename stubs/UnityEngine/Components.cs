@@ -1,6 +1,6 @@
 // Stand-in of Unity's built-in components (not Unity's code): Renderer, SpriteRenderer, colliders,
 // Rigidbody2D, Camera (plain screen/world maths: 1 world unit = 1 pixel, origin bottom-left),
-// Animator (keeps its parameters), Physics/Physics2D (no physics scene: nothing is hit), Canvas.
+// Animator (keeps its parameters), Physics (Raycast hits BoxColliders), Physics2D (nothing is hit), Canvas.
 using System;
 using System.Collections.Generic;
 
@@ -79,7 +79,28 @@ namespace UnityEngine
 
     public sealed class Physics
     {
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default(RaycastHit); return false; }
+        /// <summary>Nearest live BoxCollider hit (axis-aligned at transform.position + center, size × lossyScale).</summary>
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo)
+        {
+            hitInfo = default(RaycastHit);
+            float best = float.MaxValue;
+            foreach (var o in EngineLoop.FindAll(typeof(BoxCollider)))
+            {
+                var b = (BoxCollider)o;
+                if (!b.enabled || !b.gameObject.activeInHierarchy) continue;
+                Vector3 c = b.transform.position + b.center, h = Vector3.Scale(b.size, b.transform.lossyScale) * 0.5f;
+                float t0 = 0f, t1 = float.MaxValue;
+                for (int i = 0; i < 3 && t0 <= t1; i++)
+                {
+                    float o0 = ray.origin[i], d = ray.direction[i], lo = c[i] - Math.Abs(h[i]), hi = c[i] + Math.Abs(h[i]);
+                    if (Math.Abs(d) < 1e-6f) { if (o0 < lo || o0 > hi) t0 = float.MaxValue; continue; }
+                    float a = (lo - o0) / d, z = (hi - o0) / d;
+                    t0 = Math.Max(t0, Math.Min(a, z)); t1 = Math.Min(t1, Math.Max(a, z));
+                }
+                if (t0 <= t1 && t0 < best) { best = t0; hitInfo = new RaycastHit { collider = b, distance = t0, point = ray.GetPoint(t0) }; }
+            }
+            return hitInfo.collider != null;
+        }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = default(RaycastHit); return false; }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default(RaycastHit); return false; }
         public static bool Raycast(Vector3 origin, Vector3 direction) { return false; }

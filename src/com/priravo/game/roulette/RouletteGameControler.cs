@@ -137,6 +137,7 @@ public class RouletteGameControler {
 
     public void setOpenNum(MsgRouletteOpenNum msg) {
         RouletteModel.openNumMsg = msg;
+        localClearBets();
         if (onOpenNumChange != null) {
             onOpenNumChange();
         }
