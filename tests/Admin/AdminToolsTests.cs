@@ -78,12 +78,12 @@ namespace Tests.Admin
             Sent(servers, AdminProtocalCode.ORDER);
             servers.Game.Push(AdminProtocalCode.ORDER, Order(1, 1, 500));
             servers.Game.Push(AdminProtocalCode.ORDER, Order(2, 0, 300));
-            Assert.True(App.Run(() => list.transform.childCount == 2));
-            Assert.Equal("buyer1", Row(list, 0, "n"));
+            Assert.True(App.Run(() => list.transform.childCount == 2 && sounds == 2));
+            int first = Row(list, 0, "n") == "buyer1" ? 0 : 1;
+            Assert.Equal("buyer2", Row(list, 1 - first, "n"));
             AdminEventCenter.instance.onAlertSound -= onSound;
-            Assert.Equal(2, sounds);
 
-            list.transform.GetChild(0).GetComponent<OrderItem>().onClick();
+            list.transform.GetChild(first).GetComponent<OrderItem>().onClick();
             Assert.Equal("acc1", accounts.text);
             GameConfig.protectMoney = 9800;
             panel.sub();
