@@ -85,6 +85,11 @@ namespace Tests.Admin
 
             list.transform.GetChild(first).GetComponent<OrderItem>().onClick();
             Assert.Equal("acc1", accounts.text);
+            accounts.text = " ";
+            panel.sub();
+            Assert.Contains(GlobalLgConfig.ALERT_INPUT_ACCOUNTS, Alerts());
+            Answer(true);
+            accounts.text = "acc1";
             GameConfig.protectMoney = 9800;
             panel.sub();
             Assert.Contains(GlobalLgConfig.ALERT_CANT_EXCHANGE_NO_HAVE_MONEY, Alerts());
