@@ -22,10 +22,20 @@ public class Alert : UnityEngine.MonoBehaviour
 
 	public static void alert (string info)
 	{
-		alert (info, null);
+		create (info, null);
 	}
 
 	public static void alert (string info, AlertCallBack callBack)
+	{
+		create (info, callBack);
+	}
+
+	public static void alert (string info, string title)
+	{
+		AlertInput.addChild<UnityEngine.UI.Text> (create (info, null).gameObject, "Title").text = title;
+	}
+
+	private static Alert create (string info, AlertCallBack callBack)
 	{
 		GLog.log ("Alert: " + info);
 		UnityEngine.GameObject go = new UnityEngine.GameObject ("Alert");
@@ -34,6 +44,7 @@ public class Alert : UnityEngine.MonoBehaviour
 		a.infoText = AlertInput.addChild<UnityEngine.UI.Text> (go, "Info");
 		a.infoText.text = info;
 		a.callBack = callBack;
+		return a;
 	}
 
 	public void yes ()

@@ -26,14 +26,12 @@ public class BTNShareRoomNumber:MonoBehaviour
 				if(shareTool==null) shareTool = UIShareTool.instance;
 				MsgRoomInfo room  = GameDataCenter.roomDataCenter.getData(GameDataCenter.getCurrentRoomID());
 				if(room!=null){
-						// The title template is filled each call, but an empty shareInfo is
-						// replaced by room.info and kept, so later shares reuse that first room's
-						// text as the template.
+						// The templates are filled each call; an empty shareInfo falls back to room.info.
 						string title = getInfo(this.shareTitle,room);
-						if(this.shareInfo==null || this.shareInfo.Trim().Equals(string.Empty)){
-								this.shareInfo = room.info;
-						}
 						string info = this.shareInfo;
+						if(info==null || info.Trim().Equals(string.Empty)){
+								info = room.info;
+						}
 						info = getInfo(info,room);
 						
 	

@@ -75,9 +75,8 @@ public class GameUnitConversion {
 					// genuine value of -1.
 					float load = float.Parse(money);
 					if(!float.IsNaN(load)){
-						// "1.5" with scale 100 gives 150; the float product is truncated, so some
-						// decimals may come out one below the expected value.
-						return (int)(load * moneyScale);
+						// "1.5" with scale 100 gives 150; the product is rounded.
+						return (int)Math.Round(load * moneyScale);
 					}
 				}catch(Exception){
 				}

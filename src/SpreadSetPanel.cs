@@ -15,12 +15,12 @@ public class SpreadSetPanel : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameDataCenter.userDataCenter.onDataChange += userDataChange;
+		GameDataCenter.spreadDataCenter.onDataChange += userDataChange;
 		check ();
 	}
 
 	void OnDestroy(){
-		GameDataCenter.userDataCenter.onDataChange -= userDataChange;
+		GameDataCenter.spreadDataCenter.onDataChange -= userDataChange;
 	}
 
 	void check(){

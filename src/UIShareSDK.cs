@@ -322,7 +322,7 @@ public class UIShareSDK : MonoBehaviour
 
         // On mobile a relative name is written under persistentDataPath, which is the readAddr
         // logged above.
-        Application.CaptureScreenshot(cptrAddr);
+        ScreenCapture.CaptureScreenshot(cptrAddr);
 
         _cptrAddr = cptrAddr;
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Ionic.Zlib;
 using UnityEngine;
 using UnityEngine.UI;
+using com.priravo.utils;
 
 namespace com.priravo.playback
 {
@@ -73,6 +74,7 @@ namespace com.priravo.playback
         IEnumerator endPause(float sec) {
         	yield return new WaitForSeconds(sec);
         	PlaybackDataCenter.getInstance().setPause(0);
+        	next();
         }
 
         public void onDecode(int code)

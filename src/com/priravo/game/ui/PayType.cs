@@ -5,7 +5,7 @@ namespace com.priravo.game.ui
     /// </summary>
     public enum PayType
     {
-        outline,
+        kefu,
         weixin,
         alipay
     }

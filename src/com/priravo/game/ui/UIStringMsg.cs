@@ -19,7 +19,7 @@ namespace com.priravo.game.ui
 		{
 			if (msgInput != null)
 			{
-				GameSocket.instance.send(new MsgOneString(MsgCode, msgInput.text));
+				GameSocket.instance.send(new MsgOneString((short)msgCode, msgInput.text));
 			}
 		}
 	}
