@@ -23,13 +23,49 @@ namespace Tests.Hall
             Assert.Equal(expected, GameUnitConversion.getMoney(text));
         }
 
+        private static UIGoodsBuyItem Goods(PayType pay)
+        {
+            UIGoodsBuyItem item = Hall.Add<UIGoodsBuyItem>("goods");
+            Hall.Set(item, "goodsType", 3);
+            Hall.Set(item, "goodsNum", 6);
+            Hall.Set(item, "money", 600);
+            Hall.Set(item, "goodsInfo", "房卡 x6");
+            Hall.Set(item, "payType", pay);
+            return item;
+        }
+
+        private static void AnswerInput(string text)
+        {
+            AlertInput input = UnityEngine.Object.FindObjectOfType<AlertInput>();
+            input.transform.Find("Input").GetComponent<InputField>().text = text;
+            input.yes();
+        }
+
+        [Fact]
+        public void CustomerServicePurchaseSendsTheOrder()
+        {
+            Hall.Enter();
+            UIGoodsBuyItem item = Goods(PayType.kefu);
+            item.onClick();
+            AnswerInput(" ");
+            Assert.True(Hall.Alerted(GlobalLgConfig.ALERT_INPUT_ACCOUNTS));
+            Hall.AnswerAlerts();
+            item.onClick();
+            AnswerInput("wx:u1");
+            MessageReader r = Hall.Sent(52);
+            Assert.Equal(new object[] { 0, 3, 6, "wx:u1", "房卡 x6" }, new object[] { r.ReadInt(), r.ReadInt(), r.ReadInt(), r.ReadString(), r.ReadString() });
+            Assert.True(Hall.Alerted(GlobalLgConfig.ALERT_BUY_COMPLETE_PLEASE_CONNECT_KEFU));
+            Hall.AnswerAlerts();
+        }
+
         [Fact]
         public void WechatPayLoadsTheOrderAndStaysUnpaid()
         {
             Servers servers = Hall.Enter();
             int money = GameDataCenter.getMyUser().money;
             AndroidJavaObject.Calls.Clear();
-            Assert.True(WXPay.pay(GameDataCenter.getUserID(), 3, 600, "房卡 x6"));
+            Goods(PayType.weixin).onClick();
+            AnswerInput("wx:u1");
             Assert.True(App.Run(() => AndroidJavaObject.Calls.Any(c => c.Contains("PayReq.sign ="))));
             WebRequest order = servers.Web.Requests.Single(r => r.PathAndQuery.Contains("wxpay/wxpay.php"));
             Assert.Contains("uid=" + GameDataCenter.getUserID() + "&gid=3&money=600&gname=", order.PathAndQuery);
@@ -37,6 +73,7 @@ namespace Tests.Hall
             Assert.True(WXPay.pay(GameDataCenter.getUserID(), 3, 600, "房卡 x6"));
             App.Run(null, 50);
             Assert.Equal(money, GameDataCenter.getMyUser().money);
+            Assert.True(Hall.NotSent(52));
             Assert.True(Hall.NotSent(400));
         }
 

@@ -92,5 +92,17 @@ namespace Tests.Hall
             Assert.True(App.Run(() => App.InScene("login") && App.MenuShown()));
             Assert.Equal(0, GameDataCenter.getUserID());
         }
+
+        [Fact]
+        public void StringSenderSendsUnderTheCodeItIsGiven()
+        {
+            Hall.Enter();
+            UIStringMsg sender = Hall.Add<UIStringMsg>("sender");
+            sender.MsgCode = 221;
+            sender.msgInput = Hall.Input("text", "你好", sender.gameObject);
+            sender.sendMsgByCode(152);
+            Assert.Equal("你好", Hall.Sent(152).ReadString());
+            Assert.True(Hall.NotSent(221));
+        }
     }
 }
