@@ -138,6 +138,10 @@ namespace Tests.Hall
                 Assert.Equal("房间" + room, ShareSDK.Requests.Last(r => r.kind == "ShareContent").content["comment"]);
             }
             Assert.Equal(1, Hall.Sent(570).ReadInt());
+            PlaybackDataCenter.getInstance().share(new com.priravo.record.MsgRecordItem { dataID = 9005, gameInfo = "跑得快" });
+            Assert.True(App.Run(() => ShareSDK.Requests.Count(r => r.kind == "ShareContent") == 3));
+            Assert.Equal("回放分享 ID【9005】", ShareSDK.Requests.Last().content["title"]);
+            Assert.Equal(PlatformType.WeChat, ShareSDK.Requests.Last().platform);
 
             ShareSDK.ShareState = ResponseState.Fail;
             sdk.shareType = 0;
