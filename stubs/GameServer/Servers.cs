@@ -19,6 +19,7 @@ public sealed class Servers : IDisposable
             Voice = new VoiceServer(Accounts, voicePort);
             Web = new WebServer(Accounts, webPort) { GamePort = Game.Port };
             AdminReplies.Install(this);
+            HallReplies.Install(this);
         }
         catch { Dispose(); throw; }
     }
