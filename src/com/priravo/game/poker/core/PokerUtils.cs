@@ -291,7 +291,7 @@ namespace com.priravo.game.poker.core
 		/// cards of the same suit. Returns early with the full buffer once maxPokerTotal is
 		/// reached, else a trimmed copy if at least minPokerTotal were found.
 		/// </summary>
-		public static short[] getSameStylePoker(short[] pokers, IPokerAccount ps, int minPokerTotal, int maxPokerTotal, short minPokerCode)
+		public static short[] getSameStylePoker(short[] pokers, IPokerAccount ps, int minPokerTotal, int maxPokerTotal, short minPokerCode = 0)
 		{
 			int num = pokers.Length;
 			int i = 0;
@@ -361,7 +361,7 @@ namespace com.priravo.game.poker.core
 			return -1;
 		}
 
-		public static short[] getSamePoker(short[] pokers, IPokerAccount ps, int minPokerTotal, int maxPokerTotal, short minPokerCode)
+		public static short[] getSamePoker(short[] pokers, IPokerAccount ps, int minPokerTotal, int maxPokerTotal, short minPokerCode = 0)
 		{
 			return PokerSameMaker.getSamePoker(pokers, ps, minPokerTotal, maxPokerTotal, minPokerCode);
 		}
@@ -402,7 +402,7 @@ namespace com.priravo.game.poker.core
 
 		public static short[] getShun(short[] pokers, int minPokerTotal, IPokerAccount ps, bool tongHuaMode)
 		{
-			return PokerUtils.getShun(pokers, minPokerTotal, ps, tongHuaMode, minPokerTotal, -1);
+			return PokerUtils.getShun(pokers, minPokerTotal, ps, tongHuaMode, minPokerTotal, 0);
 		}
 
 		public static short[] getShun(short[] pokers, int minPokerTotal, IPokerAccount ps, bool tongHuaMode, int maxPokerTotal, short minPokerCode)

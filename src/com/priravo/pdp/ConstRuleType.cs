@@ -1,0 +1,7 @@
+namespace com.priravo.pdp
+{
+    public class ConstRuleType
+    {
+        public const int DDZ = ProtocalParseCode.DDZ;
+    }
+}
