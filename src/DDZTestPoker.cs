@@ -127,8 +127,7 @@ public class DDZTestPoker : MonoBehaviour{
 		if(pokers==null)return;
 		
 		Poker.sort(pokers,ddzSorter);
-		// Checks sortedPokers, the whole dealt set, not the selection sorted just above.
-		PokerType[] types=ThirtweenPokerTypeChecker.instance.check(sortedPokers,ddzSorter);
+		PokerType[] types=DDZPokerTypeChecker.instance.check(pokers,ddzSorter);
 		if(types!=null){
 			InfoPop.show("共找出["+types.Length+"]种牌型");
 			Array.Sort(types,new PokerTypeSort(ddzSorter,PokerTypeSort.POKER_TYPE));

@@ -1,9 +1,7 @@
 namespace com.priravo.game.poker.pdk {
-		/// <summary>
-		/// This game needs no setup or teardown here.
-		/// </summary>
 		public class PDKGameInit : IGameInit {
 		public void init() {
+			PDKGameData.instance.init();
 		}
 
 		public void clear() {
