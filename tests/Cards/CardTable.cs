@@ -2,14 +2,13 @@ using com.priravo.game;
 using com.priravo.game.poker;
 using GameServer;
 using Tests.Harness;
-using UnityEngine;
 using Xunit;
 
 namespace Tests.Cards
 {
     /// <summary>
-    /// A logged-in client seated at seat 0 of a three-seat table, with the game initialisers that the
-    /// scene holds; the server stand-in pushes what the game server would.
+    /// A logged-in client seated at seat 0 of a three-seat table; the server stand-in pushes what the
+    /// game server would.
     /// </summary>
     public static class CardTable
     {
@@ -18,11 +17,6 @@ namespace Tests.Cards
         public static Servers Join(short roomType)
         {
             Servers servers = App.LoginToHall();
-            GameObject inits = new GameObject("GameInits");
-            inits.AddComponent<DDZInit>();
-            inits.AddComponent<PDKInit>();
-            inits.AddComponent<ZJHInit>();
-            App.Run(null, 2);
             int me = GameDataCenter.getUserID();
             servers.Game.Push(TABLE_STAT, new MessageWriter().WriteInt(1).WriteIntArray(new[] { me, me + 1, me + 2 }).WriteInt(0).ToArray());
             Assert.True(App.Run(() => GameTable.instance.getMySeatIndex() == 0));
