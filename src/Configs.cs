@@ -57,15 +57,11 @@ public class Configs : MonoBehaviour {
         new Vector2(screenWidth_ / 4 * 3, screenHeight_ - 55),
         new Vector2(screenWidth_ / 4, screenHeight_ - 55)
     };
-    /// <summary>
-    /// Color takes 0..1 floats, so 250 and 128 both clamp to 1. These entries come out as plain
-    /// white unless they are rescaled elsewhere.
-    /// </summary>
     public static readonly Color[] playerColor = {
-        new Color(250, 250, 128),
-        new Color(128, 250, 128),
-        new Color(128, 128, 250),
-        new Color(250, 128, 250),
+        new Color32(250, 250, 128, 255),
+        new Color32(128, 250, 128, 255),
+        new Color32(128, 128, 250, 255),
+        new Color32(250, 128, 250, 255),
     };
 
     /// <summary>
