@@ -41,7 +41,7 @@ namespace Example
 
         private static GameObject Prefab(string path)
         {
-            return Resources.Load<GameObject>(path);
+            return (GameObject)Resources.Load(path);
         }
 
         private static SpriteRenderer Sr(GameObject prefab, string child)
