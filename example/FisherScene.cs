@@ -67,6 +67,10 @@ namespace Example
             LoginScene.Set(num, "bg", Sr(num.gameObject, "bg"));
             LoginScene.Set(num, "numberSprite", Sprites(10));
             LoginScene.Set(num, "colorBg", Sprites(2));
+            foreach (int fish in new[] { 1, 2, 3, 4, 1000 })
+            {
+                Prefab("prefabs/fish/fish_" + fish).GetComponent<BoxCollider2D>().size = new Vector2(120, 60);
+            }
             GameObject frozen = Prefab("prefabs/effect/Eff_Frozen");
             LoginScene.Set(frozen.GetComponent<FrozenEffect>(), "sp", Sr(frozen, "shard"));
         }
@@ -143,6 +147,10 @@ namespace Example
             g.gameSpawner = spawner;
             BootUp boot = Add<BootUp>(root, "BootUp");
             LoginScene.Set(boot, "stage", stage);
+            // The camera shows the 1920x1080 design stage centred on the screen; the stand-in camera's
+            // world is screen pixels, so the stage root carries that mapping.
+            root.transform.localPosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+            root.transform.localScale = Vector3.one * Screen.height / Configs.screenHeight_;
         }
 
         private static GameObject BuildUserInfo(GameObject parent, string name)

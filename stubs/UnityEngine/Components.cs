@@ -3,6 +3,7 @@
 // Animator (keeps its parameters), Physics/Physics2D (no physics scene: nothing is hit), Canvas.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -59,9 +60,18 @@ namespace UnityEngine
         public bool isTrigger;
         public Vector2 offset;
         public Rigidbody2D attachedRigidbody { get { return GetComponent<Rigidbody2D>(); } }
-        public bool OverlapPoint(Vector2 point) { return false; }
+        public virtual bool OverlapPoint(Vector2 point) { return false; }
     }
-    public class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one; }
+    public class BoxCollider2D : Collider2D
+    {
+        public Vector2 size = Vector2.one;
+        /// <summary>Axis-aligned box around the world position, scaled by lossyScale (rotation ignored).</summary>
+        public override bool OverlapPoint(Vector2 point)
+        {
+            Vector3 c = transform.position, s = transform.lossyScale;
+            return Math.Abs(point.x - c.x - offset.x * s.x) <= Math.Abs(size.x * s.x) / 2 && Math.Abs(point.y - c.y - offset.y * s.y) <= Math.Abs(size.y * s.y) / 2;
+        }
+    }
     public class CircleCollider2D : Collider2D { public float radius = 0.5f; }
     public class PolygonCollider2D : Collider2D { }
 
@@ -96,7 +106,8 @@ namespace UnityEngine
 
     public sealed class Physics2D
     {
-        public static Collider2D[] OverlapPointAll(Vector2 point) { return new Collider2D[0]; }
+        /// <summary>The enabled colliders of active objects whose shape holds the point.</summary>
+        public static Collider2D[] OverlapPointAll(Vector2 point) { return EngineLoop.FindAll(typeof(Collider2D)).Cast<Collider2D>().Where(c => c.enabled && c.OverlapPoint(point)).ToArray(); }
         public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask) { return new Collider2D[0]; }
         public static Collider2D OverlapPoint(Vector2 point) { return null; }
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) { return default(RaycastHit2D); }

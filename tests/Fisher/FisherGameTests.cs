@@ -232,5 +232,26 @@ namespace Tests.Fisher
             Assert.Null(App.Find<BootUp>());
             Assert.False(GLogic.Instance.runing);
         }
+
+        [Fact]
+        public void ADoubleTapLocksOnAFishATapReleasesAndAutoFireShootsAlone()
+        {
+            Servers servers = Enter();
+            Fish(servers, 21, 2, 0, new short[] { 700, 700, 700, 700, 701, 700, 701, 700 });
+            App.Run(null, 3);
+            Tap(700, 700);
+            Tap(700, 700);
+            Assert.True(GD.localPlayerData.lockMode);
+            Assert.True(App.Run(() => Sent(servers, FisherReplies.BULLET_FIRE).Any(f => Aim(f)[0] == Configs.LOCKFISH_NUM)));
+            Assert.Equal(21, Aim(Sent(servers, FisherReplies.BULLET_FIRE).Last())[1]);
+
+            App.Run(null, 20);
+            Tap(200, 900);
+            Assert.False(GD.localPlayerData.lockMode);
+
+            G.Ins.fishUI.autoPlay(true);
+            int shots = Sent(servers, FisherReplies.BULLET_FIRE).Count;
+            Assert.True(App.Run(() => Sent(servers, FisherReplies.BULLET_FIRE).Count >= shots + 2));
+        }
     }
 }

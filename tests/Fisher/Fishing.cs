@@ -53,6 +53,14 @@ namespace Tests.Fisher
             return servers.Game.Received.Where(f => f.Code == code).ToList();
         }
 
+        /// <summary>The x and y a 20010 shot was aimed at.</summary>
+        public static short[] Aim(Frame shot)
+        {
+            MessageReader r = shot.Reader();
+            r.ReadDouble();
+            return new[] { r.ReadShort(), r.ReadShort() };
+        }
+
         /// <summary>Calls a message the engine would send (a trigger contact, an animation event).</summary>
         public static void Send(Component target, string message, params object[] args)
         {
