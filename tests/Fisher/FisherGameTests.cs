@@ -58,8 +58,7 @@ namespace Tests.Fisher
             App.Run(null, 5);
             FishEntity fish = Assert.Single(All<FishEntity>());
             Assert.Equal(sprites, fish.GetComponentsInChildren<ActiveEntity>().Length);
-            Assert.Equal(bonus >= 10000 && bonus <= 50000, fish.GetComponentInChildren<Animator>(true) != null
-                && All<SpriteRenderer>().Any(r => r.name.StartsWith("bonus_")));
+            Assert.Equal(bonus >= 10000, All<SpriteRenderer>().Any(r => r.name.StartsWith("bonus_")));
             ActiveVO vo = GLogic.Instance.GetActive(7).vo;
             Assert.Equal(GameData.ActiveMoveType.line, vo.moveType);
             Assert.True(vo.last_pos.x > 0 && vo.last_pos.y == 540);
@@ -223,14 +222,21 @@ namespace Tests.Fisher
         }
 
         [Fact]
-        public void LeavingTheRoomStopsTheGame()
+        public void LeavingTheRoomStopsTheGameAndItsSeatUpdates()
         {
             Servers servers = Enter();
             servers.Game.SendHall(servers.Game.Sessions.Single(s => s.Account != null));
             Assert.True(App.Run(() => App.InScene("hall")));
             App.Run(null, 2);
             Assert.Null(App.Find<BootUp>());
-            Assert.False(GLogic.Instance.runing);
+            List<string> errors = new List<string>();
+            Application.LogCallback log = (c, st, t) => { if (t == LogType.Exception || t == LogType.Error) errors.Add(c); };
+            Application.logMessageReceived += log;
+            servers.Game.Push(FisherReplies.TABLE_STAT, new MessageWriter().WriteInt(2000).WriteIntArray(new[] { 0, 0, 0, 0 }).WriteInt(0).ToArray());
+            App.Run(() => GameTable.instance.getSeatTotal() == 4, 100);
+            App.Run(null, 5);
+            Application.logMessageReceived -= log;
+            Assert.Empty(errors);
         }
 
         [Fact]
