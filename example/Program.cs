@@ -17,6 +17,7 @@ namespace Example
                 Console.WriteLine("web " + servers.Web.Root + ", game socket 127.0.0.1:" + servers.Game.Port);
                 LoginScene.UseServers(servers.Web.Root, servers.Game.Port);
                 LoginScene.Load(true);
+                FisherScene.Register();
                 bool menuShown = false;
                 EngineLoop.Run(6000, () =>
                 {

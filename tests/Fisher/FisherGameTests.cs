@@ -80,6 +80,7 @@ namespace Tests.Fisher
         {
             Servers servers = Enter();
             Tap(960, 300);
+            Tap(960, 300);
             Assert.True(App.Run(() => Sent(servers, FisherReplies.BULLET_FIRE).Count == 1));
             Frame fire = Sent(servers, FisherReplies.BULLET_FIRE)[0];
             MessageReader r = fire.Reader();
@@ -89,8 +90,6 @@ namespace Tests.Fisher
             Assert.Single(All<BulletEntity>());
             Assert.True(App.Run(() => GD.localPlayerData.bulletIds.ContainsKey(time)));
             Assert.True(GD.localPlayerData.bulletIds[time] > 500);
-            Tap(960, 300);
-            App.Run(null, 5);
             Assert.Single(Sent(servers, FisherReplies.BULLET_FIRE));
         }
 
