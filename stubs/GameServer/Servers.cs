@@ -20,6 +20,7 @@ public sealed class Servers : IDisposable
             Web = new WebServer(Accounts, webPort) { GamePort = Game.Port };
             AdminReplies.Install(this);
             HallReplies.Install(this);
+            FisherReplies.Install(this);
         }
         catch { Dispose(); throw; }
     }
