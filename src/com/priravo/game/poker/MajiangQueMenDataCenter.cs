@@ -6,6 +6,8 @@ namespace com.priravo.game.poker
     {
         public static MajiangQueMenDataCenter instance = new MajiangQueMenDataCenter();
 
+        public const short DATA_TAG = 3000;
+
         public OnEvent onStatChange;
 
         /// <summary>

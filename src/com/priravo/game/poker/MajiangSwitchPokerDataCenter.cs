@@ -6,6 +6,8 @@ namespace com.priravo.game.poker
     {
         public static MajiangSwitchPokerDataCenter instance = new MajiangSwitchPokerDataCenter();
 
+        public const short DATA_TAG = 3006;
+
         public OnEvent onStatChange;
 
         public OnEvent onStart;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using com.priravo.game.poker.core;
 
 namespace com.priravo.game.poker
 {

@@ -10,7 +10,7 @@ namespace com.priravo.game.majiang.ui
 	{
 		protected override PokerType[] getDaTingPokers(short[] myPokers)
 		{
-			// Discard options that would leave too many tiles of style 8 are filtered out.
+			// With three suits (honours not counted), only discards that leave a suit missing are kept.
 			PokerType[] types = MajiangQKBDDaTingChecker.instance.check(myPokers, MajiangSort.majiangSorter);
 
 			if (types != null)
@@ -63,8 +63,8 @@ namespace com.priravo.game.majiang.ui
 		}
 
 		/// <summary>
-		/// Removes each discard tile after which more than 2 tiles of style 8 would remain, then
-		/// starts over on the shortened list.
+		/// Removes each discard tile after which more than 2 suits (honours not counted) would
+		/// remain, then starts over on the shortened list.
 		/// </summary>
 		private void filterDaTing(PokerType daTing, short[] myAllPokers)
 		{

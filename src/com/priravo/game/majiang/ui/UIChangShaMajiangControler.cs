@@ -3,6 +3,7 @@ using com.priravo.game.poker.message;
 using com.priravo.game.poker.core;
 using com.priravo.game;
 using com.priravo.game.poker.core.checks;
+using com.priravo.game.poker.majiang;
 using com.priravo.game.poker.ui;
 using UnityEngine;
 using com.priravo.utils;

@@ -132,7 +132,7 @@ namespace com.priravo.game.majiang.ui
             }
             else
             {
-                GameSocket.instance.send(new MsgPokerChuPai(pokers));
+                GameSocket.instance.send(new MsgPokerChuPai(pokers, 0));
             }
             
             currentSelectPokerTypes = null;

@@ -141,9 +141,8 @@ namespace com.priravo.game.poker.core
                     if (count != null)
                     {
                         int fans = count.getHuxi(findResult);
-                        // Strictly greater, so ties keep the earlier split, and a split scoring 0
-                        // is never kept. Such a case returns null.
-                        if (fans > findResultBestHuxi)
+                        // Strictly greater, so ties keep the earlier split; the first split is always kept.
+                        if (fans > findResultBestHuxi || findResultBest == null)
                         {
                             findResultBest = findResult;
                             findResultBestHuxi = fans;

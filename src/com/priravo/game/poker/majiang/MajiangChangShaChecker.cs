@@ -36,8 +36,8 @@ namespace com.priravo.game.poker.majiang {
 		  CheckerPokerSpecified checkerJiang258 = new CheckerPokerSpecified(0, 1, 14, jiangpokers, true, true);
 
 		  // Type 1032 treats any 13 or 14 tiles as one component with no pair checker. The
-		  // CheckerCondision with checkerJiang258 adds the 2-5-8 tile requirement.
-		  CheckerMajiangHu pinHu = new CheckerMajiangHu(1032, new IPokerTypeChecker[]{new CheckerAnyPoker(0, 13, 14)}, null, new CheckerCondision(null, null, checkerJiang258));
+		  // CheckerCondision with checkerJiang258 in its "not" slot forbids any 2-5-8 tile.
+		  CheckerMajiangHu pinHu = new CheckerMajiangHu(1032, new IPokerTypeChecker[]{new CheckerAnyPoker(0, 13, 14)}, null, new CheckerCondision(null, null, new IPokerTypeChecker[]{checkerJiang258}));
 
 			regChecker(pinHu);
 

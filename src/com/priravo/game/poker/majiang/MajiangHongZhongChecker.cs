@@ -17,7 +17,7 @@ namespace com.priravo.game.poker.majiang {
 		{
 			// Type 1025 needs exactly 4 red-dragon tiles, because both the minimum and maximum are
 			// 4.
-			CheckerPokerSpecified checkerFengZhong = new CheckerPokerSpecified(1025, 4, 4, Majiang.CODE_FENG_ZHONG);
+			CheckerPokerSpecified checkerFengZhong = new CheckerPokerSpecified(1025, 4, 4, new short[]{Majiang.CODE_FENG_ZHONG});
 
 			// The other 9 or 10 tiles may be any tiles, as long as the red-dragon checker is
 			// satisfied.

@@ -16,7 +16,7 @@ namespace com.priravo.game.poker.majiang
         public QKBDMajiangHuChecker()
         {
 
-            // Limits the tile count of style 8 to between zero and two.
+            // At most two suits, honours (style bit 8) not counted: 缺一门.
             CheckerCondision checkDuibuyao = new CheckerCondision(new IPokerTypeChecker[] { new CheckerCountPokerStyle(0, 8, 0, 2) }, null, null);
 
             CheckerPokerSameNumSameStyle sameNum = new CheckerPokerSameNumSameStyle(MajiangType.M3, 3, false, true);
