@@ -1,6 +1,7 @@
 using com.priravo.game;
 using com.priravo.game.majiang.ui;
 using com.priravo.game.poker;
+using Example;
 using GameServer;
 using Tests.Harness;
 using Xunit;
@@ -29,6 +30,47 @@ namespace Tests.Majiang
             Assert.Equal("32 2048:4W 4W", MajiangTable.NextCombination(servers));
             ui.hu();
             Assert.Equal("0 16384:", MajiangTable.NextCombination(servers));
+        }
+            [Fact]
+        public void TingHighlightsTheDiscardsThatLeaveAReadyHandAndSendsThePick()
+        {
+            PokerList hand = null;
+            Servers servers = MajiangTable.Open(root =>
+            {
+                hand = LoginScene.Child(root, "hand").AddComponent<PokerList>();
+                LoginScene.Set(LoginScene.Child(root, "ting").AddComponent<KDDMaJiangTing>(), "handPokerList", hand);
+            });
+            short[] tiles = Mj("1W 2W 3W 4T 5T 6T 7B 8B 9B 东 东 5W 5W 南");
+            MajiangTable.Pokers(servers, 0, 0, tiles);
+            Assert.True(App.Run(() => GamePokerData.getCurrent().getSeatPokersArray(0)?.Length == 14));
+            KDDMaJiangTing ting = App.Find<KDDMaJiangTing>();
+
+            ting.ting();
+            Assert.True(hand.isActivePoker(tiles[13]));
+            Assert.False(hand.isActivePoker(tiles[0]));
+            Assert.True(ting.checkDaTing(new[] { tiles[13] }));
+            Assert.Equal("8192 8192:南", MajiangTable.NextCombination(servers));
+            Assert.True(hand.isActivePoker(tiles[0]));
+        }
+
+        [Fact]
+        public void APressedTileShowsTheWinningTilesTheServerSentForIt()
+        {
+            PokerList shown = null;
+            Servers servers = MajiangTable.Open(root =>
+            {
+                shown = LoginScene.Child(root, "tingList").AddComponent<PokerList>();
+                LoginScene.Child(root, "tingShow").AddComponent<UIMajiangDaTingListShow>().pokerList = shown;
+            });
+            short nan = Mj("南")[0];
+            servers.Game.Push(1023, new MessageWriter().WriteInt(1).WriteShortArray(Mj("5W 东")).WriteInt(1024)
+                .WriteInt(1000000 + nan).WriteInt(2).WriteInt(MajiangTable.RoomID).WriteInt(0).ToArray());
+            Assert.True(App.Run(() => PokerCominationData.uiNoteInstance.getSeatPokerTypes(0, 1000000 + nan) != null));
+
+            UIPokerSelectCenter.DownPoker(nan);
+            Assert.Equal("5W 东", Names(shown.getPokers()));
+            UIPokerSelectCenter.UpPoker();
+            Assert.Null(shown.getPokers());
         }
     }
 }

@@ -160,9 +160,11 @@ namespace com.priravo.game.poker.ui
             if (down)
             {
                 lastDownPoker = poker;
+                UIPokerSelectCenter.DownPoker(poker);
             }
             else
             {
+                UIPokerSelectCenter.UpPoker();
                 if (lastDownPoker == poker)
                 {
                     lastDownPoker = -1;
