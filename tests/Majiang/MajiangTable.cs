@@ -13,34 +13,36 @@ namespace Tests.Majiang
 {
     /// <summary>
     /// A mahjong room from the server stand-in: the hall user is seated at seat 0 of room 5001 and
-    /// the "majiang" scene is built as its scene file would (MajiangSysInit and the table's controls).
+    /// the "majiang" (or "zipai") scene is built as its scene file would (MajiangSysInit and the table's controls).
     /// </summary>
     public static class MajiangTable
     {
         public const int RoomID = 5001;
         public static Action<GameObject> BuildExtra;
+        private static string sceneName;
 
-        public static Servers Open(Action<GameObject> buildExtra = null)
+        public static Servers Open(Action<GameObject> buildExtra = null, short roomType = GameRoomConfig.ROOM_TYPE_MAJIANG, string scene = "majiang")
         {
+            sceneName = scene;
             Servers servers = App.LoginToHall();
             BuildExtra = buildExtra;
             SceneManager.sceneLoaded -= OnSceneLoaded;
             SceneManager.sceneLoaded += OnSceneLoaded;
             int uid = GameDataCenter.getUserID();
-            servers.Game.Push(GameProtocolCode.TABLE_INFO, Messages.RoomInfo(RoomID, "mj", GameRoomConfig.ROOM_TYPE_MAJIANG, seatArray: new[] { uid, 7, 0, 0 }));
+            servers.Game.Push(GameProtocolCode.TABLE_INFO, Messages.RoomInfo(RoomID, "mj", roomType, seatArray: new[] { uid, 7, 0, 0 }));
             servers.Game.Push(GameProtocolCode.TABLE_STAT, new MessageWriter().WriteInt(RoomID).WriteIntArray(new[] { uid, 7, 0, 0 }).WriteInt(0).ToArray());
             servers.Game.Push(GameProtocolCode.ROOM_INTO, Messages.RoomInto(RoomID, uid));
-            Assert.True(App.Run(() => App.InScene("majiang") && App.Find<UIMajiangControler>() != null
+            Assert.True(App.Run(() => App.InScene(scene) && App.Find<MajiangSysInit>() != null
                 && GamePokerData.getCurrent() == DefaultMajiangGameData.instance));
             return servers;
         }
 
         private static void OnSceneLoaded(Scene scene, LoadSceneMode mode)
         {
-            if (scene.name != "majiang") return;
-            GameObject root = new GameObject("majiang");
+            if (scene.name != sceneName) return;
+            GameObject root = new GameObject(sceneName);
             LoginScene.Child(root, "init").AddComponent<MajiangSysInit>();
-            LoginScene.Child(root, "controls").AddComponent<UIMajiangControler>();
+            if (sceneName == "majiang") LoginScene.Child(root, "controls").AddComponent<UIMajiangControler>();
             BuildExtra?.Invoke(root);
         }
 
@@ -51,7 +53,7 @@ namespace Tests.Majiang
         }
 
         /// <summary>The next 1022 the client sends, as "type tag:tiles".</summary>
-        public static string NextCombination(Servers servers)
+        public static string NextCombination(Servers servers, Func<IEnumerable<short>, string> names = null)
         {
             Frame f = servers.Game.WaitFor(fr => fr.Code == 1022 && !seen.Contains(fr));
             Assert.NotNull(f);
@@ -61,7 +63,7 @@ namespace Tests.Majiang
             short[] p = new short[n];
             for (int i = 0; i < n; i++) p[i] = r.ReadShort();
             int type = r.ReadInt();
-            return type + " " + r.ReadInt() + ":" + Tiles.Names(Tiles.Sorted(p));
+            return type + " " + r.ReadInt() + ":" + (names ?? Tiles.Names)(Tiles.Sorted(p));
         }
 
         private static readonly HashSet<Frame> seen = new();
