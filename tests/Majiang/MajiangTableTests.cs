@@ -72,5 +72,37 @@ namespace Tests.Majiang
             UIPokerSelectCenter.UpPoker();
             Assert.Null(shown.getPokers());
         }
+            [Fact]
+        public void K5xLiangOffersOnlyTriplesThatKeepAReadyHand()
+        {
+            PokerList hand = null;
+            UnityEngine.GameObject panel = null;
+            Servers servers = MajiangTable.Open(root =>
+            {
+                UnityEngine.GameObject cell = LoginScene.Child(root, "cell");
+                MajiangCell face = cell.AddComponent<MajiangCell>();
+                LoginScene.Set(face, "cell", cell.AddComponent<UnityEngine.UI.Image>());
+                LoginScene.Set(face, "pockers", new UnityEngine.Sprite[34]);
+                hand = LoginScene.Child(root, "hand").AddComponent<PokerList>();
+                LoginScene.Set(hand, "pokerCell", cell);
+                panel = LoginScene.Child(root, "liangPanel");
+                panel.SetActive(false);
+                K5XMaJiangTing k5x = LoginScene.Child(root, "liang").AddComponent<K5XMaJiangTing>();
+                LoginScene.Set(k5x, "handPokerList", hand);
+                PokerList mo = LoginScene.Child(root, "mo").AddComponent<PokerList>();
+                LoginScene.Set(mo, "pokerCell", cell);
+                LoginScene.Set(k5x, "moPokerList", mo);
+                LoginScene.Set(k5x, "liangPaiPanel", panel);
+            });
+            short[] tiles = Mj("1B 1B 1B 7B 8B 9B 2T 3T 4T 中 中 4T 6T 9T");
+            MajiangTable.Pokers(servers, 0, 0, tiles);
+            Assert.True(App.Run(() => GamePokerData.getCurrent().getSeatPokersArray(0)?.Length == 14));
+
+            App.Find<K5XMaJiangTing>().liang();
+            Assert.True(panel.activeSelf);
+            Assert.True(hand.isActivePoker(tiles[0]));
+            Assert.False(hand.isActivePoker(tiles[13]));
+            Assert.False(hand.isActivePoker(tiles[9]));
+        }
     }
 }

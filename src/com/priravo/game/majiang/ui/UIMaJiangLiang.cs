@@ -10,7 +10,7 @@ using com.priravo.game.poker.core.checks;
 namespace com.priravo.game.majiang.ui
 {
 	/// <summary>
-	/// Lets the player reveal pairs before declaring ready. Only pairs whose removal still leaves a
+	/// Lets the player reveal triplets before declaring ready. Only triplets whose removal still leaves a
 	/// waiting hand can be chosen.
 	/// </summary>
 	public class UIMaJiangLiang : UIMajiangTingControlerHandPoker
@@ -119,7 +119,7 @@ namespace com.priravo.game.majiang.ui
 
 		private void onSelectPokers(short[] selectPokers)
 		{
-			// Only the first selected tile is used, to pick the first pair that contains it.
+			// Only the first selected tile is used, to pick the first triplet that contains it.
 			if (selectPokers == null || selectPokers.Length == 0) return;
 
 			IPokerTypeChecker checker = MajiangTypeChecker.instance.getChecker(32);
@@ -141,8 +141,8 @@ namespace com.priravo.game.majiang.ui
 		}
 
 		/// <summary>
-		/// Marks as active only the pairs whose removal still leaves a waiting hand. Returns false
-		/// when no pair exists.
+		/// Marks as active only the triplets whose removal still leaves a waiting hand. Returns false
+		/// when no triplet exists.
 		/// </summary>
 		private bool check()
 		{
@@ -191,7 +191,7 @@ namespace com.priravo.game.majiang.ui
 			currentSelectPokers = null;
 			surplusPokers = myAllPokers;
 			updatePokerListShow();
-			// With no pairs, the panel is skipped and the player goes straight to declaring ready.
+			// With no triplets, the panel is skipped and the player goes straight to declaring ready.
 			if (!check())
 			{
 				_endSelectLiangPai();
