@@ -30,6 +30,14 @@ namespace Tests.Majiang
             Assert.Equal("32 2048:4W 4W", MajiangTable.NextCombination(servers));
             ui.hu();
             Assert.Equal("0 16384:", MajiangTable.NextCombination(servers));
+
+            // After drawing (stat bit 2) a tile that makes no kong, gang falls back to the concealed kong.
+            MajiangTable.Pokers(servers, 0, 4, Mj("南"));
+            servers.Game.Push(1015, new MessageWriter().WriteInt(GameDataCenter.getUserID()).WriteInt(0).WriteDouble(0).WriteInt(0)
+                .WriteByte(0).WriteInt(1).WriteInt(0).WriteShortArray(null).WriteInt(0).WriteInt(0).WriteIntArray(new[] { 2, 0, 0, 0 }).ToArray());
+            Assert.True(App.Run(() => GamePokerData.getCurrent().getSeatPlayerStat(0) == 2));
+            ui.gang();
+            Assert.Equal("128 4096:1B 1B 1B 1B", MajiangTable.NextCombination(servers));
         }
             [Fact]
         public void TingHighlightsTheDiscardsThatLeaveAReadyHandAndSendsThePick()
