@@ -112,5 +112,14 @@ namespace Tests.Majiang
             Assert.False(hand.isActivePoker(tiles[13]));
             Assert.False(hand.isActivePoker(tiles[9]));
         }
+            [Fact]
+        public void TheHandsWinningTilesArePublishedUnderTheCanPlayTag()
+        {
+            Servers servers = MajiangTable.Open(root =>
+                LoginScene.Set(LoginScene.Child(root, "huPai").AddComponent<com.priravo.game.poker.ui.UIAllMajiangHuPaiChecker>(), "seatTotal", 4));
+            MajiangTable.Pokers(servers, 0, 0, Mj("1W 2W 3W 4T 5T 6T 7B 8B 9B 东 东 5W 5W"));
+            Assert.True(App.Run(() => TagPokersDataCenter.instance.getSeatPokerByTag(0, TagPokersDataCenter.TAG_CAN_PLAY_PACKS) != null));
+            Assert.Equal("5W 东", Names(Sorted(TagPokersDataCenter.instance.getSeatPokerByTag(0, TagPokersDataCenter.TAG_CAN_PLAY_PACKS))));
+        }
     }
 }
