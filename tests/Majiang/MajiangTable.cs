@@ -13,7 +13,7 @@ namespace Tests.Majiang
 {
     /// <summary>
     /// A mahjong room from the server stand-in: the hall user is seated at seat 0 of room 5001 and
-    /// the "majiang" (or "zipai") scene is built as its scene file would (MajiangSysInit and the table's controls).
+    /// the "majiang" (or "zipai") scene is built as its scene file would (MajiangSysInit, PokerDataReset and the table's controls).
     /// </summary>
     public static class MajiangTable
     {
@@ -42,6 +42,7 @@ namespace Tests.Majiang
             if (scene.name != sceneName) return;
             GameObject root = new GameObject(sceneName);
             LoginScene.Child(root, "init").AddComponent<MajiangSysInit>();
+            LoginScene.Child(root, "reset").AddComponent<com.priravo.game.majiang.PokerDataReset>();
             if (sceneName == "majiang") LoginScene.Child(root, "controls").AddComponent<UIMajiangControler>();
             BuildExtra?.Invoke(root);
         }
