@@ -21,6 +21,8 @@ namespace com.priravo.game.poker {
 	/// </summary>
 	public enum PokerCellType {
 		none = 0,
+		NONE = 0,
+		None = 0,
 		Stand = 1,
 		Hand = 2,
 		DiscardTop = 3,

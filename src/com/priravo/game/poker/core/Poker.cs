@@ -14,6 +14,7 @@ namespace com.priravo.game.poker.core
 		public const short HONG_XING= 1;
 		public const short MEI_HUA=2;
 		public const short FANG_KUAI=3;
+		public const short HEI=0, HONG=1, MEI=2, FANG=3;
 		
         public const short STYLE_HEITAO = 0;
         public const short STYLE_HONGXIN = 1;

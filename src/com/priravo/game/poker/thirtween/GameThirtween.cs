@@ -29,7 +29,7 @@ public class GameThirtween
             ThirtweenGameData.instance.RecommandPokerType = 0;
             return;
         }
-        Poker.sort<short>(myPokers, ThirtweenSorter.instance);
+        Poker.sort(myPokers, ThirtweenSorter.instance);
         PokerType[] types = ThirtweenPokerTypeChecker.instance.check(myPokers, ThirtweenSorter.instance);
         if(types != null)
         {
@@ -60,7 +60,7 @@ public class GameThirtween
             return ;
         }
         short[] df = checkGetSelectPokers();
-        int selectLength = df.Length;
+        int selectLength = df != null ? df.Length : 0;
         int pos = 0;
         if((ThirtweenGameData.instance.PosState & 1) == 0 && selectLength == 3)
         {

@@ -55,7 +55,7 @@ namespace com.priravo.game.ui.sound
 		/// A negative random picks a slot at random among the tag's slots. Otherwise random modulo
 		/// the slot count picks one, e.g. random 7 with 2 slots picks the second.
 		/// </summary>
-		public void playTagSound (int soundTag, int userID,int seatIndex,int random)
+		public void playTagSound (int soundTag, int userID,int seatIndex,int random = -1)
 		{
 			int tag = soundTag;
 			if (tagToArrayIndex.ContainsKey (tag)) {

@@ -684,7 +684,6 @@ namespace com.priravo.game.poker.thirtween.ui
                             int result = ThirtweenPokerTypeChecker.instance.pk(first, second, ThirtweenSorter.instance);
                             int cur = 0;
                             int type = 0;
-                            // A tie or a loss (result <= 0) credits the second seat.
                             if (result > 0)
                             {
                                 type = first.type;
@@ -703,7 +702,7 @@ namespace com.priravo.game.poker.thirtween.ui
                                 score[secondIndex, dun] -= cur;
                                 win++;
                             }
-                            else
+                            else if (result < 0)
                             {
                                 type = second.type;
                                 if (dun == 0 && (second.type & 0x40) > 0)
@@ -777,7 +776,7 @@ namespace com.priravo.game.poker.thirtween.ui
                             score[index] += cur;
                             score[secondIndex] -= cur;
                         }
-                        else
+                        else if (result < 0)
                         {
                             type = second.type;
                             if (dun == 1 && second.type == 64)
@@ -838,7 +837,7 @@ namespace com.priravo.game.poker.thirtween.ui
                             score[secondIndex] -= cur;
                             addKill(index, secondIndex);
                         }
-                        else
+                        else if (result < 0)
                         {
                             type = second.type;
                             cur = ThirtweenPokerType.getScoreByPokertype(type);

@@ -187,9 +187,9 @@ namespace com.priravo.game.poker.thirtween.fujian1.core
             // Matches either of the two fixed 13-card sets built from the suit lists above.
             var colorOr = new CheckerTypesOr(4194304, new IPokerTypeChecker[] {
                     new CheckerPokerSpecified(4194304, 13, 13,
-                    PokerUtils.mergePokers(diamond, heart)),
+                    PokerUtils.mergePokers(diamond, club)),
                     new CheckerPokerSpecified(4194304, 13, 13,
-                    PokerUtils.mergePokers(club, spades)) }
+                    PokerUtils.mergePokers(heart, spades)) }
             );
             regChecker(colorOr);
 

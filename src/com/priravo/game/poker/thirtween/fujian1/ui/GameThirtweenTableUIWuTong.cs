@@ -98,7 +98,7 @@ public class GameThirtweenTableUIWuTong : MonoBehaviour
 
 	private void Start()
 	{
-		ThirtweenPokerTypeCheckerFJ.instance.pkColorMode = pkColorMode;
+		var fj = ThirtweenPokerTypeCheckerFJ.instance as ThirtweenPokerTypeCheckerFJ; if (fj != null) fj.pkColorMode = pkColorMode;
 
 		current = GamePokerData.getCurrent();
 		if (current != null)
