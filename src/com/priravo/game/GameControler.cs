@@ -175,6 +175,7 @@ namespace com.priravo.game {
 			if (userID == GameDataCenter.getUserID ()) {
 				MsgRoomInfo roomInfo = GameDataCenter.roomDataCenter.getData (roomID);
 				if (roomInfo != null) {
+					switchGame (roomInfo.type);
 
 					switch (roomInfo.type) {
 					case GameRoomConfig.ROOM_TYPE_LOGIN:
