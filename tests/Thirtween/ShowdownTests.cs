@@ -15,20 +15,20 @@ namespace Tests.Thirtween
     /// <summary>The base table's showdown, from the combinations the server hands on.</summary>
     public class ShowdownTests
     {
-        static T Add<T>(string name, bool active = true) where T : Component
+        internal static T Add<T>(string name, bool active = true) where T : Component
         {
             var go = new GameObject(name);
             go.SetActive(active);
             return go.AddComponent<T>();
         }
 
-        static T With<T>(T c, params (string field, object value)[] fields)
+        internal static T With<T>(T c, params (string field, object value)[] fields)
         {
             foreach (var (field, value) in fields) LoginScene.Set(c, field, value);
             return c;
         }
 
-        static Image[] Images(int n) => Enumerable.Range(0, n).Select(i => Add<Image>("img" + i, false)).ToArray();
+        internal static Image[] Images(int n) => Enumerable.Range(0, n).Select(i => Add<Image>("img" + i, false)).ToArray();
 
         /// <summary>The table as the scene holds it: four compare panels, four special panels, sounds.</summary>
         static GameThirtweenTableUI Table()
@@ -53,7 +53,7 @@ namespace Tests.Thirtween
         static ComparePokerUI[] Compares(GameThirtweenTableUI t) => (ComparePokerUI[])typeof(GameThirtweenTableUI)
             .GetField("compares", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(t);
 
-        static T Field<T>(object c, string name) => (T)c.GetType()
+        internal static T Field<T>(object c, string name) => (T)c.GetType()
             .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c);
 
         [Fact]

@@ -1,0 +1,86 @@
+using com.priravo.game.poker;
+using com.priravo.game.poker.core;
+using com.priravo.game.poker.thirtween;
+using com.priravo.game.poker.thirtween.fujian1;
+using com.priravo.game.poker.thirtween.fujian1.core;
+using com.priravo.game.poker.thirtween.fujian1.ui;
+using com.priravo.game.poker.thirtween.ui;
+using com.priravo.game.poker.ui;
+using Tests.Harness;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Tests.Thirtween.ArrangeTests;
+using static Tests.Thirtween.ShowdownTests;
+
+namespace Tests.Thirtween
+{
+    /// <summary>The test screens and the Fujian/WuTong parts, as their buttons and scenes call them.</summary>
+    public class ScreensTests
+    {
+        static TestPoker Screen(short[] hand, out PokerList shown, out Text txt)
+        {
+            var list = Add<SelectAblePokerList>("hand");
+            shown = Add<PokerList>("type");
+            txt = Add<Text>("txt");
+            var screen = With(Add<TestPoker>("test"), ("pokerList", list), ("selectPokerList", Add<PokerList>("sel")),
+                ("pokerShowTypeList", shown), ("txt", txt));
+            App.Run(null, 2);
+            list.setPokers(hand);
+            return screen;
+        }
+
+        [Fact]
+        public void TestPokerListsTypesComparesAndFindsSixPairs()
+        {
+            var screen = Screen(Fapai, out PokerList shown, out Text txt);
+            screen.checkPokerTypes();
+            Assert.Contains(UnityEngine.Object.FindObjectsOfType<InfoPop>(), p => Field<Text>(p, "infoText").text == "共找出[11]种牌型");
+            screen.testPk();
+            Assert.Equal("1", txt.text);
+            screen = Screen(S(8, 9, 16, 17, 24, 25, 32, 33, 40, 41, 48, 49, 7), out shown, out txt);
+            screen.test6Dui1();
+            Assert.Equal(13, shown.getPokers().Length);
+        }
+
+        [Fact]
+        public void TestFJ13sShowsTheMiddleRowBadgeAndScore()
+        {
+            var cpoker = With(Add<ComparePokerUI>("cpoker"), ("scoreTxt2", Add<Text>("s2")), ("pokerTypeName2", Add<Image>("t2", false)),
+                ("pokerTypeImgList", Enumerable.Range(0, 13).Select(_ => new Sprite()).ToArray()));
+            var screen = With(Add<TestFJ13s>("fj13"), ("cpoker", cpoker));
+            screen.testComparePoker(2);
+            Assert.Equal("1", Field<Text>(cpoker, "scoreTxt2").text);
+            Assert.Same(Field<Sprite[]>(cpoker, "pokerTypeImgList")[10], Field<Image>(cpoker, "pokerTypeName2").sprite);
+        }
+
+        [Fact]
+        public void FujianAnalysisFindsTheThreeFlushes()
+        {
+            ThirtweenGameData.instance.clearData();
+            ThirtweenGameData.instance.MyPokerList = (short[])Fapai.Clone();
+            GameThirtweenFJ.instance.analysisAllPokerType(null);
+            Assert.Equal(264766, ThirtweenGameData.instance.RecommandPokerType);
+        }
+
+        [Fact]
+        public void WuTongTableSetsTheColourRule()
+        {
+            var fj = (ThirtweenPokerTypeCheckerFJ)ThirtweenPokerTypeCheckerFJ.instance;
+            var pair1 = new PokerType { type = 8, pokers = S(52, 53, 8) };
+            var pair2 = new PokerType { type = 8, pokers = S(54, 55, 10) };
+            try
+            {
+                With(Add<GameThirtweenTableUIWuTong>("wutong"), ("pkColorMode", false));
+                App.Run(null, 2);
+                Assert.False(fj.pkColorMode);
+                Assert.Equal(0, fj.pk(pair1, pair2, com.priravo.game.poker.thirtween.core.ThirtweenSorter.instance));
+            }
+            finally
+            {
+                fj.pkColorMode = true;
+            }
+            Assert.Equal(1, fj.pk(pair1, pair2, com.priravo.game.poker.thirtween.core.ThirtweenSorter.instance));
+        }
+    }
+}
