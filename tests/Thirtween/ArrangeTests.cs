@@ -3,6 +3,8 @@ using com.priravo.game.poker.thirtween;
 using com.priravo.game.poker.thirtween.core;
 using com.priravo.game.poker.thirtween.core.services;
 using com.priravo.game.poker.thirtween.fujian1.core;
+using com.priravo.game.poker.thirtween.ui;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Tests.Thirtween
@@ -23,17 +25,25 @@ namespace Tests.Thirtween
         }
 
         [Fact]
-        public void AnalysisFindsEveryTypeInTheHand()
+        public void AnalysisFindsEveryTypeInTheHandAndEnablesItsButtons()
         {
+            string[] names = { "dui1Btn", "dui2Btn", "tiao3Btn", "shunBtn", "tongHuaBtn", "huLuBtn", "tieZhiBtn", "tongHuaShunBtn",
+                "wutiaoBtn", "paixuBtn", "specialBtn", "firstBtn", "secondBtn", "thirdBtn", "enterBtn" };
+            var buttons = names.ToDictionary(n => n, n => ShowdownTests.Add<Button>(n));
+            ShowdownTests.With(ShowdownTests.Add<ThitweenPokerTypeRecommandUI>("recommand"), buttons.Select(b => (b.Key, (object)b.Value)).ToArray());
+            Tests.Harness.App.Run(null, 2);
             Deal(Fapai);
             Game.analysisAllPokerType(null);
             int mask = Data.RecommandPokerType;
             foreach (int t in new[] { 2, 4, 8, 16, 32, 256, 512, 1024, 2048, 16384, 262144 })
                 Assert.True((mask & t) == t, "missing " + t);
             Assert.Equal(0, mask & (64 | 128 | 4096 | 8192));
+            Assert.True(buttons["dui1Btn"].interactable && buttons["shunBtn"].interactable && buttons["specialBtn"].interactable);
+            Assert.False(buttons["tiao3Btn"].interactable || buttons["huLuBtn"].interactable || buttons["tieZhiBtn"].interactable);
             Data.MyPokerList = null;
             Game.analysisAllPokerType(null);
             Assert.Equal(0, Data.RecommandPokerType);
+            Assert.False(buttons["dui1Btn"].interactable || buttons["specialBtn"].interactable);
         }
 
         [Fact]
