@@ -2,6 +2,7 @@ using com.priravo.game.poker.core;
 using com.priravo.game.poker.thirtween;
 using com.priravo.game.poker.thirtween.core;
 using com.priravo.game.poker.thirtween.core.services;
+using com.priravo.game.poker.thirtween.fujian1;
 using com.priravo.game.poker.thirtween.fujian1.core;
 using com.priravo.game.poker.thirtween.ui;
 using UnityEngine.UI;
@@ -100,6 +101,23 @@ namespace Tests.Thirtween
             Game.putInFirst();
             Assert.Equal(type, Data.getMyPokerType(0).type);
             Assert.Equal(10, Data.MyPokerList.Length);
+        }
+
+        [Fact]
+        public void FujianRowsFillPartlyAndTheLastRowTakesTheRest()
+        {
+            Deal(Fapai);
+            Data.CurrSelectedPokers = S(10);
+            GameThirtweenFJ.instance.putInFirst();
+            Assert.Single(Data.FirstPokers);
+            Assert.Equal(0, Data.PosState);
+            Data.CurrSelectedPokers = S(24, 31, 28, 34, 39);
+            GameThirtweenFJ.instance.putInSecond();
+            Data.CurrSelectedPokers = S(38, 43, 47, 44, 55);
+            GameThirtweenFJ.instance.putInThird();
+            Assert.Equal(7, Data.PosState);
+            Assert.Equal(S(10, 14, 22).OrderBy(c => c), Data.FirstPokers.OrderBy(c => c));
+            Assert.Equal(2, Data.getMyPokerType(0).type);
         }
 
         [Fact]

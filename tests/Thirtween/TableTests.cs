@@ -17,6 +17,7 @@ namespace Tests.Thirtween
         public static Servers Seat(short[] hand)
         {
             Servers servers = App.LoginToHall();
+            Data.clearData();
             int uid = servers.Accounts.Find("u1").UserID;
             servers.Game.Push(Messages.ROOM_INFO, Messages.RoomInfo(3150, "13", 150));
             servers.Game.Push(Messages.ROOM_INTO, Messages.RoomInto(3150, uid));
