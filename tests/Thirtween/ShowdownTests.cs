@@ -1,5 +1,6 @@
 using com.priravo.game.poker;
 using com.priravo.game.poker.thirtween.ui;
+using com.priravo.game.poker.thirtween.fujian1.ui;
 using com.priravo.game.ui;
 using com.priravo.game.ui.sound;
 using Example;
@@ -31,27 +32,29 @@ namespace Tests.Thirtween
         internal static Image[] Images(int n) => Enumerable.Range(0, n).Select(i => Add<Image>("img" + i, false)).ToArray();
 
         /// <summary>The table as the scene holds it: four compare panels, four special panels, sounds.</summary>
-        static GameThirtweenTableUI Table()
+        static GameThirtweenTableUI Table() => Table<GameThirtweenTableUI>(4);
+
+        static T Table<T>(int seats, params (string, object)[] more) where T : Component
         {
-            var compares = Enumerable.Range(0, 4).Select(i => With(Add<ComparePokerUI>("compare" + i, false),
+            var compares = Enumerable.Range(0, seats).Select(i => With(Add<ComparePokerUI>("compare" + i, false),
                 ("scoreTxt1", Add<Text>("s1")), ("scoreTxt2", Add<Text>("s2")), ("scoreTxt3", Add<Text>("s3")),
                 ("scoreTotalTxt", Add<Text>("total")), ("pokerTypeName1", Add<Image>("t1", false)),
                 ("pokerTypeName2", Add<Image>("t2", false)), ("pokerTypeName3", Add<Image>("t3", false)),
                 ("pokerTypeImgList", Enumerable.Range(0, 13).Select(_ => new Sprite()).ToArray()), ("hitImg", Images(3)))).ToArray();
-            var specials = Enumerable.Range(0, 4).Select(i => With(Add<SpecialPokerUI>("special" + i, false),
+            var specials = Enumerable.Range(0, seats).Select(i => With(Add<SpecialPokerUI>("special" + i, false),
                 ("pokerList", Add<PokerList>("list")), ("scoretxt", Add<Text>("score")), ("hitImg", Images(3)))).ToArray();
-            return With(Add<GameThirtweenTableUI>("table"), ("compares", compares), ("specials", specials),
-                ("pokerShowBgList", Enumerable.Range(0, 3).Select(i => Add<PokerList>("bg" + i)).ToArray()),
+            return With(With(Add<T>("table"), ("compares", compares), ("specials", specials),
+                ("pokerShowBgList", Enumerable.Range(0, seats - 1).Select(i => Add<PokerList>("bg" + i)).ToArray()),
                 ("gameAccountPanel", Add<UIGameAccountPanel>("account")),
-                ("gameSoundPlayer", Add<UISoundPlayer>("sound")), ("pokerSoundPlayer", Add<UISoundPlayer>("pokerSound")));
+                ("gameSoundPlayer", Add<UISoundPlayer>("sound")), ("pokerSoundPlayer", Add<UISoundPlayer>("pokerSound"))), more);
         }
 
         static void Combine(Servers servers, int seat, int tag, int type, params int[] cards) =>
             servers.Game.Push(1022, new MessageWriter().WriteInt(0).WriteShortArray(S(cards)).WriteInt(type).WriteInt(tag)
                 .WriteInt(cards.Length).WriteInt(3150).WriteInt(seat).ToArray());
 
-        static ComparePokerUI[] Compares(GameThirtweenTableUI t) => (ComparePokerUI[])typeof(GameThirtweenTableUI)
-            .GetField("compares", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(t);
+        static ComparePokerUI[] Compares(object t) => (ComparePokerUI[])t.GetType().GetField("compares",
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(t);
 
         internal static T Field<T>(object c, string name) => (T)c.GetType()
             .GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c);
@@ -94,6 +97,26 @@ namespace Tests.Thirtween
             var specials = Field<SpecialPokerUI[]>(table, "specials");
             Assert.Equal(new[] { "0", "0" }, specials.Take(2).Select(s => Field<Text>(s, "scoretxt").text));
             Assert.False(Field<Image[]>(specials[1], "hitImg")[0].gameObject.activeSelf);
+        }
+    
+        [Fact]
+        public void FujianTableScoresWithItsScoreProvider()
+        {
+            Servers servers = TableTests.Seat(Fapai);
+            PokerCominationData.instance.reset();
+            var provider = With(Add<ThirtweenPokerTypeScoreProvider>("scores"), ("pokerTypes", new[] { 65 }), ("scores", new[] { 7 }));
+            var table = Table<GameThirtweenTableUIFJ>(5, ("scoreProvider", provider));
+            Combine(servers, 0, 1, 64, 48, 49, 50);
+            Combine(servers, 0, 2, 4096, 52, 53, 54, 36, 37);
+            Combine(servers, 0, 3, 8192, 20, 21, 22, 23, 12);
+            Combine(servers, 1, 1, 8, 8, 9, 30);
+            Combine(servers, 1, 2, 32, 32, 33, 26, 27, 16);
+            Combine(servers, 1, 3, 512, 55, 51, 46, 43, 39);
+            Assert.True(App.Run(() => PokerCominationData.instance.getSeatPokerCombinations(1)?.Length == 3));
+            table.comparePokerStart();
+            var me = Compares(table)[0];
+            Assert.True(App.Run(() => Field<Text>(me, "scoreTxt3").text != ""));
+            Assert.Equal(new[] { "7", "2", "4" }, new[] { "scoreTxt1", "scoreTxt2", "scoreTxt3" }.Select(f => Field<Text>(me, f).text));
         }
     }
 }
