@@ -82,5 +82,29 @@ namespace Tests.Thirtween
             }
             Assert.Equal(1, fj.pk(pair1, pair2, com.priravo.game.poker.thirtween.core.ThirtweenSorter.instance));
         }
+    
+        [Fact]
+        public void RuleSettingsSwitchTheCheckerAndTheSorter()
+        {
+            var fj = ThirtweenPokerTypeCheckerFJ.instance;
+            var sorter = com.priravo.game.poker.thirtween.core.ThirtweenSorter.instance;
+            global::GameDataCenter.gameSetting.addData(2, 1);
+            global::GameDataCenter.gameSetting.addData(3, 1);
+            var ruleSwitch = Add<ThirtweenCheckerSwitch>("switch");
+            try
+            {
+                App.Run(null, 2);
+                Assert.IsType<com.priravo.game.poker.majiang.MJFilterChecker>(ThirtweenPokerTypeCheckerFJ.instance);
+                Assert.IsType<com.priravo.game.poker.thirtween.core.ThirtweenSorterByPower>(com.priravo.game.poker.thirtween.core.ThirtweenSorter.instance);
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(ruleSwitch.gameObject);
+                global::GameDataCenter.gameSetting.removeData(2);
+                global::GameDataCenter.gameSetting.removeData(3);
+                ThirtweenPokerTypeCheckerFJ.instance = fj;
+                com.priravo.game.poker.thirtween.core.ThirtweenSorter.instance = sorter;
+            }
+        }
     }
 }
