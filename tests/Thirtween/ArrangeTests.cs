@@ -11,8 +11,14 @@ using Xunit;
 namespace Tests.Thirtween
 {
     /// <summary>Arranging my 13 cards: GameThirtween on ThirtweenGameData, as the hand UI calls it.</summary>
-    public class ArrangeTests
+    public class ArrangeTests : IDisposable
     {
+        /// <summary>Closes the alerts a test raised (e.g. "倒水了！"), so the next test starts with none.</summary>
+        public void Dispose()
+        {
+            foreach (var a in UnityEngine.Object.FindObjectsOfType<global::Alert>()) UnityEngine.Object.DestroyImmediate(a.gameObject);
+        }
+
         public static readonly short[] Fapai = { 10, 14, 22, 24, 31, 28, 34, 39, 38, 43, 47, 44, 55 };
         static ThirtweenGameData Data => ThirtweenGameData.instance;
         static GameThirtween Game => GameThirtween.instance;

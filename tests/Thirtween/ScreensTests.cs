@@ -16,8 +16,10 @@ using static Tests.Thirtween.ShowdownTests;
 namespace Tests.Thirtween
 {
     /// <summary>The test screens and the Fujian/WuTong parts, as their buttons and scenes call them.</summary>
-    public class ScreensTests
+    public class ScreensTests : IDisposable
     {
+        public void Dispose() => new ArrangeTests().Dispose();
+
         static TestPoker Screen(short[] hand, out PokerList shown, out Text txt)
         {
             var list = Add<SelectAblePokerList>("hand");

@@ -14,8 +14,10 @@ using static Tests.Thirtween.ArrangeTests;
 namespace Tests.Thirtween
 {
     /// <summary>The base table's showdown, from the combinations the server hands on.</summary>
-    public class ShowdownTests
+    public class ShowdownTests : IDisposable
     {
+        public void Dispose() => new ArrangeTests().Dispose();
+
         internal static T Add<T>(string name, bool active = true) where T : Component
         {
             var go = new GameObject(name);

@@ -9,8 +9,10 @@ using static Tests.Thirtween.ArrangeTests;
 namespace Tests.Thirtween
 {
     /// <summary>A 13-water room opened by the server: the deal reaches my hand, and my rows go back to it.</summary>
-    public class TableTests
+    public class TableTests : IDisposable
     {
+        public void Dispose() => new ArrangeTests().Dispose();
+
         static ThirtweenGameData Data => ThirtweenGameData.instance;
 
         /// <summary>Logs in; the server puts u1 in a 13-water room at seat 0 with a second player, and deals.</summary>
