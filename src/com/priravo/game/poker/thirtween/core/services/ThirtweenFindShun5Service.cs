@@ -1,88 +1,26 @@
 using System;
 using com.priravo.game.poker.core;
-using com.priravo.game.poker.core.checks;
-using com.priravo.game.poker.thirtween.core;
 
 namespace com.priravo.game.poker.thirtween.core.services{
 	/// <summary>
 	/// 5张顺子
 	/// </summary>
-	public class ThirtweenFindShun5Service:IPokerService
+	public class ThirtweenFindShun5Service:ThirtweenFindTypeService
 	{
 		//5张顺子,提示用
-		private int _type;
-		private short[] pokerList=null;
-		private bool pokerListChanged=false;
-		PokerType[] pTypes=null;
-		private int showIndex=-1;
-		public ThirtweenFindShun5Service(int type)
+		public ThirtweenFindShun5Service(int type) : base(type)
 		{
-			_type = type;
 		}
-		
-		public int getPokerServiceType()
+
+		protected override void onFound(PokerType[] types)
 		{
-			return _type;
-		}
-		
-		public void setPokerList(short[] pokers)
-		{
-			pokerList = pokers;
-			pokerListChanged = true;
-		}
-		
-		public PokerType findNext(AbstractPokerTypeChecker checker)
-		{
-			if (pokerList != null)
+			if (types!=null)
 			{
-				if (pokerListChanged)
+				foreach (PokerType p in types)
 				{
-					pokerListChanged = false;
-					Poker.sort(pokerList,ThirtweenSorter.instance);
-					
-					IPokerTypeChecker tChecker = checker.getChecker(PokerTypes.TYPE_SHUN);
-					if (tChecker is IPokerTypeCheckerMul)
-					{
-                        pTypes = (tChecker as IPokerTypeCheckerMul).checkMul(pokerList, ThirtweenSorter.instance);
-					}
-					else
-					{
-                        pTypes = PokerCheckerUtils.getAllTypeIntersection2(tChecker, pokerList, ThirtweenSorter.instance);
-						if (pTypes!=null)
-						{
-							foreach (PokerType p in pTypes)
-							{
-								Array.Reverse(p.pokers);
-							}
-						}
-					}
-					if (pTypes != null && pTypes.Length > 0)
-					{
-						showIndex = 0;
-						return pTypes[showIndex];
-					}
-					else
-					{
-						showIndex = -1;
-					}
-				}
-				else
-				{
-					if (pTypes != null && pTypes.Length > 0)
-					{
-						showIndex++;
-						if (showIndex >= pTypes.Length)
-						{
-							showIndex = 0;
-						}
-					}
-					if (showIndex != -1)
-					{
-						return pTypes[showIndex];
-					}
+					Array.Reverse(p.pokers);
 				}
 			}
-			return null;
 		}
 	}
 }
