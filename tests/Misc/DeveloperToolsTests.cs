@@ -1,4 +1,6 @@
 using com.priravo.game;
+using com.priravo.playback;
+using com.priravo.record;
 using Example;
 using GameServer;
 using Tests.Harness;
@@ -66,6 +68,49 @@ namespace Tests.Misc
             Assert.False(EngineLoop.QuitRequested);
             Assert.Equal(alerts, Alerts().Length);
             UnityEngine.Object.Destroy(timeLock.gameObject);
+        }
+    
+
+        [Fact]
+        public void LogInfoShowListsTheLatestLogLines()
+        {
+            GameObject go = new GameObject("LogInfoShow");
+            LogInfoShow show = go.AddComponent<LogInfoShow>();
+            Text text = LoginScene.Child(go, "info").AddComponent<Text>();
+            LoginScene.Set(show, "infoText", text);
+            GLog.log("first line");
+            GLog.error("second line");
+            App.Run(null, 2);
+            Assert.Contains("first line", text.text);
+            Assert.Contains("second line", text.text);
+            UnityEngine.Object.Destroy(go);
+        }
+
+        [Fact]
+        public void RecordTestFillsAHundredMatchRecords()
+        {
+            RecordDataCenter.resetMatch();
+            new GameObject("RecordTest").AddComponent<RecordTest>().addMatchData();
+            Assert.Equal(Enumerable.Range(0, 100), RecordDataCenter.matchDataCenter.getArray().Select(r => r.uid).OrderBy(u => u));
+            RecordDataCenter.resetMatch();
+        }
+
+        [Fact]
+        public void TestPlaybackPanelPlaysTheTypedPathUnderTheWebRoot()
+        {
+            App.Start();
+            GameObject go = new GameObject("TestPlayBackPanel");
+            TestPlayBackPanel panel = go.AddComponent<TestPlayBackPanel>();
+            InputField webRoot = LoginScene.Child(go, "webRoot").AddComponent<InputField>();
+            InputField path = LoginScene.Child(go, "path").AddComponent<InputField>();
+            LoginScene.Set(panel, "webRoot", webRoot);
+            LoginScene.Set(panel, "path", path);
+            App.Run(null, 2);
+            Assert.Equal(GameConfig.WEB_ROOT, webRoot.text);
+            path.text = "r42.rec";
+            panel.play();
+            Assert.Equal(GameConfig.WEB_ROOT + "record/r42.rec", PlaybackDataCenter.getInstance().getPlaybackUrl());
+            UnityEngine.Object.Destroy(go);
         }
     }
 }
