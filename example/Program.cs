@@ -16,6 +16,8 @@ namespace Example
                 servers.Accounts.AddUser("test", "123456");
                 Console.WriteLine("web " + servers.Web.Root + ", game socket 127.0.0.1:" + servers.Game.Port);
                 LoginScene.UseServers(servers.Web.Root, servers.Game.Port);
+                // Frames at about real-time pace, as on a device.
+                EngineLoop.SleepMsPerFrame = 20;
                 LoginScene.Load(true);
                 FisherScene.Register();
                 bool menuShown = false;
