@@ -87,7 +87,7 @@ public class GameFlyScoreShow : AbstractGameFlyScoreEffect
             // computed only once, because stayTime is no longer -1 afterwards.
             if (stayTime == -1 && flyMsg.endTime > 0)
             {
-                stayTime = (flyMsg.endTime - RemoteTimer.getRemoteTime()) / 1000.0f - flyTime;
+                stayTime = (float)((flyMsg.endTime - RemoteTimer.getRemoteTime()) / 1000.0f - flyTime);
                 // If the end time has already passed, minStayTime is used instead.
                 if (stayTime < 0)
                 {

@@ -15,13 +15,13 @@ public class UITableControler:MonoBehaviour
 	
 	public void ready()
 	{
-			Msg1Bool msg = new MsgGameReady (true);
+			MsgGameReady msg = new MsgGameReady (true);
 			GameSocket.instance.send (msg);
 	}
 	
 	public void unReady()
 	{
-			Msg1Bool msg = new MsgGameReady (false);
+			MsgGameReady msg = new MsgGameReady (false);
 			GameSocket.instance.send (msg);
 	}
 

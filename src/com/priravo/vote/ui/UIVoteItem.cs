@@ -62,6 +62,11 @@ namespace com.priravo.vote.ui
             updateShow();
         }
 
+        public override void setData(object data)
+        {
+            if (data is int) setData((int)data);
+        }
+
         private void updateShow()
         {
             // A user id of zero means the row has no player yet, so the label keeps its previous
