@@ -22,7 +22,7 @@ public class facetest : MonoBehaviour {
 		int IDTo = -1; 
 		int playerkey = 0;
 
-		MsgAnimFace data = new MsgAnimFace(IDTo ,playerkey ,IDFrom) ;
+		MsgAnimFace data = new MsgAnimFace(IDFrom ,IDTo ,playerkey) ;
 		AnimFaceContraler.instance.HanlderPlayFace(data);
 	}
 }

@@ -56,6 +56,7 @@ namespace com.priravo.game
             {
                 IGameInit gameInit = gameDic[roomType];
                 lastGame = gameInit;
+                lastGameType = roomType;
                 if (lastGame != null)
                     lastGame.init();
                 return true;

@@ -176,27 +176,24 @@ namespace com.priravo.location
         {
             int mySeat = GameTable.instance.getMySeatIndex();
 
-            // Both loops use break, not continue, so each pass stops at the first key equal to the
-            // local seat or to the outer key; which pairs get measured depends on dictionary
-            // enumeration order.
             foreach (var item in seatDic.Keys)
             {
                 if (item == mySeat)
                 {
                     //自己不计算
-                    break;
+                    continue;
                 }
 
                 foreach (var item2 in seatDic.Keys)
                 {
                     if (item == item2)
                     {
-                        break;
+                        continue;
                     }
 
                     if (mySeat == item2)
                     {
-                        break;
+                        continue;
                     }
                     double distance = GetDistance(seatDic[item].user.latitude, seatDic[item].user.longitude,
                         seatDic[item2].user.latitude, seatDic[item2].user.longitude);
