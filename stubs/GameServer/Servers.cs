@@ -18,6 +18,7 @@ public sealed class Servers : IDisposable
             Game = new GameSocketServer(Accounts, gamePort);
             Voice = new VoiceServer(Accounts, voicePort);
             Web = new WebServer(Accounts, webPort) { GamePort = Game.Port };
+            TableReplies.Install(this);
         }
         catch { Dispose(); throw; }
     }
