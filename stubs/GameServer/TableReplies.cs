@@ -13,6 +13,8 @@ public static class TableReplies
         public readonly Dictionary<int, string> Passwords = new();
         public int ReadyBits;
         public readonly Dictionary<int, int> Votes = new();
+        /// <summary>Other players seated after the asker, with the location their 400 carries.</summary>
+        public readonly List<(int UserID, string Name, double Lat, double Lon)> Others = new();
     }
 
     private static readonly System.Runtime.CompilerServices.ConditionalWeakTable<GameSocketServer, Tables> all = new();
@@ -29,6 +31,7 @@ public static class TableReplies
     {
         var seats = new int[t.Seats];
         seats[0] = s.UserID;
+        for (int i = 0; i < t.Others.Count && i + 1 < seats.Length; i++) seats[i + 1] = t.Others[i].UserID;
         return seats;
     }
 
@@ -50,11 +53,18 @@ public static class TableReplies
             var seats = SeatsOf(t, s);
             s.Send(Messages.TABLE_INFO, TableInfo(roomID, t.Type, seats));
             s.Send(Messages.USER_INFO, Messages.UserInfo(s.Account));
+            SendOthers(s, t);
             s.Send(204, TableStat(roomID, seats, 0));
             s.Send(Messages.ROOM_INTO, Messages.RoomInto(roomID, s.UserID));
         };
         game.On(209, into);
         game.On(210, into);
+        game.On(330, (s, r) =>
+        {
+            double lat = r.ReadDouble(), lon = r.ReadDouble();
+            s.Send(Messages.USER_INFO, Messages.UserInfo(s.UserID, s.Account.Name, latitude: lat, longitude: lon));
+            SendOthers(s, t);
+        });
         game.On(230, (s, r) =>
         {
             t.ReadyBits = r.ReadByte() == 1 ? t.ReadyBits | 1 : t.ReadyBits & ~1;
@@ -73,6 +83,11 @@ public static class TableReplies
             s.Send(702, new MessageWriter().WriteInt(type).ToArray());
         });
         foreach (short code in new short[] { 216, 217, 218, 219, 198 }) game.On(code, (s, r) => game.SendHall(s));
+    }
+
+    private static void SendOthers(Session s, Tables t)
+    {
+        foreach (var o in t.Others) s.Send(Messages.USER_INFO, Messages.UserInfo(o.UserID, o.Name, latitude: o.Lat, longitude: o.Lon));
     }
 
     private static byte[] Vote(Session s, Tables t, int type = 1) =>

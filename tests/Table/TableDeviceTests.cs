@@ -1,0 +1,132 @@
+using com.priravo.game;
+using com.priravo.game.poker.ui;
+using com.priravo.game.ui;
+using com.priravo.location;
+using Example;
+using GameServer;
+using MoPhoGames.USpeak.Core;
+using Tests.Harness;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Tests.Table.TableTests;
+
+namespace Tests.Table
+{
+    public class TableDeviceTests
+    {
+        [Fact]
+        public void BetButtonsSendTheirCodes()
+        {
+            Servers servers = AtTable();
+            Add<UIQiangZhuang>("QiangZhuang").qiangZhuang(3);
+            UIDaoBet dao = Add<UIDaoBet>("Dao");
+            LoginScene.Set(dao, "daoIndex", 2);
+            dao.addBet(5);
+            Add<UITuoGuan>("TuoGuan").cancelAI();
+            MessageReader banker = servers.Game.WaitFor(1080).Reader();
+            Assert.Equal(3, banker.ReadInt());
+            MessageReader bet = servers.Game.WaitFor(4100).Reader();
+            Assert.Equal(new[] { 5, 2 }, new[] { bet.ReadInt(), bet.ReadInt() });
+            Assert.Equal(0, servers.Game.WaitFor(1040).Reader().ReadByte());
+        }
+
+        private sealed class CountingGame : IGameInit
+        {
+            public int inits;
+            public void init() { inits++; }
+            public void clear() { }
+        }
+
+        [Fact]
+        public void ARepeatedSwitchToTheSameGameDoesNotReinitialiseIt()
+        {
+            Servers servers = AtTable();
+            CountingGame game = new CountingGame();
+            GameSwitch.getInstance().reg(777, game);
+            byte[] body = new MessageWriter().WriteShort(777).ToArray();
+            servers.Game.Push(70, body);
+            Assert.True(App.Run(() => game.inits == 1));
+            servers.Game.Push(70, body);
+            servers.Game.Push(30, Messages.Time(0));
+            App.Run(null, 60);
+            Assert.Equal(1, game.inits);
+        }
+
+        [Fact]
+        public void GpsFixIsSentAndOtherPlayersShowTheirDistance()
+        {
+            Input.location.SetFix(30f, 120f);
+            Servers servers = App.LoginToHall();
+            TableReplies.Tables tables = TableReplies.Of(servers.Game);
+            tables.Seats = 3;
+            tables.Others.Add((901, "p2", 30.0, 120.0));
+            tables.Others.Add((902, "p3", 30.05, 120.0));
+            GameControler.instance.toRoom(555555, 0);
+            Assert.True(App.Run(() => App.InScene("pdk")));
+            GPSManager gps = Add<GPSManager>("GPS");
+            gps.maxSeatNum = 3;
+            Text[] mess = new Text[3];
+            for (int i = 0; i < 3; i++)
+            {
+                LocationSeat seat = Add<LocationSeat>("Seat" + i);
+                LoginScene.Set(seat, "seatTotal", 3);
+                LoginScene.Set(seat, "seatDisplayIndex", i);
+                mess[i] = Add<Text>("Mess", seat.gameObject);
+                LoginScene.Set(seat, "mess", mess[i]);
+            }
+            Assert.True(App.Run(() => mess[1].text.StartsWith("p3")));
+            Assert.Equal("p3 -5", mess[1].text);
+            Assert.Equal("p2 -5", mess[2].text);
+            MessageReader fix = servers.Game.WaitFor(330).Reader();
+            Assert.Equal(30.0, fix.ReadDouble(), 3);
+            Assert.Equal(120.0, fix.ReadDouble(), 3);
+        }
+
+        [Fact]
+        public void PushToTalkSendsAClipAndAClipFromAnotherSeatPlaysThere()
+        {
+            Servers servers = AtTable();
+            Microphone.SampleSource = n => Enumerable.Range(0, n).Select(i => (float)Math.Sin(i * 0.3) * 0.5f).ToArray();
+            try
+            {
+                GameObject voice = new GameObject("Voice");
+                voice.AddComponent<USpeaker>();
+                voice.AddComponent<VoiceChat>();
+                voice.AddComponent<VoiceChatUSpeakSender>();
+                VoiceChatTalkController talk = voice.AddComponent<VoiceChatTalkController>();
+                talk.btn = TableTests.Add<Button>("Talk", voice);
+                UISpeakVoiceIcon icon = Add<UISpeakVoiceIcon>("Seat1Voice");
+                LoginScene.Set(icon, "seatTotal", 4);
+                LoginScene.Set(icon, "seatDisplayIndex", 1);
+                GameObject lit = new GameObject("Icon");
+                lit.transform.SetParent(icon.transform);
+                LoginScene.Set(icon, "icon", lit);
+                servers.Game.Push(225, new MessageWriter().WriteBool(true).WriteString("127.0.0.1").WriteInt(servers.Voice.Port)
+                    .WriteInt(555555).WriteInt(1).WriteInt(0).ToArray());
+                Assert.True(App.Run(() => servers.Voice.Received.Any(f => f.Code == Messages.CHAT_ENTER_TABLE)));
+                App.Run(null, 10);
+
+                EventTriggerListener button = talk.btn.GetComponent<EventTriggerListener>();
+                button.OnPointerDown(null);
+                App.Run(() => talk.getTimeLength() > 1.5f);
+                button.OnPointerUp(null);
+                Assert.True(App.Run(() => servers.Voice.Received.Any(f => f.Code == Messages.CHAT_VOICE_DATA)));
+                Frame clip = servers.Voice.WaitFor(Messages.CHAT_VOICE_DATA);
+                MessageReader sent = clip.Reader();
+                Assert.True(sent.ReadFloat() > 1f);
+                Assert.Equal(0, sent.ReadInt());
+                Assert.True(sent.ReadByteArray().Length > 8000);
+
+                servers.Voice.Push(Messages.CHAT_VOICE_DATA, new MessageWriter().WriteInt(901).WriteInt(1).WriteFloat(2f)
+                    .WriteByteArray(new byte[16000]).ToArray());
+                Assert.True(App.Run(() => lit.activeSelf));
+                Assert.True(voice.GetComponent<AudioSource>().isPlaying);
+            }
+            finally
+            {
+                Microphone.SampleSource = null;
+            }
+        }
+    }
+}
