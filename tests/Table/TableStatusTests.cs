@@ -1,0 +1,66 @@
+using com.priravo.game;
+using com.priravo.game.ui;
+using com.priravo.uicomp;
+using Example;
+using GameServer;
+using Tests.Harness;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Tests.Table.TableTests;
+
+namespace Tests.Table
+{
+    public class TableStatusTests
+    {
+        [Fact]
+        public void StatusBarShowsClockBatteryAndWifi()
+        {
+            AtTable();
+            Text clock = Add<Text>("Clock");
+            LoginScene.Set(Add<SystemTimeShow>("Time"), "timeTxt", clock);
+            Text wifi = Add<Text>("Wifi");
+            LoginScene.Set(Add<SystemNetShow>("Net"), "RSSITxt", wifi);
+            Text battery = Add<Text>("Battery");
+            SystemBatteryShow batteryShow = Add<SystemBatteryShow>("BatteryShow");
+            LoginScene.Set(batteryShow, "txt", battery);
+            LoginScene.Set(batteryShow, "transf", batteryShow.transform);
+            Assert.True(App.Run(() => clock.text != "" && wifi.text != "" && battery.text != ""));
+            DateTime now = DateTime.Now;
+            Assert.Equal(now.Hour + ":" + now.Minute.ToString("00"), clock.text);
+            Assert.Equal("0", wifi.text);
+            Assert.Equal("-1", battery.text);
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ConnectionProbeReconnectsOnlyWithoutAnEcho(bool echo)
+        {
+            Servers servers = AtTable();
+            if (!echo) servers.Game.Off(5);
+            Add<NetRefreshBtn>("Refresh").testConnect();
+            App.Run(null, 200);
+            Assert.Contains(servers.Game.Received, f => f.Code == 5);
+            Assert.Equal(echo ? 1 : 2, servers.Game.Received.Count(f => f.Code == Messages.TOKEN_LOGIN));
+        }
+
+        [Fact]
+        public void RoundStatAndServerSettingsShow()
+        {
+            Servers servers = AtTable();
+            UIGameStat stat = Add<UIGameStat>("GameStat");
+            Text round = Add<Text>("Round", stat.gameObject);
+            LoginScene.Set(stat, "roundInfo", round);
+            UIGameSettingShow setting = Add<UIGameSettingShow>("Setting");
+            Text value = Add<Text>("Value", setting.gameObject);
+            LoginScene.Set(setting, "settingKey", 7);
+            LoginScene.Set(setting, "text", value);
+            App.Run(null, 2);
+            servers.Game.Push(206, new MessageWriter().WriteInt(555555).WriteByte(4).WriteDouble(0)
+                .WriteInt(2).WriteInt(8).WriteInt(1).WriteInt(1).WriteInt(0).ToArray());
+            servers.Game.Push(80, new MessageWriter().WriteInt(7).WriteInt(42).ToArray());
+            Assert.True(App.Run(() => round.text == "2/8" && value.text == "42"));
+        }
+    }
+}
