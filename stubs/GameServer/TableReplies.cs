@@ -14,6 +14,9 @@ public static class TableReplies
         public int ReadyBits;
         public readonly Dictionary<int, int> Votes = new();
         /// <summary>Other players seated after the asker, with the location their 400 carries.</summary>
+        /// <summary>Id the next created room gets; the rooms this user has created.</summary>
+        public int NextRoomID = 100001;
+        public readonly List<int> Created = new();
         public readonly List<(int UserID, string Name, double Lat, double Lon)> Others = new();
     }
 
@@ -48,17 +51,28 @@ public static class TableReplies
                 s.Send(211, new MessageWriter().WriteInt(roomID).ToArray());
                 return;
             }
-            s.RoomID = roomID;
-            t.ReadyBits = 0;
-            var seats = SeatsOf(t, s);
-            s.Send(Messages.TABLE_INFO, TableInfo(roomID, t.Type, seats));
-            s.Send(Messages.USER_INFO, Messages.UserInfo(s.Account));
-            SendOthers(s, t);
-            s.Send(204, TableStat(roomID, seats, 0));
-            s.Send(Messages.ROOM_INTO, Messages.RoomInto(roomID, s.UserID));
+            Enter(s, t, roomID);
         };
         game.On(209, into);
         game.On(210, into);
+        Action<Session, MessageReader> create = (s, r) =>
+        {
+            int roomID = t.NextRoomID++;
+            t.Created.Add(roomID);
+            s.Send(Messages.ROOM_INFO, Messages.RoomInfo(roomID, "room", t.Type, maxPlayerNum: t.Seats, ownerID: s.UserID));
+            s.Send(190, MyRooms(t));
+            Enter(s, t, roomID);
+        };
+        game.On(205, create);
+        game.On(207, create);
+        game.On(208, create);
+        game.On(190, (s, r) => s.Send(190, MyRooms(t)));
+        game.On(213, (s, r) =>
+        {
+            foreach (int id in r.ReadIntArray() ?? []) t.Created.Remove(id);
+            s.Send(190, MyRooms(t));
+        });
+
         game.On(330, (s, r) =>
         {
             double lat = r.ReadDouble(), lon = r.ReadDouble();
@@ -83,6 +97,20 @@ public static class TableReplies
             s.Send(702, new MessageWriter().WriteInt(type).ToArray());
         });
         foreach (short code in new short[] { 216, 217, 218, 219, 198 }) game.On(code, (s, r) => game.SendHall(s));
+    }
+
+    private static byte[] MyRooms(Tables t) => new MessageWriter().WriteIntArray(t.Created.ToArray()).ToArray();
+
+    private static void Enter(Session s, Tables t, int roomID)
+    {
+        s.RoomID = roomID;
+        t.ReadyBits = 0;
+        var seats = SeatsOf(t, s);
+        s.Send(Messages.TABLE_INFO, TableInfo(roomID, t.Type, seats));
+        s.Send(Messages.USER_INFO, Messages.UserInfo(s.Account));
+        SendOthers(s, t);
+        s.Send(204, TableStat(roomID, seats, 0));
+        s.Send(Messages.ROOM_INTO, Messages.RoomInto(roomID, s.UserID));
     }
 
     private static void SendOthers(Session s, Tables t)
