@@ -73,7 +73,7 @@ namespace Tests.Table
             Assert.Contains(servers.Game.Received, f => f.Code == 216);
         }
 
-        private static ChatShow Bubble(string name)
+        internal static ChatShow Bubble(string name)
         {
             ChatShow show = Add<ChatShow>(name);
             LoginScene.Set(show, "textShow", Add<Text>("Text", show.gameObject));
