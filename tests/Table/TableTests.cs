@@ -73,6 +73,26 @@ namespace Tests.Table
             Assert.Contains(servers.Game.Received, f => f.Code == 216);
         }
 
+        [Fact]
+        public void OwnerKicksASeatedPlayerAfterConfirming()
+        {
+            Servers servers = App.LoginToHall();
+            TableReplies.Of(servers.Game).Others.Add((901, "p2", 0, 0));
+            GameControler.instance.toRoom(555555, 0);
+            Assert.True(App.Run(() => App.InScene("pdk")));
+            PlayerItem item = Add<PlayerItem>("Player");
+            Text name = Add<Text>("Name", item.gameObject);
+            UserInfo user = item.gameObject.AddComponent<UserInfo>();
+            LoginScene.Set(user, "nameTF", name);
+            LoginScene.Set(item, "user", user);
+            item.setData(GameTable.instance.getUserIDBySeatIndex(1));
+            item.kick();
+            Alert confirm = App.Find<Alert>();
+            Assert.Equal("确定踢出【p2】吗?", confirm.transform.Find("Info").GetComponent<Text>().text);
+            confirm.yes();
+            Assert.Equal(901, servers.Game.WaitFor(170).Reader().ReadInt());
+        }
+
         internal static ChatShow Bubble(string name)
         {
             ChatShow show = Add<ChatShow>(name);
