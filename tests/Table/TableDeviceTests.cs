@@ -1,4 +1,6 @@
 using com.priravo.game;
+using com.priravo.game.comp;
+using com.priravo.game.poker;
 using com.priravo.game.poker.ui;
 using com.priravo.game.ui;
 using com.priravo.location;
@@ -29,6 +31,28 @@ namespace Tests.Table
             MessageReader bet = servers.Game.WaitFor(4100).Reader();
             Assert.Equal(new[] { 5, 2 }, new[] { bet.ReadInt(), bet.ReadInt() });
             Assert.Equal(0, servers.Game.WaitFor(1040).Reader().ReadByte());
+
+            UIBetButton zjh = Add<UIBetButton>("BetButtons");
+            UIValueSelector chips = Add<UIValueSelector>("Chips", zjh.gameObject);
+            LoginScene.Set(zjh, "chipSelector", chips);
+            App.Run(null, 2);
+            zjh.follow();
+            zjh.addBet();
+            Assert.True(chips.gameObject.activeSelf);
+            chips.selectInt(20);
+            Assert.False(chips.gameObject.activeSelf);
+            Assert.True(App.Run(() => servers.Game.Received.Count(f => f.Code == 1062) == 2));
+            Assert.Equal(new[] { 0, 256, 20, 512 }, servers.Game.Received.Where(f => f.Code == 1062)
+                .SelectMany(f => { MessageReader r = f.Reader(); return new[] { r.ReadInt(), r.ReadInt() }; }).ToArray());
+
+            SeziPanel dice = Add<SeziPanel>("Dice");
+            LoginScene.Set(dice, "seziArray", new Sezi[0]);
+            servers.Game.Push(1100, new MessageWriter().WriteInt(1).WriteInt(7).ToArray());
+            Assert.True(App.Run(() => SeziDataCenter.instance.getUIStat() == 1 && dice.gameObject.activeSelf));
+            dice.sendStartThrowSezi(true);
+            Assert.Equal(7, servers.Game.WaitFor(1102).Reader().ReadInt());
+            servers.Game.Push(1104, new MessageWriter().WriteInt(1).WriteInt(5).ToArray());
+            Assert.True(App.Run(() => SeziDataCenter.instance.getData(1) == 5));
         }
 
         private sealed class CountingGame : IGameInit
