@@ -46,7 +46,7 @@ namespace Tests.Table
         }
 
         [Fact]
-        public void RoundStatAndServerSettingsShow()
+        public void RoundStatScoreFlightAndServerSettingsShow()
         {
             Servers servers = AtTable();
             UIGameStat stat = Add<UIGameStat>("GameStat");
@@ -56,7 +56,18 @@ namespace Tests.Table
             Text value = Add<Text>("Value", setting.gameObject);
             LoginScene.Set(setting, "settingKey", 7);
             LoginScene.Set(setting, "text", value);
+            GameObject prefabs = new GameObject("Prefabs");
+            prefabs.SetActive(false);
+            GameFlyScoreShow flight = Add<GameFlyScoreShow>("Flight", prefabs);
+            LoginScene.Set(flight, "score", Add<Text>("Score", flight.gameObject));
+            UISeatFlyScore seat = Add<UISeatFlyScore>("Seat0Fly");
+            LoginScene.Set(seat, "seatTotal", 4);
+            LoginScene.Set(seat, "gameFlyShowObject", flight);
             App.Run(null, 2);
+            long end = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() + 3000;
+            servers.Game.Push(350, new MessageWriter().WriteInt(1).WriteInt(GameDataCenter.getUserID()).WriteInt(0).WriteInt(1)
+                .WriteInt(2500).WriteInt(0).WriteString("win").WriteLong(end - 3000).WriteLong(end).WriteInt(0).ToArray());
+            Assert.True(App.Run(() => seat.transform.Find("Flight(Clone)/Score")?.GetComponent<Text>().text == "+25"));
             servers.Game.Push(206, new MessageWriter().WriteInt(555555).WriteByte(4).WriteDouble(0)
                 .WriteInt(2).WriteInt(8).WriteInt(1).WriteInt(1).WriteInt(0).ToArray());
             servers.Game.Push(80, new MessageWriter().WriteInt(7).WriteInt(42).ToArray());
