@@ -60,5 +60,31 @@ namespace Tests.Table
             Assert.Single(AudioSource.OneShots);
             soundSwitch.onClick();
         }
+
+        [Fact]
+        public void APlayedTileIsCalledOutInTheSeatsVoice()
+        {
+            Servers servers = App.LoginToHall();
+            servers.Accounts.Find("u1").Sex = 1;
+            TableReplies.Of(servers.Game).Type = 400;
+            GameControler.instance.toRoom(555555, 0);
+            Assert.True(App.Run(() => App.InScene("majiang")));
+            GameSetting.instance.soundOn = true;
+            if (SoundPlayer.getInstance() == null)
+            {
+                SoundPlayer player = new GameObject("Sound").AddComponent<AudioSource>().gameObject.AddComponent<SoundPlayer>();
+                LoginScene.Set(player, "uiAudioPlayer", Add<AudioSource>("UI", player.gameObject));
+            }
+            MJChuPaiSoundPlayer voices = Add<MJChuPaiSoundPlayer>("TileVoices");
+            LoginScene.Set(voices, "hasSexMode", true);
+            LoginScene.Set(voices, "uiGirlSounds", Enumerable.Range(0, 36).Select(i => AudioClip.Create("girl" + i, 1, 1, 8000, false)).ToArray());
+            LoginScene.Set(voices, "uiBoySounds", Enumerable.Range(0, 36).Select(i => AudioClip.Create("boy" + i, 1, 1, 8000, false)).ToArray());
+            App.Run(null, 2);
+            lock (AudioSource.OneShots) AudioSource.OneShots.Clear();
+            servers.Game.Push(1020, new MessageWriter().WriteShortArray(new[] { com.priravo.game.poker.core.Poker.getPokerCode(5, 1) })
+                .WriteInt(0).WriteInt(0).ToArray());
+            Assert.True(App.Run(() => AudioSource.OneShots.Count > 0));
+            Assert.Equal("boy13", AudioSource.OneShots[0].name);
+        }
     }
 }
