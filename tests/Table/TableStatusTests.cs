@@ -73,5 +73,30 @@ namespace Tests.Table
             servers.Game.Push(80, new MessageWriter().WriteInt(7).WriteInt(42).ToArray());
             Assert.True(App.Run(() => round.text == "2/8" && value.text == "42"));
         }
+
+        [Fact]
+        public void RoundResultShowsMyWin()
+        {
+            Servers servers = AtTable();
+            com.priravo.game.poker.zjh.UIGameAccountKeep keep = Add<com.priravo.game.poker.zjh.UIGameAccountKeep>("AccountKeep");
+            UIGameAccountPanel panel = Add<UIGameAccountPanel>("AccountPanel", keep.gameObject);
+            Text info = Add<Text>("Info", panel.gameObject);
+            GameObject win = new GameObject("Win");
+            win.SetActive(false);
+            LoginScene.Set(panel, "winLoseSeats", new UIWinLoseSeat[0]);
+            LoginScene.Set(panel, "myInfo", info);
+            LoginScene.Set(panel, "winDisplayObjects", new[] { win });
+            LoginScene.Set(panel, "loseDisplayObjects", new GameObject[0]);
+            LoginScene.Set(panel, "heDisplayObjects", new GameObject[0]);
+            LoginScene.Set(keep, "gameAccountPanel", panel);
+            App.Run(null, 2);
+            Assert.False(panel.gameObject.activeSelf);
+            servers.Game.Push(1048, new MessageWriter().WriteInt(555555).WriteInt(1).WriteInt(0).WriteInt(0)
+                .WriteIntArray([GameDataCenter.getUserID(), 0, 0, 0]).WriteShortArray([1, -1, 0, 0]).WriteIntArray([10, -10, 0, 0])
+                .WriteIntArray([0, 0, 0, 0]).ToArray());
+            Assert.True(App.Run(() => panel.gameObject.activeSelf));
+            Assert.Equal("你赢了", info.text);
+            Assert.True(win.activeSelf);
+        }
     }
 }
