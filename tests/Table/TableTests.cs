@@ -60,6 +60,32 @@ namespace Tests.Table
         }
 
         [Fact]
+        public void PickAFreeSeatAtATableFromTheList()
+        {
+            Servers servers = App.LoginToHall();
+            servers.Game.Push(Messages.TABLE_INFO, TableReplies.TableInfo(777001, 600, [901, 0, 0, 0]));
+            Assert.True(App.Run(() => GameDataCenter.roomDataCenter.getData(777001) != null));
+            TableItem item = Add<TableItem>("Table");
+            GameObject[] buttons = new GameObject[4], players = new GameObject[4];
+            for (int i = 0; i < 4; i++)
+            {
+                buttons[i] = new GameObject("Seat" + i);
+                players[i] = new GameObject("Player" + i);
+            }
+            LoginScene.Set(item, "seatButtons", buttons);
+            LoginScene.Set(item, "seatPlayers", players);
+            item.setData(777001);
+            Assert.False(buttons[0].activeSelf);
+            Assert.True(players[0].activeSelf);
+            Assert.True(buttons[2].activeSelf);
+            Assert.False(players[2].activeSelf);
+            item.toSeat(2);
+            Assert.True(App.Run(() => App.InScene("pdk")));
+            MessageReader entry = servers.Game.WaitFor(210).Reader();
+            Assert.Equal(new[] { 777001, 2 }, new[] { entry.ReadInt(), entry.ReadInt() });
+        }
+
+        [Fact]
         public void ReadyUnreadyAndLeaveBackToTheHall()
         {
             Servers servers = AtTable();
