@@ -98,5 +98,21 @@ namespace Tests.Table
             Assert.Equal("你赢了", info.text);
             Assert.True(win.activeSelf);
         }
+
+        [Fact]
+        public void MatchTotalsArriveShowAtSettlementAndClear()
+        {
+            Servers servers = AtTable();
+            UIGameSeatSettlement settlement = Add<UIGameSeatSettlement>("Settlement");
+            App.Run(null, 2);
+            Assert.False(settlement.gameObject.activeSelf);
+            servers.Game.Push(602, new MessageWriter().WriteInt(555555).WriteInt(0).WriteIntArray([102, 0, 555555, 1, 0, 2, 0, 3, 0, 4, 0, 5, 0, 6, 0, 7, 0, 8, 120]).ToArray());
+            servers.Game.Push(600, []);
+            Assert.True(App.Run(() => settlement.gameObject.activeSelf));
+            Assert.Equal(120, com.priravo.game.stat.GameStatatics.instance.getCurrentGameSeatStats().getData(0)
+                .getValueByTag(com.priravo.game.stat.GameSeatStat.SCORE));
+            servers.Game.Push(604, []);
+            Assert.True(App.Run(() => com.priravo.game.stat.GameStatatics.instance.getCurrentGameSeatStats().getData(0) == null));
+        }
     }
 }
