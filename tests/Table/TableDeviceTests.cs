@@ -152,5 +152,20 @@ namespace Tests.Table
                 Microphone.SampleSource = null;
             }
         }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1000)]
+        [InlineData(-1000)]
+        [InlineData(32767)]
+        [InlineData(-32768)]
+        public void VoiceCodecKeepsSamplesWithinMuLawPrecision(short sample)
+        {
+            var codec = new MoPhoGames.USpeak.Codec.MuLawCodec();
+            byte[] coded = codec.Encode(new[] { sample }, BandMode.Narrow);
+            short back = codec.Decode(coded, BandMode.Narrow)[0];
+            Assert.Single(coded);
+            Assert.True(Math.Abs(back - sample) <= Math.Max(8, Math.Abs((int)sample) / 16), sample + " -> " + back);
+        }
     }
 }
