@@ -21,6 +21,7 @@ public sealed class Servers : IDisposable
             AdminReplies.Install(this);
             HallReplies.Install(this);
             FisherReplies.Install(this);
+            TableReplies.Install(this);
         }
         catch { Dispose(); throw; }
     }
