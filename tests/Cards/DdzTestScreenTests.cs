@@ -1,0 +1,63 @@
+using com.priravo.game.poker;
+using com.priravo.game.poker.ddz.core;
+using com.priravo.game.poker.ui;
+using Example;
+using Tests.Harness;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests.Cards
+{
+    public class DdzTestScreenTests : IDisposable
+    {
+        private readonly GameObject root = new GameObject("screen");
+
+        public void Dispose()
+        {
+            UnityEngine.Object.DestroyImmediate(root);
+            foreach (InfoPop p in UnityEngine.Object.FindObjectsOfType<InfoPop>()) UnityEngine.Object.DestroyImmediate(p.gameObject);
+        }
+
+        T List<T>(string name) where T : PokerList
+        {
+            var cell = LoginScene.Child(root, "cell");
+            cell.AddComponent<RectTransform>();
+            cell.AddComponent<OneImagePokerCell>();
+            var list = LoginScene.Child(root, name).AddComponent<T>();
+            LoginScene.Set(list, "pokerCell", cell);
+            return list;
+        }
+
+        static string Toast() => UnityEngine.Object.FindObjectsOfType<InfoPop>()[^1].GetComponentInChildren<Text>().text;
+
+        [Fact]
+        public void TheScreenFindsTheTypesInTheSelectionOneTypeAtATime()
+        {
+            var list = List<SelectAblePokerList>("hand");
+            var shown = List<PokerList>("type");
+            var screen = LoginScene.Child(root, "test").AddComponent<DDZTestPoker>();
+            LoginScene.Set(screen, "pokerList", list);
+            LoginScene.Set(screen, "selectPokerList", List<PokerList>("sel"));
+            LoginScene.Set(screen, "pokerShowTypeList", shown);
+            screen.ddzTestUI = LoginScene.Child(root, "ui").AddComponent<DDZTestUI>();
+            App.Run(null, 2);
+            screen.makePoker();
+            Assert.Equal(53, list.getPokers().Length);
+            // 3 3 4 5 6 7 8: a single, the pair of 3s and the 3-8 straight
+            list.setSelectedPokers(new short[] { 12, 13, 16, 20, 24, 28, 32 });
+            screen.checkPokerTypes();
+            Assert.Equal("共找出[3]种牌型", Toast());
+            // a type's button shows it only when the whole selection is that type
+            screen.testPokerType(DDZPokerType.SHUN);
+            Assert.Equal("未找到牌型", Toast());
+            list.setSelectedPokers(new short[] { 32, 28, 24, 20, 16 });
+            screen.testPokerType(DDZPokerType.SHUN);
+            Assert.Equal(new short[] { 16, 20, 24, 28, 32 }, shown.getPokers());
+            Assert.Equal(DDZPokerType.SHUN, screen.ddzTestUI.bigPokerType);
+            list.setSelectedPokers(new short[] { 12, 13 });
+            screen.testPokerType(DDZPokerType.DUI);
+            Assert.Equal(new short[] { 12, 13 }, shown.getPokers());
+        }
+    }
+}
