@@ -147,6 +147,7 @@ namespace Tests.Admin
             ask.yes();
             Assert.Contains("请输入虚拟在线人数！", Alerts());
             Answer(true);
+            App.Run(null, 1);
             item.setVitualPlayerNum();
             App.Find<AlertInput>().transform.Find("Input").GetComponent<InputField>().text = "12";
             App.Find<AlertInput>().yes();

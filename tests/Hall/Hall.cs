@@ -99,12 +99,13 @@ namespace Tests.Hall
             App.Run(null, 2);
         }
 
-        /// <summary>The hall with u1 logged in, nothing received yet, no alerts left over.</summary>
+        /// <summary>The hall with u1 logged in, nothing received yet, no alerts or input prompts left over.</summary>
         public static Servers Enter()
         {
             Servers servers = App.LoginToHall();
             App.Run(() => GameDataCenter.getMyUser() != null);
             foreach (Alert a in Alerts()) UnityEngine.Object.Destroy(a.gameObject);
+            foreach (UnityEngine.Object a in UnityEngine.Object.FindObjectsOfType(typeof(AlertInput))) UnityEngine.Object.Destroy(((AlertInput)a).gameObject);
             App.Run(null, 2);
             servers.Game.ClearReceived();
             return servers;

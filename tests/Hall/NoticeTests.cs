@@ -21,6 +21,7 @@ namespace Tests.Hall
         public void SystemMessagesAnnouncementsVersionAndRoles()
         {
             Hall.Enter();
+            GameDataCenter.sysMsgCenter.clear();
             GameObject hall = Hall.Root("hall");
             SysMsgList msgs = Hall.Add<SysMsgList>("sysMsgs", hall);
             VList list = Hall.List<SysMsgItem>("list", hall, "title", "date");

@@ -26,9 +26,11 @@ namespace Tests.Hall
             file.WriteShort((short)(b.Length + 2)).WriteShort(code).WriteBytes(b);
         }
 
-        /// <summary>A record: start, a 0.5 s pause from the file, one player, a 1 s gap, another player.</summary>
+        /// <summary>A record: start, a 0.5 s pause from the file, one player, a 1 s gap, another player (both forgotten first, as on a fresh start).</summary>
         private static byte[] PlaybackFile(int first, int second)
         {
+            GameDataCenter.userDataCenter.removeData(first);
+            GameDataCenter.userDataCenter.removeData(second);
             MessageWriter f = new MessageWriter();
             Frame(f, 912, new MessageWriter().WriteInt(0));
             Frame(f, 902, new MessageWriter().WriteInt(500));
