@@ -138,7 +138,8 @@ namespace UnityEngine
             RefreshActive(root);
         }
 
-        internal static void MarkTemplate(GameObject root, bool template)
+        /// <summary>Keeps an object tree out of the scene as a prefab asset is (template), or brings it back; tests make prefabs with it.</summary>
+        public static void MarkTemplate(GameObject root, bool template)
         {
             var list = new List<GameObject>(); Subtree(root, list);
             foreach (var go in list) go.isTemplate = template;

@@ -53,8 +53,7 @@ namespace Tests.Hall
             GameObject go = new GameObject(name);
             go.SetActive(false);
             build(go);
-            typeof(EngineLoop).GetMethod("MarkTemplate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-                .Invoke(null, new object[] { go, true });
+            EngineLoop.MarkTemplate(go, true);
             go.SetActive(true);
             return go;
         }
