@@ -17,7 +17,7 @@ public class UIDaoBetConfirm : MonoBehaviour {
             GameSeatStat bet_stat = GameStatatics.instance.getCurrentGameSeatStats().getData(seatIndex);
             // Sums the values under stat tags 51 and 52; once that sum exceeds 1, the bet goes
             // through without asking.
-            int total = bet_stat.getValueByTag(51) + bet_stat.getValueByTag(52);
+            int total = bet_stat == null ? 0 : bet_stat.getValueByTag(51) + bet_stat.getValueByTag(52);
             if (total > 1)
             {
                 panel.appandBet(1);

@@ -1,0 +1,140 @@
+using com.priravo.game.stat;
+using com.priravo.game.ui;
+using com.priravo.net;
+using GameServer;
+using Tests.Harness;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Tests.Admin.AdminScene;
+
+namespace Tests.Misc
+{
+    /// <summary>Room widgets, in a 13-water room the server opens for u1 at seat 0 (u1 owns it unless told otherwise).</summary>
+    public class RoomWidgetTests
+    {
+        private const int ROOM = 3150;
+
+        private static Servers Seat(bool owner = true)
+        {
+            Servers servers = App.LoginToHall();
+            int uid = servers.Accounts.Find("u1").UserID;
+            servers.Game.Push(Messages.ROOM_INFO, Messages.RoomInfo(ROOM, "13", 150, maxPlayerNum: 4, ownerID: owner ? uid : uid + 1));
+            servers.Game.Push(Messages.ROOM_INTO, Messages.RoomInto(ROOM, uid));
+            Assert.True(App.Run(() => App.InScene("poker13shui")));
+            Ready(servers, 0);
+            servers.Game.ClearReceived();
+            return servers;
+        }
+
+        private static void Ready(Servers servers, int readyBits)
+        {
+            int uid = servers.Accounts.Find("u1").UserID;
+            servers.Game.Push(204, new MessageWriter().WriteInt(ROOM).WriteIntArray(new[] { uid, uid + 1, 0, 0 }).WriteInt(readyBits).ToArray());
+            Assert.True(App.Run(() => GameTable.instance.isReady(0) == (readyBits & 1) > 0 && GameTable.instance.getMySeatIndex() == 0));
+            App.Run(null, 2);
+        }
+
+        private static void Stat(Servers servers, byte stat, int gameRound)
+        {
+            servers.Game.Push(206, new MessageWriter().WriteInt(ROOM).WriteByte(stat).WriteDouble(0)
+                .WriteInt(1).WriteInt(8).WriteInt(gameRound).WriteInt(8).WriteInt(0).ToArray());
+            Assert.True(App.Run(() => GameTable.instance.getTableGameStat()?.getGameStat() == stat
+                && GameTable.instance.getTableGameStat().getGameRound() == gameRound));
+            App.Run(null, 1);
+        }
+
+        [Theory]
+        [InlineData(true, 1, 0, true, false)]
+        [InlineData(true, 14, 0, true, false)]
+        [InlineData(true, 1, 1, false, true)]
+        [InlineData(true, 3, 0, false, false)]
+        [InlineData(false, 1, 0, false, false)]
+        public void CloseRoomShowsToTheOwnerBeforeTheFirstRoundAndVoteAfterIt(bool owner, byte stat, int round, bool close, bool vote)
+        {
+            Servers servers = Seat(owner);
+            UIColseRoom closeBtn = Add<UIColseRoom>("close", "keepChange", true);
+            UIVoteEndGame voteBtn = Add<UIVoteEndGame>("vote", "keepChange", true);
+            Stat(servers, stat, round);
+            Assert.Equal(new[] { close, vote }, new[] { closeBtn.gameObject.activeSelf, voteBtn.gameObject.activeSelf });
+        }
+
+        [Fact]
+        public void ShareTextNamesTheCurrentRoom()
+        {
+            Seat();
+            Text text = Child<Text>("share");
+            InputField input = Child<InputField>("shareInput");
+            Add<UIShareRoomInfo>("shareInfo", "keepChange", true, "roomInfoShareText", text, "roomInfoShareTextInput", input);
+            Assert.Equal("我在斗地主，房间：" + ROOM + "快来和我一起快乐地玩耍吧！", text.text);
+            Assert.Equal(text.text, input.text);
+        }
+
+        [Fact]
+        public void ReadyButtonHidesOnceIAmReady()
+        {
+            Servers servers = Seat();
+            UIGameReadyStatKeep keep = Add<UIGameReadyStatKeep>("readyBtn");
+            Assert.True(keep.gameObject.activeSelf);
+            Ready(servers, 2);
+            Assert.True(keep.gameObject.activeSelf);
+            Ready(servers, 1);
+            Assert.False(keep.gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void DaoBetConfirmSendsTheExtraBetAtOnceOrAfterTheQuestion()
+        {
+            Servers servers = Seat();
+            AppandBetPanel panel = Add<AppandBetPanel>("appandBet");
+            UIDaoBetConfirm confirm = Add<UIDaoBetConfirm>("confirm", "panel", panel);
+            // The tag-int parse code, then (tag, value) pairs for tags 0-52; the bet tags are 51 and 52.
+            int[] seatStat = new[] { 102 }.Concat(Enumerable.Range(0, 53).SelectMany(t => new[] { t, 0 })).ToArray();
+            GameStatatics.instance.reset();
+            confirm.confirm();
+            Alert question = null;
+            Assert.True(App.Run(() => (question = UnityEngine.Object.FindObjectsOfType<Alert>()
+                .FirstOrDefault(a => a.GetComponentInChildren<Text>().text == "确定下注吗？")) != null));
+            Assert.DoesNotContain(servers.Game.Received, f => f.Code == 1066);
+            question.yes();
+            Assert.Equal(1, servers.Game.WaitFor(1066).Reader().ReadInt());
+
+            servers.Game.ClearReceived();
+            seatStat[104] = 1;
+            seatStat[106] = 1;
+            servers.Game.Push(602, new MessageWriter().WriteInt(ROOM).WriteInt(0).WriteIntArray(seatStat).ToArray());
+            Assert.True(App.Run(() => GameStatatics.instance.getCurrentGameSeatStats().getData(0)?.getValueByTag(52) == 1));
+            confirm.confirm();
+            Assert.Equal(1, servers.Game.WaitFor(1066).Reader().ReadInt());
+            GameStatatics.instance.reset();
+            App.Run(null, 2);
+        }
+
+        [Fact]
+        public void PlayerDataValueShowsAndFollowsTheServer()
+        {
+            Servers servers = App.LoginToHall();
+            Text text = Child<Text>("value");
+            Add<UIPlayerDataShow>("playerData", "settingKey", 77, "text", text);
+            Assert.Equal("0", text.text);
+            servers.Game.Push(90, new MessageWriter().WriteInt(77).WriteInt(12).ToArray());
+            Assert.True(App.Run(() => text.text == "12"));
+            GameDataCenter.playerData.removeData(77);
+        }
+
+        [Fact]
+        public void NetLightIsGreenWhileConnectedAndRedWhenNot()
+        {
+            App.LoginToHall();
+            GameObject go = new GameObject("netLight");
+            Image light = go.AddComponent<Image>();
+            go.AddComponent<NetLight>();
+            App.Run(null, 2);
+            Assert.Equal(new Color(0, 1, 0), light.color);
+            GameSocket.instance.close();
+            Assert.True(App.Run(() => light.color == new Color(1, 0, 0), 10));
+            UnityEngine.Object.Destroy(go);
+            App.Run(null, 1);
+        }
+    }
+}
