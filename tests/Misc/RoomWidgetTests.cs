@@ -1,5 +1,6 @@
 using com.priravo.game.stat;
 using com.priravo.game.ui;
+using com.priravo.gate.room.ui;
 using com.priravo.net;
 using GameServer;
 using Tests.Harness;
@@ -107,6 +108,34 @@ namespace Tests.Misc
             confirm.confirm();
             Assert.Equal(1, servers.Game.WaitFor(1066).Reader().ReadInt());
             GameStatatics.instance.reset();
+            App.Run(null, 2);
+        }
+
+        [Fact]
+        public void SixPlayerRoomIsCreatedOnlyWithTwoSuits()
+        {
+            Servers servers = App.LoginToHall();
+            Toggle[] suits = Enumerable.Range(0, 4).Select(i => Child<Toggle>("suit" + i)).ToArray();
+            Toggle six = Child<Toggle>("six");
+            six.isOn = true;
+            UIRoomCreate create = Add<UIRoomCreate>("RoomCreate", "dataToggles", suits, "createRoomID", 3200);
+            ToggleGropuTwo two = Add<ToggleGropuTwo>("suits", "toggles", suits, "Isontg", six, "uiroom", create, "group", Child<ToggleGroup>("group"));
+            two.Sixren();
+            two.OnClick();
+            Assert.True(App.Run(() => UnityEngine.Object.FindObjectsOfType<Alert>().Any(a => a.GetComponentInChildren<Text>().text == "6人需要选择2个花色")));
+            foreach (Alert a in UnityEngine.Object.FindObjectsOfType<Alert>()) a.yes();
+            suits[2].isOn = true;
+            two.TogOnClic(2);
+            two.OnClick();
+            MessageReader sent = servers.Game.WaitFor(207).Reader();
+            Assert.Equal(3200, sent.ReadInt());
+            sent.ReadInt();
+            sent.ReadString();
+            sent.ReadString();
+            sent.ReadString();
+            sent.ReadInt();
+            Assert.Equal(new[] { 100, 5 }, sent.ReadIntArray());
+            Assert.Single(servers.Game.Received, f => f.Code == 207);
             App.Run(null, 2);
         }
 
