@@ -2,6 +2,7 @@ using com.priravo.game.stat;
 using com.priravo.game.ui;
 using com.priravo.gate.room.ui;
 using com.priravo.net;
+using Example;
 using GameServer;
 using Tests.Harness;
 using UnityEngine;
@@ -58,6 +59,25 @@ namespace Tests.Misc
             UIVoteEndGame voteBtn = Add<UIVoteEndGame>("vote", "keepChange", true);
             Stat(servers, stat, round);
             Assert.Equal(new[] { close, vote }, new[] { closeBtn.gameObject.activeSelf, voteBtn.gameObject.activeSelf });
+        }
+
+        [Fact]
+        public void PopTagShowsAtTheSeatForItsTime()
+        {
+            Servers servers = Seat();
+            Transform[] locs = Enumerable.Range(0, 4).Select(i => new GameObject("loc" + i).transform).ToArray();
+            GameObject prefab = new GameObject("tag");
+            GameObject[] shows = { LoginScene.Child(prefab, "one"), LoginScene.Child(prefab, "two") };
+            UIDisplayTagSwitch tag = prefab.AddComponent<UIDisplayTagSwitch>();
+            LoginScene.Set(tag, "gameResultShowObjects", shows);
+            LoginScene.Set(tag, "gameResults", new[] { 1, 2 });
+            Add<GamePopTagShowContorler>("popTags", "seatLocs", locs, "tagShowList", new[] { tag });
+            servers.Game.Push(236, new MessageWriter().WriteInt(0).WriteInt(1).WriteInt(2).WriteInt(500).WriteByte(0).ToArray());
+            Assert.True(App.Run(() => locs[1].childCount == 1));
+            App.Run(null, 2);
+            Transform shown = locs[1].GetChild(0);
+            Assert.Equal(new[] { false, true }, new[] { shown.Find("one").gameObject.activeSelf, shown.Find("two").gameObject.activeSelf });
+            Assert.True(App.Run(() => locs[1].childCount == 0, 200));
         }
 
         [Fact]
