@@ -8,6 +8,7 @@ using Tests.Harness;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 using static Tests.Admin.AdminScene;
 
 namespace Tests.Misc
@@ -114,7 +115,7 @@ namespace Tests.Misc
             GameStatatics.instance.reset();
             confirm.confirm();
             Alert question = null;
-            Assert.True(App.Run(() => (question = UnityEngine.Object.FindObjectsOfType<Alert>()
+            Assert.True(App.Run(() => (question = Object.FindObjectsOfType<Alert>()
                 .FirstOrDefault(a => a.GetComponentInChildren<Text>().text == "确定下注吗？")) != null));
             Assert.DoesNotContain(servers.Game.Received, f => f.Code == 1066);
             question.yes();
@@ -142,8 +143,8 @@ namespace Tests.Misc
             ToggleGropuTwo two = Add<ToggleGropuTwo>("suits", "toggles", suits, "Isontg", six, "uiroom", create, "group", Child<ToggleGroup>("group"));
             two.Sixren();
             two.OnClick();
-            Assert.True(App.Run(() => UnityEngine.Object.FindObjectsOfType<Alert>().Any(a => a.GetComponentInChildren<Text>().text == "6人需要选择2个花色")));
-            foreach (Alert a in UnityEngine.Object.FindObjectsOfType<Alert>()) a.yes();
+            Assert.True(App.Run(() => Object.FindObjectsOfType<Alert>().Any(a => a.GetComponentInChildren<Text>().text == "6人需要选择2个花色")));
+            foreach (Alert a in Object.FindObjectsOfType<Alert>()) a.yes();
             suits[2].isOn = true;
             two.TogOnClic(2);
             two.OnClick();
@@ -182,7 +183,7 @@ namespace Tests.Misc
             Assert.Equal(new Color(0, 1, 0), light.color);
             GameSocket.instance.close();
             Assert.True(App.Run(() => light.color == new Color(1, 0, 0), 10));
-            UnityEngine.Object.Destroy(go);
+            Object.Destroy(go);
             App.Run(null, 1);
         }
     }

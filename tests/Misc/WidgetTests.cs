@@ -8,6 +8,7 @@ using Tests.Harness;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 using static Tests.Admin.AdminScene;
 
 namespace Tests.Misc
@@ -41,7 +42,7 @@ namespace Tests.Misc
             Assert.Equal(new[] { false, false, true }, new[] { top.activeSelf, buy.activeSelf, bank.activeSelf });
             menu.notice();
             Assert.False(bank.activeSelf);
-            UnityEngine.Object.Destroy(menu.gameObject);
+            Object.Destroy(menu.gameObject);
         }
 
         [Fact]
@@ -59,8 +60,8 @@ namespace Tests.Misc
             nav.onClick(2);
             Assert.Equal(new[] { false, false, true }, pages());
             Assert.Equal(new[] { true, true, false }, bar.GetComponentsInChildren<Button>().Select(b => b.interactable));
-            UnityEngine.Object.Destroy(bar);
-            UnityEngine.Object.Destroy(canvas);
+            Object.Destroy(bar);
+            Object.Destroy(canvas);
         }
 
         [Fact]
@@ -74,7 +75,7 @@ namespace Tests.Misc
             Assert.Equal("12345", input.text);
             pad.reset();
             Assert.Equal("", input.text);
-            UnityEngine.Object.Destroy(pad.gameObject);
+            Object.Destroy(pad.gameObject);
         }
 
         // Price per round: 2-6 players 13/18/25/33/41, +5 with banker or 5-6 players; fentan splits it per player, rounded up.
@@ -100,7 +101,7 @@ namespace Tests.Misc
             fentan.isOn = split;
             cost.WutongConsume();
             Assert.Equal(shown, label.text);
-            UnityEngine.Object.Destroy(cost.gameObject);
+            Object.Destroy(cost.gameObject);
         }
 
         [Fact]
@@ -122,7 +123,7 @@ namespace Tests.Misc
             foreach (NumberStep s in steps) s.add();
             Assert.Equal(new[] { 5f, 5f }, steps.Select(s => s.getValue()));
             typeof(ChouMaSelectorUI).GetField("lastClickObj", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            foreach (Component c in steps.Cast<Component>().Append(one).Append(five).Append(picker)) UnityEngine.Object.Destroy(c.gameObject);
+            foreach (Component c in steps.Cast<Component>().Append(one).Append(five).Append(picker)) Object.Destroy(c.gameObject);
         }
 
         [Fact]
@@ -144,8 +145,8 @@ namespace Tests.Misc
             Assert.Equal(new[] { true, false }, new[] { wx.activeSelf, noWx.activeSelf });
             buyMode.click();
             Assert.True(buy.activeSelf && GameUISetActive.instance.buyOnActive);
-            UnityEngine.Object.Destroy(buyMode.gameObject);
-            UnityEngine.Object.Destroy(wxMode.gameObject);
+            Object.Destroy(buyMode.gameObject);
+            Object.Destroy(wxMode.gameObject);
             App.Run(null, 1);
             GameUISetActive.instance.buyOnActive = buyWas;
             GameUISetActive.instance.weiXinOnActive = wxWas;
@@ -180,8 +181,8 @@ namespace Tests.Misc
         {
             App.Start();
             Add<TempBtn>("temp").onClick();
-            Assert.True(App.Run(() => UnityEngine.Object.FindObjectsOfType<Alert>().Any(a => a.GetComponentInChildren<Text>().text == "功能即将开放")));
-            foreach (Alert a in UnityEngine.Object.FindObjectsOfType<Alert>()) a.yes();
+            Assert.True(App.Run(() => Object.FindObjectsOfType<Alert>().Any(a => a.GetComponentInChildren<Text>().text == "功能即将开放")));
+            foreach (Alert a in Object.FindObjectsOfType<Alert>()) a.yes();
             App.Run(null, 2);
         }
 
@@ -238,7 +239,7 @@ namespace Tests.Misc
             Assert.False(alertBtn.gameObject.activeSelf);
             AdminEventCenter.instance.alertSound();
             Assert.True(alertBtn.gameObject.activeSelf);
-            UnityEngine.Object.Destroy(alertBtn.gameObject);
+            Object.Destroy(alertBtn.gameObject);
             App.Run(null, 1);
         }
     }
