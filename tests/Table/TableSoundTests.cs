@@ -26,6 +26,7 @@ namespace Tests.Table
             GameControler.instance.toRoom(555555, 0);
             Assert.True(App.Run(() => App.InScene("pdk")));
             GameSetting.instance.soundOn = true;
+            GameSetting.instance.uiSoundOn = true;
             SoundPlayer player = SoundPlayer.getInstance();
             if (player == null)
             {
@@ -52,7 +53,9 @@ namespace Tests.Table
             GameControler.instance.sendTableMsg(TableChat.instance.getChatData(600, 2));
             Assert.True(App.Run(() => AudioSource.OneShots.Count > 0));
             Assert.Equal(clip, Assert.Single(AudioSource.OneShots).name);
-            Assert.Equal(0.4f, player.transform.Find("UI").GetComponent<AudioSource>().volume, 3);
+            // The kept player may be another scene's (the fishing scene builds its own), so its UI source is read, not looked up by name.
+            AudioSource ui = (AudioSource)typeof(SoundPlayer).GetField("uiAudioPlayer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(player);
+            Assert.Equal(0.4f, ui.volume, 3);
 
             soundSwitch.onClick();
             GameControler.instance.sendTableMsg(TableChat.instance.getChatData(600, 2));
@@ -70,6 +73,7 @@ namespace Tests.Table
             GameControler.instance.toRoom(555555, 0);
             Assert.True(App.Run(() => App.InScene("majiang")));
             GameSetting.instance.soundOn = true;
+            GameSetting.instance.uiSoundOn = true;
             if (SoundPlayer.getInstance() == null)
             {
                 SoundPlayer player = new GameObject("Sound").AddComponent<AudioSource>().gameObject.AddComponent<SoundPlayer>();
