@@ -20,6 +20,9 @@ namespace Tests.Cards
             int me = GameDataCenter.getUserID();
             servers.Game.Push(TABLE_STAT, new MessageWriter().WriteInt(1).WriteIntArray(new[] { me, me + 1, me + 2 }).WriteInt(0).ToArray());
             Assert.True(App.Run(() => GameTable.instance.getMySeatIndex() == 0));
+            // Back to no game first, as at a fresh start: a switch to the last switched type is ignored even when
+            // another game (a 13-water room entered since) has taken over the current poker data.
+            Switch(servers, 0);
             Switch(servers, roomType);
             return servers;
         }
