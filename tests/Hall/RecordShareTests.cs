@@ -83,7 +83,7 @@ namespace Tests.Hall
             Assert.True(App.Run(() => list.transform.childCount == 1));
 
             Hall.Rows<RecordItem>(list)[0].playback();
-            Assert.True(App.Run(() => GameDataCenter.userDataCenter.getData(701) != null, 200));
+            Assert.True(App.Run(() => GameDataCenter.userDataCenter.getData(701) != null));
             Assert.True(servers.Web.Requests.Any(r => r.PathAndQuery.EndsWith("/record/r1.grd")));
             PlaybackPanel panel = UnityEngine.Object.FindObjectOfType<PlaybackPanel>();
             Assert.True(PlaybackDataCenter.getInstance().getIsPlaybacking());
