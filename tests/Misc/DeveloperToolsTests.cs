@@ -110,7 +110,9 @@ namespace Tests.Misc
             path.text = "r42.rec";
             panel.play();
             Assert.Equal(GameConfig.WEB_ROOT + "record/r42.rec", PlaybackDataCenter.getInstance().getPlaybackUrl());
+            PlaybackDataCenter.getInstance().setPlaybackUrl(null);
             UnityEngine.Object.Destroy(go);
+            App.Run(null, 2);
         }
     }
 }
