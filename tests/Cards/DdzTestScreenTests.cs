@@ -9,26 +9,8 @@ using Xunit;
 
 namespace Tests.Cards
 {
-    public class DdzTestScreenTests : IDisposable
+    public class DdzTestScreenTests : TestScreen
     {
-        private readonly GameObject root = new GameObject("screen");
-
-        public void Dispose()
-        {
-            UnityEngine.Object.DestroyImmediate(root);
-            foreach (InfoPop p in UnityEngine.Object.FindObjectsOfType<InfoPop>()) UnityEngine.Object.DestroyImmediate(p.gameObject);
-        }
-
-        T List<T>(string name) where T : PokerList
-        {
-            var cell = LoginScene.Child(root, "cell");
-            cell.AddComponent<RectTransform>();
-            cell.AddComponent<OneImagePokerCell>();
-            var list = LoginScene.Child(root, name).AddComponent<T>();
-            LoginScene.Set(list, "pokerCell", cell);
-            return list;
-        }
-
         static string Toast() => UnityEngine.Object.FindObjectsOfType<InfoPop>()[^1].GetComponentInChildren<Text>().text;
 
         [Fact]

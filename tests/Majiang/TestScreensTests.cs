@@ -11,26 +11,8 @@ using static Tests.Majiang.Tiles;
 namespace Tests.Majiang
 {
     /// <summary>The test screens as their scene holds them: a dealt list, a selection, the buttons' methods.</summary>
-    public class TestScreensTests : IDisposable
+    public class TestScreensTests : TestScreen
     {
-        private readonly GameObject root = new GameObject("screen");
-
-        public void Dispose()
-        {
-            UnityEngine.Object.DestroyImmediate(root);
-            foreach (InfoPop p in UnityEngine.Object.FindObjectsOfType<InfoPop>()) UnityEngine.Object.DestroyImmediate(p.gameObject);
-        }
-
-        T List<T>(string name) where T : Component
-        {
-            var cell = LoginScene.Child(root, "cell");
-            cell.AddComponent<RectTransform>();
-            cell.AddComponent<OneImagePokerCell>();
-            var list = LoginScene.Child(root, name).AddComponent<T>();
-            LoginScene.Set(list, list is PokerTypeList ? "pokerTypeShowItem" : "pokerCell", cell);
-            return list;
-        }
-
         /// <summary>The screen with its lists; the hand is dealt with its own button and picked from the deal.</summary>
         T Screen<T>(out PokerList shown, out PokerList selected, params string[] more) where T : Component
         {
