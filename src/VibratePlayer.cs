@@ -43,9 +43,7 @@ public class VibratePlayer:MonoBehaviour
 		
 		public void startStop ()
 		{
-				vibrating = !vibrating;
-		
-				if (vibrating) {
+				if (!vibrating) {
 						startVibrate (-1);
 				} else {
 						stopVibrate ();

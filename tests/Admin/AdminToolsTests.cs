@@ -276,6 +276,7 @@ namespace Tests.Admin
             Account u1 = servers.Accounts.Find("u1");
             servers.Game.Push(Messages.USER_INFO, Messages.UserInfo(u1.UserID, u1.Name, userType: GameRoomConfig.ADMIN_BOSS, loginTime: 2e13));
             Assert.True(App.Run(() => list.transform.childCount >= 3 && role.text == "老板"));
+            Assert.True(Add<UIUserTypeDisplay>("adminOnly").gameObject.activeSelf);
             Assert.Equal(new[] { "702", u1.UserID.ToString(), "701" },
                 Enumerable.Range(0, 3).Select(i => Row(list, i, "id")).ToArray());
 

@@ -11,7 +11,7 @@ namespace Tests.Admin
 {
     public class RouletteTests
     {
-        private const short BET = 11004, BET_REMOVE = 11006, OPEN_NUM = 11000, TABLE_GAME_STAT = 206;
+        private const short BET = 11004, BET_REMOVE = 11006, OPEN_NUM = 11000, GAME_DATA = 11002, TABLE_GAME_STAT = 206;
 
         private static void PushStat(Servers servers, byte stat)
         {
@@ -124,6 +124,24 @@ namespace Tests.Admin
             panel.rebets();
             Assert.True(App.Run(() => steps[1].getValue() == 1));
             Assert.Equal(new[] { (0, 100, 1) }, Bets(servers));
+        }
+
+        [Fact]
+        public void TheRoundDataShowsTheColourTotalsWhileTheNoteIsThere()
+        {
+            Servers servers = EnterRoulette();
+            Text[] texts = Enumerable.Range(0, 5).Select(i => Child<Text>("total" + i)).ToArray();
+            ColorTotalNote note = Add<ColorTotalNote>("colorTotals", "texts", texts);
+            byte[] Data(int red) => new MessageWriter().WriteInt(9).WriteIntArray(new[] { 7 }).WriteIntArray(new[] { red, 1, 4, 1, 5 })
+                .WriteIntArray(new[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 0 }).ToArray();
+            servers.Game.Push(GAME_DATA, Data(3));
+            Assert.True(App.Run(() => texts[0].text == "3"));
+            Assert.Equal(new[] { "3", "1", "4", "1", "5" }, texts.Select(t => t.text));
+
+            UnityEngine.Object.Destroy(note.gameObject);
+            servers.Game.Push(GAME_DATA, Data(8));
+            Assert.True(App.Run(() => RouletteModel.gameData.colorOpenTotals[0] == 8));
+            Assert.Equal("3", texts[0].text);
         }
     }
 }

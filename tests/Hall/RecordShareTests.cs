@@ -144,6 +144,7 @@ namespace Tests.Hall
             Assert.True(App.Run(() => ShareSDK.Requests.Count(r => r.kind == "ShareContent") == 3));
             Assert.Equal("回放分享 ID【9005】", ShareSDK.Requests.Last().content["title"]);
             Assert.Equal(PlatformType.WeChat, ShareSDK.Requests.Last().platform);
+            Assert.All(ShareSDK.Requests.Where(r => r.kind == "ShareContent"), r => Assert.StartsWith(servers.Web.Root, (string)r.content["imageUrl"]));
 
             ShareSDK.ShareState = ResponseState.Fail;
             sdk.shareType = 0;

@@ -29,6 +29,24 @@ namespace Tests.Misc
         }
 
         [Fact]
+        public void TestPanelVibrateButtonStartsAndStopsVibrating()
+        {
+            App.Start();
+            TestPanel panel = new GameObject("TestPanel").AddComponent<TestPanel>();
+            panel.player = new GameObject("Vibrate").AddComponent<VibratePlayer>();
+            App.Run(null, 2);
+            int before = Handheld.VibrateCount;
+            panel.Vibrate();
+            App.Run(null, 120);
+            int vibrated = Handheld.VibrateCount - before;
+            Assert.True(vibrated >= 2, vibrated + " vibrations");
+            panel.Vibrate();
+            App.Run(null, 120);
+            Assert.Equal(before + vibrated, Handheld.VibrateCount);
+            UnityEngine.Object.Destroy(panel.player.gameObject);
+        }
+
+        [Fact]
         public void TestConfigSetsTheNewGameLevel()
         {
             GameObject go = new GameObject("TestConfigPanel");

@@ -53,6 +53,25 @@ namespace Tests.Table
             Assert.Equal(new[] { 100001 }, servers.Game.WaitFor(213).Reader().ReadIntArray());
         }
 
+        [Fact]
+        public void AListedPasswordRoomIsEnteredOnlyWhenThePromptIsAnsweredYes()
+        {
+            Servers servers = App.LoginToHall();
+            TableReplies.Of(servers.Game).Passwords[123456] = "abc";
+            servers.Game.Push(Messages.ROOM_INFO, Messages.RoomInfo(123456, "locked", 600, hasPassword: true));
+            Assert.True(App.Run(() => GameDataCenter.roomDataCenter.getData(123456) != null));
+            RoomListItem item = Add<RoomListItem>("Room");
+            item.setData(GameDataCenter.roomDataCenter.getData(123456));
+            item.toRoom();
+            App.Find<AlertInput>().no();
+            App.Run(null, 20);
+            Assert.DoesNotContain(servers.Game.Received, f => f.Code == 210);
+            item.toRoom();
+            App.Find<AlertInput>().transform.Find("Input").GetComponent<InputField>().text = "abc";
+            App.Find<AlertInput>().yes();
+            Assert.True(App.Run(() => App.InScene("pdk")));
+        }
+
         [Theory]
         [InlineData(false, 0, 1, false, "×30")]
         [InlineData(false, 4, 2, true, "×18")]

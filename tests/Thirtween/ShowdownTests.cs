@@ -1,3 +1,4 @@
+using com.priravo.game;
 using com.priravo.game.poker;
 using com.priravo.game.poker.thirtween.ui;
 using com.priravo.game.poker.thirtween.fujian1.ui;
@@ -66,7 +67,17 @@ namespace Tests.Thirtween
         {
             Servers servers = TableTests.Seat(Fapai);
             PokerCominationData.instance.reset();
-            var table = Table();
+            GameSetting.instance.uiSoundOn = true;
+            if (SoundPlayer.getInstance() == null)
+            {
+                SoundPlayer player = Add<AudioSource>("Sound").gameObject.AddComponent<SoundPlayer>();
+                LoginScene.Set(player, "uiAudioPlayer", Add<AudioSource>("UI"));
+            }
+            var rowSounds = With(Add<UISoundPlayer>("rowSounds"), ("soundTags", new[] { 64, 128 }),
+                ("uiGirlSounds", new[] { AudioClip.Create("64", 1, 1, 8000, false), AudioClip.Create("128", 1, 1, 8000, false) }));
+            var table = Table<GameThirtweenTableUI>(4, ("pokerSoundPlayer", rowSounds));
+            App.Run(null, 2);
+            lock (AudioSource.OneShots) AudioSource.OneShots.Clear();
             Combine(servers, 0, 1, 64, 48, 49, 50);
             Combine(servers, 0, 2, 4096, 52, 53, 54, 36, 37);
             Combine(servers, 0, 3, 8192, 20, 21, 22, 23, 12);
@@ -83,6 +94,7 @@ namespace Tests.Thirtween
             Assert.Same(Field<Sprite[]>(me, "pokerTypeImgList")[9], Field<Image>(me, "pokerTypeName1").sprite);
             Assert.Same(Field<Sprite[]>(me, "pokerTypeImgList")[10], Field<Image>(me, "pokerTypeName2").sprite);
             Assert.Same(Field<Sprite[]>(me, "pokerTypeImgList")[7], Field<Image>(me, "pokerTypeName3").sprite);
+            Assert.Equal(new[] { "64" }, AudioSource.OneShots.Select(c => c.name));
         }
 
         [Fact]
@@ -119,6 +131,25 @@ namespace Tests.Thirtween
             var me = Compares(table)[0];
             Assert.True(App.Run(() => Field<Text>(me, "scoreTxt3").text != ""));
             Assert.Equal(new[] { "7", "2", "4" }, new[] { "scoreTxt1", "scoreTxt2", "scoreTxt3" }.Select(f => Field<Text>(me, f).text));
+        }
+
+        [Fact]
+        public void WuTongShowdownComparesOnlyTheSeatsThatHaveCards()
+        {
+            Servers servers = TableTests.Seat(Fapai);
+            PokerCominationData.instance.reset();
+            var table = Table<GameThirtweenTableUIWuTong>(5);
+            Combine(servers, 0, 1, 64, 48, 49, 50);
+            Combine(servers, 0, 2, 4096, 52, 53, 54, 36, 37);
+            Combine(servers, 0, 3, 8192, 20, 21, 22, 23, 12);
+            Combine(servers, 1, 1, 8, 8, 9, 30);
+            Combine(servers, 1, 2, 32, 32, 33, 26, 27, 16);
+            Combine(servers, 1, 3, 512, 55, 51, 46, 43, 39);
+            Assert.True(App.Run(() => PokerCominationData.instance.getSeatPokerCombinations(1)?.Length == 3));
+            table.comparePokerStart();
+            var me = Compares(table)[0];
+            Assert.True(App.Run(() => Field<Text>(me, "scoreTxt3").text != ""));
+            Assert.Equal(new[] { "3", "2", "4" }, new[] { "scoreTxt1", "scoreTxt2", "scoreTxt3" }.Select(f => Field<Text>(me, f).text));
         }
     }
 }

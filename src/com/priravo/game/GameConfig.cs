@@ -49,8 +49,8 @@ namespace com.priravo.game {
 		public static string PAY = "pay/index.php";
 
 		/// <summary>
-		/// Computed once at class initialisation from gameUrl, declared above; later changes to its
-		/// WEB_ROOT do not reach ICON_URL.
+		/// Computed once at class initialisation from gameUrl, declared above; a start that replaces
+		/// gameUrl sets ICON_URL again.
 		/// </summary>
 		public static string ICON_URL = WEB_ROOT + "images/appicon.png";
 

@@ -59,9 +59,9 @@ namespace com.priravo.net
         public const short POKER13SHUI_GAME_TYPE = ROOM_TYPE_POKER13SHUI;
 
         // Admin user types (MsgUserInfo.userType).
-        public const int ADMIN_USER = 1;
-        public const int ADMIN_BOSS = 2;
-        public const int ADMIN_USER_BOSS = 3;
+        public const int ADMIN_USER = 10;
+        public const int ADMIN_BOSS = 11;
+        public const int ADMIN_USER_BOSS = 12;
 
         /// <summary>Asks the server for a user's info by user id.</summary>
         public const int SERVER_ADMIN_QUERY_USER_INFO = 441;

@@ -12,6 +12,17 @@ namespace com.priravo.game.roulette
         void Start()
         {
             reset();
+            RouletteGameControler.Instance.onGameDataChange += onGameDataChange;
+        }
+
+        void OnDestroy()
+        {
+            RouletteGameControler.Instance.onGameDataChange -= onGameDataChange;
+        }
+
+        private void onGameDataChange()
+        {
+            setColorArr(RouletteModel.gameData.colorOpenTotals);
         }
 
         private void reset()

@@ -183,7 +183,10 @@ namespace com.priravo.gate.room.ui
 
         private void onInput(int code, string input)
         {
-            GameControler.instance.toRoom(roomInfo.roomID, com.priravo.utils.MD5Utils.PHP_MD5(input));
+            if (code == AlertInput.YES)
+            {
+                GameControler.instance.toRoom(roomInfo.roomID, com.priravo.utils.MD5Utils.PHP_MD5(input));
+            }
         }
 
 

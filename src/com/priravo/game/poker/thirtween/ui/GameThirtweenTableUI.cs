@@ -646,7 +646,7 @@ namespace com.priravo.game.poker.thirtween.ui
                         {
                             compare.showPokserByIndex(combination.pokers, dun - 1);
                             compare.setPokerType(combination.type, dun - 1);
-                            playerPokerSound(combination.type, GameDataCenter.getUserID(), GameTable.instance.getMySeatIndex());
+                            playerPokerSound(ThirtweenPokerType.pokerTypeChange(combination.type, dun), GameDataCenter.getUserID(), GameTable.instance.getMySeatIndex());
                             return _seatIndex;
                         }
                     }

@@ -1176,7 +1176,7 @@ public class GameThirtweenTableUIWuTong : MonoBehaviour
 	private bool isSeatTaken(int index)
 	{
 		int len = GameTable.instance.getSeatTotal();
-		if(index < len)
+		if(index < len && PokerCominationData.instance.hasPokerAtSeatIndex(getSeatIndexByMy(index)))
 		{
 			return true;
 		}
