@@ -4,7 +4,7 @@ namespace GameServer;
 
 public static class AdminReplies
 {
-    public const short BET = 11004, BET_REMOVE = 11006, BUY_EXCHANGE = 10002, MONITORING_ROOM = 10006, QUERY_USER_INFO = 441;
+    public const short BET = 11004, BET_REMOVE = 11006, MONITORING_ROOM = 10006, QUERY_USER_INFO = 441;
 
     public static void Install(Servers servers)
     {
@@ -16,8 +16,6 @@ public static class AdminReplies
             s.Send(BET, new MessageWriter().WriteInt(id != 0 ? id : Interlocked.Increment(ref nextBet)).WriteBytes(rest).ToArray());
         });
         servers.Game.On(BET_REMOVE, (s, r) => s.Send(BET_REMOVE, new MessageWriter().WriteInt(r.ReadInt()).ToArray()));
-        // 10002: the order id and success.
-        servers.Game.On(BUY_EXCHANGE, (s, r) => s.Send(BUY_EXCHANGE, new MessageWriter().WriteInt(r.ReadInt()).WriteByte(1).ToArray()));
         // 10006 mode 0 makes the room the monitored one; ±1 (page keep) needs no answer.
         servers.Game.On(MONITORING_ROOM, (s, r) =>
         {

@@ -98,7 +98,7 @@ namespace UnityEngine
             foreach (Component c in src.components)
             {
                 if (c is Transform) continue;
-                var copy = (Component)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(c.GetType());
+                var copy = (Component)Activator.CreateInstance(c.GetType(), true);
                 copy.InitComponent(go);
                 go.components.Add(copy);
                 map[c] = copy;
@@ -120,10 +120,13 @@ namespace UnityEngine
                 var list = new List<FieldInfo>();
                 for (Type x = t; x != null && x != typeof(Component) && x != typeof(Object); x = x.BaseType)
                     foreach (var fi in x.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (!fi.IsDefined(typeof(NoCopyAttribute))) list.Add(fi);
+                        if (!fi.IsDefined(typeof(NoCopyAttribute)) && (x.Assembly == typeof(Object).Assembly || Serialised(fi))) list.Add(fi);
                 return fieldCache[t] = list.ToArray();
             }
         }
+
+        // what Unity serialises of a script (the engine's own components keep all their state)
+        private static bool Serialised(FieldInfo fi) { return !fi.IsInitOnly && (fi.IsPublic && !fi.IsDefined(typeof(NonSerializedAttribute)) || fi.IsDefined(typeof(SerializeField))); }
 
         private static void CopyFields(object src, Component dst, Dictionary<object, object> map)
         {

@@ -9,6 +9,7 @@ using com.priravo.net;
 using com.priravo.game.roulette;
 using com.priravo.room.message;
 using com.priravo.top;
+using com.priravo.top.ui;
 using com.priravo.uicomp;
 using Example;
 using GameServer;
@@ -97,7 +98,14 @@ namespace Tests.Admin
             GameConfig.protectMoney = 0;
             panel.sub();
             Assert.Equal(1, Ints(Sent(servers, AdminProtocalCode.BUY_EXCHANGE), 1)[0]);
+            list.transform.GetChild(1 - first).GetComponent<OrderItem>().onClick();
+            Assert.Equal("acc2", accounts.text);
+            panel.sub();
+            Assert.Equal(2, Ints(Sent(servers, AdminProtocalCode.BUY_EXCHANGE), 1)[0]);
+            servers.Game.Push(AdminProtocalCode.BUY_EXCHANGE, new MessageWriter().WriteInt(2).WriteByte(0).ToArray());
+            servers.Game.Push(AdminProtocalCode.BUY_EXCHANGE, new MessageWriter().WriteInt(1).WriteByte(1).ToArray());
             Assert.True(App.Run(() => AdminDataCenter.adminOrderDic.getCount() == 1 && list.transform.childCount == 1));
+            Assert.Equal("buyer2", Row(list, 0, "n"));
             Assert.False(panel.gameObject.activeSelf);
         }
 
@@ -289,22 +297,28 @@ namespace Tests.Admin
         {
             Servers servers = EnterAdmin();
             GameDataCenter.sysMsgCenter.clear();
-            VList msgs = Add<VList>("msgs", "listItem", Template<AdminRoomInfoItem>());
+            VList msgs = Add<VList>("msgs", "listItem", Template<SysMsgItem>("title", Child<Text>("title"), "date", Child<Text>("date")));
             Add<SysMsgList>("sys", "list", msgs);
             foreach (var (id, order) in new[] { (1L, 5), (2L, 1) })
-                servers.Game.Push(150, new MessageWriter().WriteLong(id).WriteLong(0).WriteLong(0).WriteInt(0).WriteString("i").WriteString("t")
+                servers.Game.Push(150, new MessageWriter().WriteLong(id).WriteLong(0).WriteLong(0).WriteInt(0).WriteString("i" + id).WriteString("t")
                     .WriteByte(1).WriteByte(0).WriteString("d").WriteInt(order).ToArray());
             Assert.True(App.Run(() => msgs.getData()?.Length == 2));
             Assert.Equal(new[] { 1, 5 }, msgs.getData().Cast<com.priravo.gate.message.MsgSysMsg>().Select(m => m.order));
+            Assert.Equal("[t]i2", Row(msgs, 0, "title"));
 
-            VList rewards = Add<VList>("rewards");
+            VList rewards = Add<VList>("rewards", "listItem", Template<TopRewardItemShow>("top", Child<Text>("top"), "reward", Child<Text>("reward")));
+            Add<TopRewardListUI>("prizes", "list", rewards, "topType", (short)120, "view", Child<RectTransform>("view"));
             TopRewardEditUI top = Add<TopRewardEditUI>("top", "list", rewards);
             Assert.Equal(120, Sent(servers, 502).Reader().ReadShort());
-            LoginScene.Set(rewards, "dataArray", new[] { new TopRewardItemData(1, 3, 50, 0), new TopRewardItemData(4, 2, 10, 0) });
+            Func<int, byte[]> prizes = end => new MessageWriter().WriteShort(120).WriteInt(10).WriteIntArray(new[] { 3, end })
+                .WriteIntArray(new[] { 50, 10 }).WriteIntArray(new[] { 0, 0 }).ToArray();
+            servers.Game.Push(504, prizes(2));
+            Assert.True(App.Run(() => rewards.transform.childCount == 2 && Row(rewards, 1, "top") == "4-2"));
             top.saveData();
             Assert.Contains("排行数值必须从小到大！", Alerts());
             Answer(true);
-            LoginScene.Set(rewards, "dataArray", new[] { new TopRewardItemData(1, 3, 50, 0), new TopRewardItemData(4, 10, 10, 0) });
+            servers.Game.Push(504, prizes(10));
+            Assert.True(App.Run(() => Row(rewards, 1, "top") == "4-10"));
             top.saveData();
             MessageReader r = Sent(servers, 504).Reader();
             Assert.Equal((120, 10), (r.ReadShort(), r.ReadInt()));

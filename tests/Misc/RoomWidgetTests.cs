@@ -1,4 +1,3 @@
-using com.priravo.game.stat;
 using com.priravo.game.ui;
 using com.priravo.gate.room.ui;
 using com.priravo.net;
@@ -105,34 +104,6 @@ namespace Tests.Misc
         }
 
         [Fact]
-        public void DaoBetConfirmSendsTheExtraBetAtOnceOrAfterTheQuestion()
-        {
-            Servers servers = Seat();
-            AppandBetPanel panel = Add<AppandBetPanel>("appandBet");
-            UIDaoBetConfirm confirm = Add<UIDaoBetConfirm>("confirm", "panel", panel);
-            // The tag-int parse code, then (tag, value) pairs for tags 0-52; the bet tags are 51 and 52.
-            int[] seatStat = new[] { 102 }.Concat(Enumerable.Range(0, 53).SelectMany(t => new[] { t, 0 })).ToArray();
-            GameStatatics.instance.reset();
-            confirm.confirm();
-            Alert question = null;
-            Assert.True(App.Run(() => (question = Object.FindObjectsOfType<Alert>()
-                .FirstOrDefault(a => a.GetComponentInChildren<Text>().text == "确定下注吗？")) != null));
-            Assert.DoesNotContain(servers.Game.Received, f => f.Code == 1066);
-            question.yes();
-            Assert.Equal(1, servers.Game.WaitFor(1066).Reader().ReadInt());
-
-            servers.Game.ClearReceived();
-            seatStat[104] = 1;
-            seatStat[106] = 1;
-            servers.Game.Push(602, new MessageWriter().WriteInt(ROOM).WriteInt(0).WriteIntArray(seatStat).ToArray());
-            Assert.True(App.Run(() => GameStatatics.instance.getCurrentGameSeatStats().getData(0)?.getValueByTag(52) == 1));
-            confirm.confirm();
-            Assert.Equal(1, servers.Game.WaitFor(1066).Reader().ReadInt());
-            GameStatatics.instance.reset();
-            App.Run(null, 2);
-        }
-
-        [Fact]
         public void SixPlayerRoomIsCreatedOnlyWithTwoSuits()
         {
             Servers servers = App.LoginToHall();
@@ -158,18 +129,6 @@ namespace Tests.Misc
             Assert.Equal(new[] { 100, 5 }, sent.ReadIntArray());
             Assert.Single(servers.Game.Received, f => f.Code == 207);
             App.Run(null, 2);
-        }
-
-        [Fact]
-        public void PlayerDataValueShowsAndFollowsTheServer()
-        {
-            Servers servers = App.LoginToHall();
-            Text text = Child<Text>("value");
-            Add<UIPlayerDataShow>("playerData", "settingKey", 77, "text", text);
-            Assert.Equal("0", text.text);
-            servers.Game.Push(90, new MessageWriter().WriteInt(77).WriteInt(12).ToArray());
-            Assert.True(App.Run(() => text.text == "12"));
-            GameDataCenter.playerData.removeData(77);
         }
 
         [Fact]

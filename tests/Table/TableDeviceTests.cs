@@ -4,6 +4,7 @@ using com.priravo.game.poker;
 using com.priravo.game.poker.ui;
 using com.priravo.game.ui;
 using com.priravo.location;
+using com.priravo.uicomp;
 using Example;
 using GameServer;
 using MoPhoGames.USpeak.Core;
@@ -35,11 +36,32 @@ namespace Tests.Table
             UIBetButton zjh = Add<UIBetButton>("BetButtons");
             UIValueSelector chips = Add<UIValueSelector>("Chips", zjh.gameObject);
             LoginScene.Set(zjh, "chipSelector", chips);
+            IntListShow list = Add<IntListShow>("List", chips.gameObject);
+            Sprite[] pics = { new Sprite(), new Sprite(), new Sprite() };
+            LoginScene.Set(list, "listItem", Tests.Hall.Hall.Prefab("Chip", go =>
+            {
+                UIChips chip = go.AddComponent<UIChips>();
+                LoginScene.Set(chip, "chipsNumArr", new[] { 10, 20, 50 });
+                LoginScene.Set(chip, "chipsNumPicArr", pics);
+                LoginScene.Set(chip, "chipsBgArr", new[] { new Sprite() });
+                LoginScene.Set(chip, "numImage", Add<Image>("Num", go));
+                LoginScene.Set(chip, "bgImage", Add<Image>("Bg", go));
+                LoginScene.Set(go.AddComponent<UIChipsBtn>(), "chips", chip);
+            }));
+            LoginScene.Set(chips.gameObject.AddComponent<UIAddBetSelector>(), "list", list);
             App.Run(null, 2);
+            List<string> errors = new List<string>();
+            Application.LogCallback log = (c, st, t) => { if (t == LogType.Exception || t == LogType.Error) errors.Add(c); };
+            Application.logMessageReceived += log;
+            servers.Game.Push(1074, new MessageWriter().WriteIntArray(new[] { 10, 20, 50 }).ToArray());
             zjh.follow();
             zjh.addBet();
             Assert.True(chips.gameObject.activeSelf);
-            chips.selectInt(20);
+            Assert.True(App.Run(() => list.transform.childCount == 3));
+            Application.logMessageReceived -= log;
+            Assert.Empty(errors);
+            Assert.Equal(pics, Enumerable.Range(0, 3).Select(i => list.transform.GetChild(i).Find("Num").GetComponent<Image>().sprite));
+            list.transform.GetChild(1).GetComponent<UIChipsBtn>().onClick();
             Assert.False(chips.gameObject.activeSelf);
             Assert.True(App.Run(() => servers.Game.Received.Count(f => f.Code == 1062) == 2));
             Assert.Equal(new[] { 0, 256, 20, 512 }, servers.Game.Received.Where(f => f.Code == 1062)
