@@ -71,17 +71,25 @@ namespace Example
             {
                 Prefab("prefabs/fish/fish_" + fish).GetComponent<BoxCollider2D>().size = new Vector2(120, 60);
             }
+            foreach (int seat in new[] { 0, 1, 2, 3 })
+            {
+                Prefab("prefabs/bullet/bullet" + BulletEntity.getBulletIndexName(seat)).GetComponent<BoxCollider2D>().isTrigger = true;
+            }
             GameObject frozen = Prefab("prefabs/effect/Eff_Frozen");
             LoginScene.Set(frozen.GetComponent<FrozenEffect>(), "sp", Sr(frozen, "shard"));
         }
 
         private static void Build()
         {
-            GameObject sound = new GameObject("SoundPlayer");
-            sound.AddComponent<AudioSource>();
-            SoundPlayer player = sound.AddComponent<SoundPlayer>();
-            LoginScene.Set(player, "uiAudioPlayer", Add<AudioSource>(sound, "ui"));
-            LoginScene.Set(player, "pitckAudioPlayer", Add<AudioSource>(sound, "pitch"));
+            // The scene's SoundPlayer keeps itself alive across scenes; once one is kept, later entries use it.
+            if (SoundPlayer.getInstance() == null)
+            {
+                GameObject sound = new GameObject("SoundPlayer");
+                sound.AddComponent<AudioSource>();
+                SoundPlayer player = sound.AddComponent<SoundPlayer>();
+                LoginScene.Set(player, "uiAudioPlayer", Add<AudioSource>(sound, "ui"));
+                LoginScene.Set(player, "pitckAudioPlayer", Add<AudioSource>(sound, "pitch"));
+            }
             new GameObject("EventSystem").AddComponent<EventSystem>();
             new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
 
@@ -92,7 +100,9 @@ namespace Example
             {
                 LoginScene.Set(gameSound, clip, Resources.Load<AudioClip>("sound/" + clip));
             }
-            LoginScene.Set(gameSound, "fish_voices", new AudioClip[0]);
+            AudioClip[] voices = new AudioClip[4];
+            for (int i = 0; i < voices.Length; i++) voices[i] = Resources.Load<AudioClip>("sound/fish_voice" + i);
+            LoginScene.Set(gameSound, "fish_voices", voices);
 
             Stage stage = Add<Stage>(root, "Stage");
             stage.bg = Add<SpriteRenderer>(stage.gameObject, "bg");

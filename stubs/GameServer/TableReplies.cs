@@ -81,8 +81,10 @@ public static class TableReplies
         });
         game.On(230, (s, r) =>
         {
-            t.ReadyBits = r.ReadByte() == 1 ? t.ReadyBits | 1 : t.ReadyBits & ~1;
-            s.Send(204, TableStat(s.RoomID, SeatsOf(t, s), t.ReadyBits));
+            int[] seats = FisherReplies.SeatsOf(s) ?? SeatsOf(t, s);
+            int bit = 1 << Array.IndexOf(seats, s.UserID);
+            t.ReadyBits = r.ReadByte() == 1 ? t.ReadyBits | bit : t.ReadyBits & ~bit;
+            s.Send(204, TableStat(s.RoomID, seats, t.ReadyBits));
         });
         game.On(220, (s, r) => s.Send(220, new MessageWriter().WriteInt(0).WriteShort(t.Type).WriteShort(r.ReadShort()).ToArray()));
         game.On(221, (s, r) => s.Send(221, new MessageWriter().WriteInt(0).WriteString(r.ReadString()).ToArray()));

@@ -1,6 +1,7 @@
 // Stand-in of Unity's built-in components (not Unity's code): Renderer, SpriteRenderer, colliders,
 // Rigidbody2D, Camera (plain screen/world maths: 1 world unit = 1 pixel, origin bottom-left),
-// Animator (keeps its parameters), Physics (Raycast hits BoxColliders), Physics2D (nothing is hit), Canvas.
+// Animator (keeps its parameters; a trigger's clip sends its end event), Physics (Raycast hits BoxColliders),
+// Physics2D (box colliders under a point; the fixed step's trigger pass between boxes), Canvas.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,10 +67,21 @@ namespace UnityEngine
     {
         public Vector2 size = Vector2.one;
         /// <summary>Axis-aligned box around the world position, scaled by lossyScale (rotation ignored).</summary>
-        public override bool OverlapPoint(Vector2 point)
+        private void Box(out Vector2 centre, out Vector2 half)
         {
             Vector3 c = transform.position, s = transform.lossyScale;
-            return Math.Abs(point.x - c.x - offset.x * s.x) <= Math.Abs(size.x * s.x) / 2 && Math.Abs(point.y - c.y - offset.y * s.y) <= Math.Abs(size.y * s.y) / 2;
+            centre = new Vector2(c.x + offset.x * s.x, c.y + offset.y * s.y);
+            half = new Vector2(Math.Abs(size.x * s.x) / 2, Math.Abs(size.y * s.y) / 2);
+        }
+        public override bool OverlapPoint(Vector2 point)
+        {
+            Box(out var c, out var h);
+            return Math.Abs(point.x - c.x) <= h.x && Math.Abs(point.y - c.y) <= h.y;
+        }
+        internal bool Overlaps(BoxCollider2D other)
+        {
+            Box(out var c, out var h); other.Box(out var oc, out var oh);
+            return Math.Abs(c.x - oc.x) <= h.x + oh.x && Math.Abs(c.y - oc.y) <= h.y + oh.y;
         }
     }
     public class CircleCollider2D : Collider2D { public float radius = 0.5f; }
@@ -134,6 +146,26 @@ namespace UnityEngine
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) { return default(RaycastHit2D); }
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) { return default(RaycastHit2D); }
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) { }
+
+        private static HashSet<(BoxCollider2D, BoxCollider2D)> touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
+        /// <summary>The fixed step's trigger pass: two enabled box colliders of active objects that start to
+        /// overlap, one a trigger and one with a Rigidbody2D, each get OnTriggerEnter2D once.</summary>
+        internal static void TriggerPass()
+        {
+            var boxes = EngineLoop.FindAll(typeof(BoxCollider2D)).Cast<BoxCollider2D>().Where(c => c.enabled).ToArray();
+            var bodies = boxes.Select(c => c.attachedRigidbody != null).ToArray();
+            var now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
+            for (int i = 0; i < boxes.Length; i++)
+                for (int j = i + 1; j < boxes.Length; j++)
+                    if ((boxes[i].isTrigger || boxes[j].isTrigger) && (bodies[i] || bodies[j]) && boxes[i].Overlaps(boxes[j])) now.Add((boxes[i], boxes[j]));
+            var entered = now.Where(p => !touching.Contains(p)).ToArray();
+            touching = now;
+            foreach (var (a, b) in entered)
+            {
+                a.gameObject.SendMessage("OnTriggerEnter2D", b, SendMessageOptions.DontRequireReceiver);
+                b.gameObject.SendMessage("OnTriggerEnter2D", a, SendMessageOptions.DontRequireReceiver);
+            }
+        }
     }
 
     public struct LayerMask
@@ -200,6 +232,10 @@ namespace UnityEngine
         /// <summary>The last state passed to Play (for tests).</summary>
         public string CurrentState { get; private set; }
         public readonly List<string> Triggers = new List<string>();
+        /// <summary>Per trigger, the clip it starts: the animation event at the clip's end and the clip's length in seconds (from the prefab listing).</summary>
+        internal readonly Dictionary<string, (string Event, float Length)> Clips = new Dictionary<string, (string Event, float Length)>();
+        [NoCopy] private string clipEvent;
+        [NoCopy] private float clipLeft;
         public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
         public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
         public void Play(string stateName, int layer, float normalizedTime) { CurrentState = stateName; }
@@ -209,10 +245,21 @@ namespace UnityEngine
         public int GetInteger(string name) { return parameters.TryGetValue(name, out var v) && v is int i ? i : 0; }
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public float GetFloat(string name) { return parameters.TryGetValue(name, out var v) && v is float f ? f : 0f; }
-        public void SetTrigger(string name) { parameters[name] = true; Triggers.Add(name); }
+        public void SetTrigger(string name)
+        {
+            parameters[name] = true; Triggers.Add(name);
+            if (Clips.TryGetValue(name, out var clip)) { clipEvent = clip.Event; clipLeft = clip.Length; }
+        }
         public void ResetTrigger(string name) { parameters.Remove(name); }
         public void Rebind() { parameters.Clear(); }
-        public void Update(float deltaTime) { }
+        /// <summary>Runs the started clip on; at its end its event goes to the object's scripts, as an animation event does.</summary>
+        public void Update(float deltaTime)
+        {
+            if (clipEvent == null || (clipLeft -= deltaTime * speed) > 0f) return;
+            string e = clipEvent;
+            clipEvent = null;
+            gameObject.SendMessage(e);
+        }
     }
     public class RuntimeAnimatorController : Object { }
 }

@@ -1,7 +1,8 @@
 // Stand-in of Unity's player loop (not Unity's code): the one frame loop that the example and the
 // tests run. It keeps the scene's objects, calls the components' messages by reflection (Awake,
-// OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable, OnDestroy, ...), resumes coroutines,
-// fires Invoke timers, runs deferred Destroy and scene loads, and advances Time by a fixed step.
+// OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable, OnDestroy, ...), runs the 2D trigger pass
+// after FixedUpdate, resumes coroutines, fires Invoke timers, runs animators' clips before LateUpdate,
+// runs deferred Destroy and scene loads, and advances Time by a fixed step.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -95,10 +96,14 @@ namespace UnityEngine
                 foreach (var mb in behaviours.ToArray())
                     if (mb.enabledCalled && !mb.started && Object.Alive(mb)) { mb.started = true; CallStart(mb); }
                 if (Time.timeScale > 0f)
+                {
                     foreach (var mb in behaviours.ToArray()) if (Runs(mb)) Call(mb, "FixedUpdate");
+                    Physics2D.TriggerPass();
+                }
                 foreach (var mb in behaviours.ToArray()) if (Runs(mb)) Call(mb, "Update");
                 RunInvokes();
                 RunRoutines(false);
+                foreach (Animator a in FindAll(typeof(Animator)).ToArray()) if (a.enabled) a.Update(Time.deltaTime);
                 foreach (var mb in behaviours.ToArray()) if (Runs(mb)) Call(mb, "LateUpdate");
                 RunRoutines(true);
                 RunDestroys();

@@ -17,11 +17,14 @@
 //     Text: UnityEngine.UI.Text
 //     Yes: UnityEngine.UI.Button
 //     Hidden [inactive]: UnityEngine.UI.Image
+//   Fish [at 100 50]: Fish, Animator(die: DieAnimEnd 0.5)
 //
 //   "Name: Comp, Comp" - the object name, then its components (may be empty: "Name:" or "Name").
 //   A component is a type name, full ("UnityEngine.UI.Text", "com.x.Foo") or short ("Text",
 //   "Foo"), resolved over every loaded assembly. "[inactive]" after the name makes the object
-//   start inactive. Every object has a RectTransform (so no Transform entry is needed).
+//   start inactive; "[at x y]" before it gives its local position. Every object has a
+//   RectTransform (so no Transform entry is needed). An Animator may name its triggers' clips:
+//   "(trigger: event length; ...)", the animation event at the clip's end and its length in seconds.
 //
 // The prefab GameObject that Load returns is a template: outside the scene and the frame loop
 // (no Awake/Update, activeInHierarchy false, not found by GameObject.Find). Tests may set fields on
@@ -153,8 +156,12 @@ namespace UnityEngine
                 string comps = colon < 0 ? "" : trimmed.Substring(colon + 1);
                 bool inactive = false;
                 if (name.EndsWith("[inactive]")) { inactive = true; name = name.Substring(0, name.Length - "[inactive]".Length).Trim(); }
+                int at = name.IndexOf("[at ");
+                string[] pos = at < 0 ? null : name.Substring(at + 4).TrimEnd(']').Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                if (at >= 0) name = name.Substring(0, at).Trim();
                 var go = new GameObject(name, false) { isTemplate = true };
                 go.activeSelfField = !inactive;
+                if (pos != null) go.transform.localPosition = new Vector3(Number(pos[0]), Number(pos[1]), 0);
                 while (stack.Count > 0 && stack[stack.Count - 1].Key >= indent) stack.RemoveAt(stack.Count - 1);
                 if (stack.Count == 0)
                 {
@@ -163,17 +170,28 @@ namespace UnityEngine
                 }
                 else go.transform.SetParentRaw(stack[stack.Count - 1].Value.transform, false);
                 stack.Add(new KeyValuePair<int, GameObject>(indent, go));
-                foreach (var c in comps.Split(',').Select(s => s.Trim()).Where(s => s.Length > 0))
+                foreach (var entry in comps.Split(',').Select(s => s.Trim()).Where(s => s.Length > 0))
                 {
+                    int paren = entry.IndexOf('(');
+                    string c = paren < 0 ? entry : entry.Substring(0, paren).Trim();
                     Type t = ResolveType(c);
                     if (t == null) { Debug.LogError("Prefab " + path + ": unknown component type '" + c + "' (" + file + ":" + lineNo + ")"); continue; }
-                    if (!typeof(Transform).IsAssignableFrom(t)) go.AddComponent(t);
+                    if (typeof(Transform).IsAssignableFrom(t)) continue;
+                    Component added = go.AddComponent(t);
+                    if (paren > 0 && added is Animator animator)
+                        foreach (var clip in entry.Substring(paren + 1).TrimEnd(')').Split(';'))
+                        {
+                            string[] p = clip.Split(new[] { ':', ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                            animator.Clips[p[0]] = (p[1], Number(p[2]));
+                        }
                 }
             }
             if (root == null) root = new GameObject(Path.GetFileName(path), false) { isTemplate = true };
             root.name = Path.GetFileName(path);
             return root;
         }
+
+        private static float Number(string s) { return float.Parse(s, System.Globalization.CultureInfo.InvariantCulture); }
 
         /// <summary>Finds a Component type by full or short name over every loaded assembly.</summary>
         public static Type ResolveType(string name)

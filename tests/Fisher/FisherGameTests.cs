@@ -18,22 +18,27 @@ namespace Tests.Fisher
             Assert.True(App.InScene("fisher"));
             Assert.Equal(new byte[] { 1 }, Sent(servers, FisherReplies.GAME_READY)[0].Body);
             PlayersManager players = App.Find<PlayersManager>();
-            Assert.True(players.GetPlayer(0).gameObject.activeSelf);
-            Assert.False(players.GetPlayer(1).gameObject.activeSelf);
-            Assert.Equal(500, players.GetPlayer(0).betNum.getValue());
-            GameObject board = GameObject.Find("scoreboard0");
+            Assert.Equal(MySeat, GD.localPlayerData.index);
+            Assert.True(players.GetPlayer(MySeat).gameObject.activeSelf);
+            Assert.False(players.GetPlayer(0).gameObject.activeSelf);
+            Assert.Equal(500, players.GetPlayer(MySeat).betNum.getValue());
+            GameObject board = GameObject.Find("scoreboard" + MySeat);
             Assert.True(board.activeSelf);
             Assert.Equal("100000", board.transform.Find("score").GetComponent<Text>().text);
-            Assert.Null(GameObject.Find("scoreboard1"));
+            Assert.Null(GameObject.Find("scoreboard0"));
         }
 
         [Fact]
         public void LevelEndWavesChangesTheBackgroundAndStopsFiringUntilTheNextStart()
         {
             Servers servers = Enter();
+            Fish(servers, 9, 2, 0, new short[] { 1560, 540, 1560, 540, 1561, 540, 1561, 540 });
             servers.Game.Push(FisherReplies.GAME_DATA, FisherReplies.GameData(0, 3));
             Assert.True(App.Run(() => App.Find<SeaWave>() != null));
             Assert.Equal("BG3", G.Ins.stage.bg_under.sprite.name);
+            Assert.NotNull(App.Find<FishEntity>());
+            Assert.True(App.Run(() => App.Find<FishEntity>() == null, 50));
+            Assert.NotNull(App.Find<SeaWave>());
             Tap(960, 300);
             Assert.Empty(Sent(servers, FisherReplies.BULLET_FIRE));
 
@@ -102,39 +107,39 @@ namespace Tests.Fisher
             Assert.True(GameObject.Find("exchange").activeSelf);
 
             GD.localPlayerData.allBulletNum = Configs.sameTimeMaxBullet + 1;
-            servers.Game.Push(FisherReplies.SCORE, FisherReplies.Scores(100, 0, 0, 0));
-            Assert.True(App.Run(() => GD.players[0].score == 100));
+            servers.Game.Push(FisherReplies.SCORE, FisherReplies.Scores(0, 100, 0, 0));
+            Assert.True(App.Run(() => GD.players[MySeat].score == 100));
             Tap(960, 300);
             Assert.Empty(Sent(servers, FisherReplies.BULLET_FIRE));
         }
 
         [Fact]
-        public void AHitIsSentWithTheStruckFishAndTheReplyPaysFreezesAndKills()
+        public void AHitIsSentWithTheStruckFishAndTheReplyPaysFreezesAndKillsTheBonusGroup()
         {
             Servers servers = Enter();
-            Fish(servers, 11, 3);
+            Fish(servers, 11, 3, 10000, new short[] { 960, 540, 960, 540, 961, 540, 961, 540 });
             Fish(servers, 12, 1);
+            Fish(servers, 13, 1, 0, new short[] { 300, 900, 300, 900, 301, 900, 301, 900 });
             Tap(960, 540);
-            Assert.True(App.Run(() => GD.localPlayerData.bulletIds.Count == 1));
-            int bulletID = GD.localPlayerData.bulletIds.Values.Single();
-            ActiveEntity struck = All<ActiveEntity>().First(a => a.getFishInsId() == 11);
-            Send(All<BulletEntity>()[0], "OnTriggerEnter2D", struck.GetComponent<Collider2D>());
-            Assert.True(App.Run(() => Sent(servers, FisherReplies.BULLET_HIT).Count == 1));
+            int echoed = 0;
+            Assert.True(App.Run(() => { echoed = GD.localPlayerData.bulletIds.Values.FirstOrDefault(echoed); return Sent(servers, FisherReplies.BULLET_HIT).Count == 1; }));
             MessageReader hit = Sent(servers, FisherReplies.BULLET_HIT)[0].Reader();
-            Assert.Equal(bulletID, hit.ReadInt());
+            int bulletID = hit.ReadInt();
+            Assert.Equal(echoed, bulletID);
             Assert.Contains(11, hit.ReadIntArray());
 
-            servers.Game.Push(FisherReplies.BULLET_HIT, FisherReplies.BulletHit(bulletID, 0, 1, new[] { 11 }, new[] { 25000 }));
+            servers.Game.Push(FisherReplies.BULLET_HIT, FisherReplies.BulletHit(bulletID, MySeat, 1, new[] { 11, 12 }, new[] { 25000, 3000 }));
             Assert.True(App.Run(() => App.Find<PointNumber>() != null));
             Assert.Equal(10, All<FlyCoin>().Count(c => c.name.StartsWith("FishGoldCoin")));
             Assert.True(GLogic.Instance.isCDTime());
             Assert.NotNull(App.Find<FrozenEffect>());
-            Assert.True(GD.players[0].powerMode);
-            Assert.True(App.Run(() => struck.GetComponent<Animator>().Triggers.Contains("die")));
-            Send(struck, "DieAnimEnd");
-            App.Run(null, 2);
-            Assert.Null(All<FishEntity>().FirstOrDefault(f => f.GetComponentsInChildren<ActiveEntity>().Any(a => a.getFishInsId() == 11)));
-            Assert.Single(All<FishEntity>());
+            Assert.True(GD.players[MySeat].powerMode);
+            PowerScoresNumber gold = App.Find<PlayersManager>().GetPlayer(MySeat).powerNum;
+            Assert.True(gold.gameObject.activeSelf);
+            Assert.Equal("28000", string.Concat(gold.GetComponentsInChildren<SpriteRenderer>().OrderBy(r => r.transform.localPosition.x).Select(r => r.sprite.name)));
+            Assert.Equal(3, All<FishEntity>().Length);
+            Assert.True(App.Run(() => All<FishEntity>().Length == 1, 40));
+            Assert.Equal(13, All<FishEntity>().Single().GetComponentInChildren<ActiveEntity>().getFishInsId());
         }
 
         [Fact]
@@ -154,8 +159,8 @@ namespace Tests.Fisher
             G.Ins.fishUI.changeBets(false);
             Assert.True(App.Run(() => Sent(servers, FisherReplies.SCORE).Count == 2));
             Assert.Equal(new[] { 1, -1 }, Sent(servers, FisherReplies.SCORE).Select(f => f.Reader().ReadInt()));
-            servers.Game.Push(FisherReplies.SCORE, FisherReplies.Scores(900, 0, 0, 0));
-            Assert.True(App.Run(() => App.Find<PlayersManager>().GetPlayer(0).betNum.getValue() == 900));
+            servers.Game.Push(FisherReplies.SCORE, FisherReplies.Scores(0, 900, 0, 0));
+            Assert.True(App.Run(() => App.Find<PlayersManager>().GetPlayer(MySeat).betNum.getValue() == 900));
         }
 
         [Theory]
@@ -197,7 +202,7 @@ namespace Tests.Fisher
             Servers servers = App.LoginToHall();
             PlayerPrefs.SetInt("doubleClickLockTips", tipsSeen);
             Example.FisherScene.Register();
-            servers.Game.On(Messages.ROOM_INTO, (s, r) => FisherReplies.SitDown(s, r.ReadInt(), new[] { s.UserID, 0, 0, 0 }));
+            servers.Game.On(Messages.ROOM_INTO, (s, r) => FisherReplies.SitDown(s, r.ReadInt(), new[] { 0, s.UserID, 0, 0 }));
             GameControler.instance.toRoom(TestRoom);
             Assert.True(App.Run(() => App.InScene("fisher")));
             Assert.NotNull(App.Find<FishLoading>());

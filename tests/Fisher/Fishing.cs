@@ -1,4 +1,3 @@
-using System.Reflection;
 using com.priravo.game;
 using com.priravo.net;
 using Example;
@@ -9,10 +8,11 @@ using Xunit;
 
 namespace Tests.Fisher
 {
-    /// <summary>Logs u1 in and takes it into a fishing room, seated at seat 0, as a user would.</summary>
+    /// <summary>Logs u1 in and takes it into a fishing room, seated at seat 1, as a user would.</summary>
     public static class Fishing
     {
         public const int TestRoom = 1001;
+        public const int MySeat = 1;
 
         public static Servers Enter(int roomID = TestRoom, int score = 100000, int goods2 = 0, int[] rule = null)
         {
@@ -20,9 +20,9 @@ namespace Tests.Fisher
             FisherScene.Register();
             Account u1 = servers.Accounts.Find("u1");
             servers.Game.Push(Messages.USER_INFO, Messages.UserInfo(u1.UserID, u1.Name, money: 100, score: score, goods2: goods2));
-            servers.Game.On(Messages.ROOM_INTO, (s, r) => FisherReplies.SitDown(s, r.ReadInt(), new[] { s.UserID, 0, 0, 0 }, rule));
+            servers.Game.On(Messages.ROOM_INTO, (s, r) => FisherReplies.SitDown(s, r.ReadInt(), new[] { 0, s.UserID, 0, 0 }, rule));
             GameControler.instance.toRoom(roomID);
-            Assert.True(App.Run(() => servers.Game.Received.Any(f => f.Code == FisherReplies.GAME_READY)));
+            Assert.True(App.Run(() => servers.Game.Received.Any(f => f.Code == FisherReplies.GAME_READY) && GameTable.instance.isReady(MySeat)));
             return servers;
         }
 
@@ -59,12 +59,6 @@ namespace Tests.Fisher
             MessageReader r = shot.Reader();
             r.ReadDouble();
             return new[] { r.ReadShort(), r.ReadShort() };
-        }
-
-        /// <summary>Calls a message the engine would send (a trigger contact, an animation event).</summary>
-        public static void Send(Component target, string message, params object[] args)
-        {
-            target.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
         }
 
         public static T[] All<T>() where T : UnityEngine.Object
