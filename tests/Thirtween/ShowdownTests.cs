@@ -56,6 +56,18 @@ namespace Tests.Thirtween
             servers.Game.Push(1022, new MessageWriter().WriteInt(0).WriteShortArray(S(cards)).WriteInt(type).WriteInt(tag)
                 .WriteInt(cards.Length).WriteInt(3150).WriteInt(seat).ToArray());
 
+        /// <summary>Seats 0 and 1 each set their three rows; seat 0 (mine) wins all three.</summary>
+        static void CombineThreeRows(Servers servers)
+        {
+            Combine(servers, 0, 1, 64, 48, 49, 50);
+            Combine(servers, 0, 2, 4096, 52, 53, 54, 36, 37);
+            Combine(servers, 0, 3, 8192, 20, 21, 22, 23, 12);
+            Combine(servers, 1, 1, 8, 8, 9, 30);
+            Combine(servers, 1, 2, 32, 32, 33, 26, 27, 16);
+            Combine(servers, 1, 3, 512, 55, 51, 46, 43, 39);
+            Assert.True(App.Run(() => PokerCominationData.instance.getSeatPokerCombinations(1)?.Length == 3));
+        }
+
         static ComparePokerUI[] Compares(object t) => (ComparePokerUI[])t.GetType().GetField("compares",
             System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(t);
 
@@ -78,13 +90,7 @@ namespace Tests.Thirtween
             var table = Table<GameThirtweenTableUI>(4, ("pokerSoundPlayer", rowSounds));
             App.Run(null, 2);
             lock (AudioSource.OneShots) AudioSource.OneShots.Clear();
-            Combine(servers, 0, 1, 64, 48, 49, 50);
-            Combine(servers, 0, 2, 4096, 52, 53, 54, 36, 37);
-            Combine(servers, 0, 3, 8192, 20, 21, 22, 23, 12);
-            Combine(servers, 1, 1, 8, 8, 9, 30);
-            Combine(servers, 1, 2, 32, 32, 33, 26, 27, 16);
-            Combine(servers, 1, 3, 512, 55, 51, 46, 43, 39);
-            Assert.True(App.Run(() => PokerCominationData.instance.getSeatPokerCombinations(1)?.Length == 3));
+            CombineThreeRows(servers);
             table.comparePokerStart();
             var me = Compares(table)[0];
             var other = Compares(table)[1];
@@ -120,13 +126,7 @@ namespace Tests.Thirtween
             PokerCominationData.instance.reset();
             var provider = With(Add<ThirtweenPokerTypeScoreProvider>("scores"), ("pokerTypes", new[] { 65 }), ("scores", new[] { 7 }));
             var table = Table<GameThirtweenTableUIFJ>(5, ("scoreProvider", provider));
-            Combine(servers, 0, 1, 64, 48, 49, 50);
-            Combine(servers, 0, 2, 4096, 52, 53, 54, 36, 37);
-            Combine(servers, 0, 3, 8192, 20, 21, 22, 23, 12);
-            Combine(servers, 1, 1, 8, 8, 9, 30);
-            Combine(servers, 1, 2, 32, 32, 33, 26, 27, 16);
-            Combine(servers, 1, 3, 512, 55, 51, 46, 43, 39);
-            Assert.True(App.Run(() => PokerCominationData.instance.getSeatPokerCombinations(1)?.Length == 3));
+            CombineThreeRows(servers);
             table.comparePokerStart();
             var me = Compares(table)[0];
             Assert.True(App.Run(() => Field<Text>(me, "scoreTxt3").text != ""));
@@ -139,13 +139,7 @@ namespace Tests.Thirtween
             Servers servers = TableTests.Seat(Fapai);
             PokerCominationData.instance.reset();
             var table = Table<GameThirtweenTableUIWuTong>(5);
-            Combine(servers, 0, 1, 64, 48, 49, 50);
-            Combine(servers, 0, 2, 4096, 52, 53, 54, 36, 37);
-            Combine(servers, 0, 3, 8192, 20, 21, 22, 23, 12);
-            Combine(servers, 1, 1, 8, 8, 9, 30);
-            Combine(servers, 1, 2, 32, 32, 33, 26, 27, 16);
-            Combine(servers, 1, 3, 512, 55, 51, 46, 43, 39);
-            Assert.True(App.Run(() => PokerCominationData.instance.getSeatPokerCombinations(1)?.Length == 3));
+            CombineThreeRows(servers);
             table.comparePokerStart();
             var me = Compares(table)[0];
             Assert.True(App.Run(() => Field<Text>(me, "scoreTxt3").text != ""));
