@@ -233,14 +233,12 @@ namespace Tests.Fisher
             Assert.True(App.Run(() => App.InScene("hall")));
             App.Run(null, 2);
             Assert.Null(App.Find<BootUp>());
-            List<string> errors = new List<string>();
-            Application.LogCallback log = (c, st, t) => { if (t == LogType.Exception || t == LogType.Error) errors.Add(c); };
-            Application.logMessageReceived += log;
-            servers.Game.Push(FisherReplies.TABLE_STAT, new MessageWriter().WriteInt(2000).WriteIntArray(new[] { 0, 0, 0, 0 }).WriteInt(0).ToArray());
-            App.Run(() => GameTable.instance.getSeatTotal() == 4, 100);
-            App.Run(null, 5);
-            Application.logMessageReceived -= log;
-            Assert.Empty(errors);
+            Assert.Empty(App.Errors(() =>
+            {
+                servers.Game.Push(FisherReplies.TABLE_STAT, new MessageWriter().WriteInt(2000).WriteIntArray(new[] { 0, 0, 0, 0 }).WriteInt(0).ToArray());
+                App.Run(() => GameTable.instance.getSeatTotal() == 4, 100);
+                App.Run(null, 5);
+            }));
         }
 
         [Fact]

@@ -64,14 +64,12 @@ namespace Tests.Hall
             Servers servers = Hall.Enter();
             int money = GameDataCenter.getMyUser().money;
             AndroidJavaObject.Calls.Clear();
-            List<string> errors = new List<string>();
-            Application.LogCallback log = (c, st, t) => { if (t == LogType.Exception || t == LogType.Error) errors.Add(c); };
-            Application.logMessageReceived += log;
-            Goods(PayType.weixin).onClick();
-            AnswerInput("wx:u1");
-            Assert.True(App.Run(() => AndroidJavaObject.Calls.Any(c => c.Contains(".sendReq("))));
-            Application.logMessageReceived -= log;
-            Assert.Empty(errors);
+            Assert.Empty(App.Errors(() =>
+            {
+                Goods(PayType.weixin).onClick();
+                AnswerInput("wx:u1");
+                Assert.True(App.Run(() => AndroidJavaObject.Calls.Any(c => c.Contains(".sendReq("))));
+            }));
             WebRequest order = servers.Web.Requests.Single(r => r.PathAndQuery.Contains("wxpay/wxpay.php"));
             Assert.Contains("uid=" + GameDataCenter.getUserID() + "&gid=3&money=600&gname=", order.PathAndQuery);
             List<string> calls = AndroidJavaObject.Calls.SkipWhile(c => !c.StartsWith("new com.tencent.mm.opensdk.modelpay.PayReq(")).ToList();

@@ -81,6 +81,16 @@ namespace Tests.Harness
             return EngineLoop.Run(maxFrames, until);
         }
 
+        /// <summary>The errors and exceptions the client logs while the action runs.</summary>
+        public static List<string> Errors(Action action)
+        {
+            List<string> errors = new List<string>();
+            Application.LogCallback log = (c, st, t) => { if (t == LogType.Exception || t == LogType.Error) errors.Add(c); };
+            Application.logMessageReceived += log;
+            try { action(); } finally { Application.logMessageReceived -= log; }
+            return errors;
+        }
+
         public static bool InScene(string name)
         {
             return SceneManager.GetActiveScene().name == name;

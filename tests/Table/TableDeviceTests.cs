@@ -50,16 +50,14 @@ namespace Tests.Table
             }));
             LoginScene.Set(chips.gameObject.AddComponent<UIAddBetSelector>(), "list", list);
             App.Run(null, 2);
-            List<string> errors = new List<string>();
-            Application.LogCallback log = (c, st, t) => { if (t == LogType.Exception || t == LogType.Error) errors.Add(c); };
-            Application.logMessageReceived += log;
-            servers.Game.Push(1074, new MessageWriter().WriteIntArray(new[] { 10, 20, 50 }).ToArray());
-            zjh.follow();
-            zjh.addBet();
-            Assert.True(chips.gameObject.activeSelf);
-            Assert.True(App.Run(() => list.transform.childCount == 3));
-            Application.logMessageReceived -= log;
-            Assert.Empty(errors);
+            Assert.Empty(App.Errors(() =>
+            {
+                servers.Game.Push(1074, new MessageWriter().WriteIntArray(new[] { 10, 20, 50 }).ToArray());
+                zjh.follow();
+                zjh.addBet();
+                Assert.True(chips.gameObject.activeSelf);
+                Assert.True(App.Run(() => list.transform.childCount == 3));
+            }));
             Assert.Equal(pics, Enumerable.Range(0, 3).Select(i => list.transform.GetChild(i).Find("Num").GetComponent<Image>().sprite));
             list.transform.GetChild(1).GetComponent<UIChipsBtn>().onClick();
             Assert.False(chips.gameObject.activeSelf);
