@@ -96,12 +96,12 @@ public class GameTable
             int tot = seatArray.Length;
             for (int i = 0; i < tot; i++)
             {
-                // The loop stops at my seat, so len counts only the occupied seats before mine.
-                // For the array [5,0,9,me,7], len is 2.
+                // len counts every occupied seat, mine included.
+                // For the array [5,0,9,me,7], len is 4.
                 if (seatArray[i] == GameDataCenter.getUserID())
                 {
                     mySeatIndex = i;
-                    break;
+                    len++;
                 }
                 else if (seatArray[i] != 0)
                 {
