@@ -37,8 +37,8 @@ public class ImageNumber : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Each digit needs an Image slot; digits beyond cnum are not drawn, yet the layout loop
-	/// indexes them. A negative number's minus sign fails to parse.
+	/// Each digit needs an Image slot; digits beyond cnum are neither drawn nor laid out.
+	/// A negative number's minus sign fails to parse.
 	/// </summary>
 	private void showNumber(int num)
 	{
@@ -46,7 +46,7 @@ public class ImageNumber : MonoBehaviour
 		Image im=null;
 		
 		str = num.ToString();
-		_length=str.Length;
+		_length=Mathf.Min(str.Length, cnum.Length);
 
 		for (int i=0,_i=cnum.Length; i<_i; i++) {
 			im = cnum[i];
