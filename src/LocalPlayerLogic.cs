@@ -59,12 +59,14 @@ public class LocalPlayerLogic {
 
 		this.localPlayerData.allBulletNum ++;
 		int lockFishId = ManagerComponent<GameData>.Instance.localPlayerData.lockFish;
-		// When locked on a target no longer in activeList, nothing is fired, yet the bullet count
-		// is already raised.
+		// When locked on a target no longer in activeList, nothing is fired and the bullet count
+		// is lowered again.
 		if(lockFishId > 0){
 			if(this.gameLogic.activeList.ContainsKey(lockFishId)){
 				this.localfire(endtime,this.gameLogic.activeList[lockFishId].vo.last_pos,-1);
 				G.Ins.localServer.localLockFireBullet(endtime,lockFishId);
+			}else{
+				this.localPlayerData.allBulletNum --;
 			}
 		}else{
 			this.localfire(endtime,pos,-1);
@@ -143,6 +145,7 @@ public class LocalPlayerLogic {
 		MsgUserInfo myInfo = GameDataCenter.userDataCenter.getData (uid);
 		if (myInfo == null) {
 			uid = this.getPlayerVo().playId;
+			return false;
 		}
 		if(myInfo.score>=this.getPlayerVo().score){
 			return true;
