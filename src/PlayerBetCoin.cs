@@ -50,14 +50,14 @@ public class PlayerBetCoin : MonoBehaviour
 
 		lock (activeList) {
 			allNum = activeList.Count;
-			for (int i = 0; i < activeList.Count; i++) {
+			for (int i = 1; i < activeList.Count; i++) {
 				// Stops at the first stack still appearing, so later stacks keep their old slot
 				// until a later pass.
 				if (!activeList [i].showUpOver) {
 					return;
 				}
 				iTween.MoveTo (activeList [i].gameObject, iTween.Hash (
-				"x", -i * xGap,
+				"x", -(i - 1) * xGap,
 				"islocal", true,
 				"time", .3f,
 				"easeType", iTween.EaseType.easeOutSine,
