@@ -49,15 +49,14 @@ public class PowerScoresNumber : MonoBehaviour {
   
 
     /// <summary>
-    /// Destroy(sr) removes only the SpriteRenderer component, so the copied GameObjects stay under
-    /// the parent. Calling Setup again places the template over them and adds more.
+    /// Destroys the copied digit GameObjects so that the next Setup starts from the template alone.
     /// </summary>
     IEnumerator completeHide() {
         yield return new WaitForSeconds(3);
 
         gameObject.SetActive(false);
         foreach (SpriteRenderer sr in numList) {
-            Destroy(sr);
+            Destroy(sr.gameObject);
         }
         numList.Clear();
     }
