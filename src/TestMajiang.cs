@@ -157,7 +157,7 @@ public class TestMajiang : MonoBehaviour
         }
         Poker.sort(selectedPokers, majiangSorter);
 
-        PokerType[] types = ThirtweenPokerTypeChecker.instance.check(sortedPokers, majiangSorter);
+        PokerType[] types = ThirtweenPokerTypeChecker.instance.check(selectedPokers, majiangSorter);
         if (types != null)
         {
             InfoPop.show("共找出[" + types.Length + "]种牌型");
@@ -484,6 +484,7 @@ public class TestMajiang : MonoBehaviour
         if (sel==null || sel.Length == 0)
         {
             InfoPop.show("请选中一张牌后再点按钮设置麻将癞子");
+            return;
         }
         majiangSorter.setXPoker(XPokerUtils.makeXPokers(sel));
         // Wildcard tiles are matched against the dealt pokers, not the list's current contents.
