@@ -160,9 +160,8 @@ public class TestMajiangGS : MonoBehaviour
 		
 		Poker.sort(pp, majiangSorter);
 
-		// The type check runs on sortedPokers, the whole dealt set sorted by PokerSort, not on the
-		// selection pp sorted just above; pp's sort has no effect on this result.
-		PokerType[] rr = ThirtweenPokerTypeChecker.instance.check(sortedPokers, majiangSorter);
+		// The type check runs on the selection pp sorted just above.
+		PokerType[] rr = ThirtweenPokerTypeChecker.instance.check(pp, majiangSorter);
 		
 		if(rr != null)
 		{
@@ -535,6 +534,7 @@ public class TestMajiangGS : MonoBehaviour
 		if(pp == null || pp.Length == 0)
 		{
 			InfoPop.show("请选中一张牌后再点按钮设置麻将癞子");
+			return;
 		}
 		
 		majiangSorter.setXPoker(XPokerUtils.makeXPokers(pp));
