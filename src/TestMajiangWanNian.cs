@@ -157,9 +157,8 @@ public class TestMajiangWanNian : MonoBehaviour
 		if (selectPokers == null)
 			return;
 		Poker.sort(selectPokers, majiangSorter);
-		// This runs the checker on sortedPokers, the whole set sorted with PokerSort, and not on
-		// the selection that was just sorted.
-		PokerType[] pTypes = com.priravo.game.poker.thirtween.core.ThirtweenPokerTypeChecker.instance.check(sortedPokers, majiangSorter);
+		// This runs the checker on the selection that was just sorted.
+		PokerType[] pTypes = com.priravo.game.poker.thirtween.core.ThirtweenPokerTypeChecker.instance.check(selectPokers, majiangSorter);
 		if (pTypes != null)
 		{
 			InfoPop.show("共找出[" + pTypes.Length + "]种牌型");
