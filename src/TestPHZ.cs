@@ -152,7 +152,7 @@ public class TestPHZ : MonoBehaviour
 		if (selectPokers == null)
 			return;
 		Poker.sort(selectPokers, zipaiSorter);
-		PokerType[] pTypes = com.priravo.game.poker.thirtween.core.ThirtweenPokerTypeChecker.instance.check(sortedPokers, zipaiSorter);
+		PokerType[] pTypes = com.priravo.game.poker.thirtween.core.ThirtweenPokerTypeChecker.instance.check(selectPokers, zipaiSorter);
 		if (pTypes != null)
 		{
 			InfoPop.show("共找出[" + pTypes.Length + "]种牌型");
