@@ -101,7 +101,8 @@ public class TestSDK : MonoBehaviour
                 // onto the folder name.
                 path = Application.persistentDataPath + screenShotFileName + ".png";
                 string path_tmp = path;
-                string folderPath = "/mnt/sdcard/moliputao";
+                string folderPath = Application.platform == RuntimePlatform.Android ?
+                    "/mnt/sdcard/moliputao" : Application.persistentDataPath;
                 if (!System.IO.Directory.Exists(folderPath))
                 {
                     System.IO.Directory.CreateDirectory(folderPath);
