@@ -18,7 +18,7 @@ public class UIMain : UnityEngine.EventSystems.UIBehaviour
 			Debug.Log ("移动完毕事件");
 		};
 		// The fade targets the shared material, so every Image using it fades too.
-		img.material.DOFade (0.0f, 1.0f).onComplete = delegate {
+		img.material.DOFade (0.0f, 1.0f).SetUpdate (true).onComplete = delegate {
 			Debug.Log ("褪色完毕事件");
 		};
 	}
