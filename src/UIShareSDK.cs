@@ -360,7 +360,8 @@ public class UIShareSDK : MonoBehaviour
             {
                 path = Application.persistentDataPath + screenShotFileName + fileName;
                 string path_tmp = path;
-                string folderPath = "/mnt/sdcard/moliputao";
+                string folderPath = Application.platform == RuntimePlatform.Android ?
+                    "/mnt/sdcard/moliputao" : Application.persistentDataPath;
                 if (!System.IO.Directory.Exists(folderPath))
                 {
                     System.IO.Directory.CreateDirectory(folderPath);
