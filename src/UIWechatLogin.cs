@@ -158,6 +158,10 @@ public class UIWechatLogin : MonoBehaviour
         // login failure instead of fetching user info.
         Hashtable authInfo = ssdk.GetAuthInfo(PlatformType.WeChat);
         printLog("getHashInfo (hh):" + getHashInfo(authInfo));
+        if ((state != ResponseState.Success || authInfo == null) && loading != null)
+        {
+            loading.SetActive(false);
+        }
         if (state == ResponseState.Success)
         {
             printLog("authorize success !Platform :" + type + getHashInfo(result));
