@@ -50,8 +50,8 @@ public class VoiceChatTalkController : MonoBehaviour, IUSpeakTalkController
 	private void Start(){
 		EventTriggerListener.Get (btn.gameObject).onUp = OnButtonUp;
 		EventTriggerListener.Get (btn.gameObject).onDown = OnButtonDown;
-		// With cancelAble, dragging off the button before release cancels the clip, because val
-		// takes isExit on release.
+		// With cancelAble, dragging off the button before release cancels the clip, because a
+		// release after leaving reports a length of 0, which the sender drops.
 		if(cancelAble){
 			EventTriggerListener.Get (btn.gameObject).onExit = onBtnExit;
 			EventTriggerListener.Get (btn.gameObject).onEnter = onBtnEnter;
@@ -75,11 +75,11 @@ public class VoiceChatTalkController : MonoBehaviour, IUSpeakTalkController
 	
 	
 	public void OnButtonUp(GameObject obj){
-		// Release sends only if the pointer is still on the button; isExit is true when the
-		// pointer has left with cancelAble set.
-		val = isExit;
+		// Release ends recording and sends only if the pointer is still on the button; isExit is
+		// true when the pointer has left with cancelAble set.
+		val = false;
 
-		timeLength = UnityEngine.Time.time - startTime;
+		timeLength = isExit ? 0 : UnityEngine.Time.time - startTime;
 		
 		Debug.Log ("voice time length: "+timeLength);
 
