@@ -45,6 +45,10 @@ namespace com.game.poker.ddz.ui.top
         }
         void OnEnable()
         {
+            if (top != null)
+            {
+                checkShowList();
+            }
             checkGetTopList();
         }
         private void checkGetTopList()
@@ -62,6 +66,10 @@ namespace com.game.poker.ddz.ui.top
             {
                 myTopItemShow.setData(top.getData(id));
             }
+            if (!isActiveAndEnabled)
+            {
+                return;
+            }
             if (nextDoCor != null)
             {
                 StopCoroutine(nextDoCor);
@@ -73,6 +81,10 @@ namespace com.game.poker.ddz.ui.top
             if ((GameDataCenter.getMyUser() != null) && (id == GameDataCenter.getMyUser().userID))
             {
                 myTopItemShow.setData(top.getData(id));
+            }
+            if (!isActiveAndEnabled)
+            {
+                return;
             }
             if (nextDoCor != null)
             {
