@@ -31,8 +31,11 @@ public class ServiceLocatorRoot : MonoBehaviour
 	public void pause()
 	{
 		Debug.LogWarning("pause ALL components");
-		// A new set per pause; play() re-enables only what this set holds.
-		this.pauseObjectsList_ = new HashSet<MonoBehaviour>();
+		// One set from the first pause until play(); play() re-enables only what this set holds.
+		if (this.pauseObjectsList_ == null)
+		{
+			this.pauseObjectsList_ = new HashSet<MonoBehaviour>();
+		}
 
 		Time.timeScale = 0.0f;
 
@@ -42,6 +45,10 @@ public class ServiceLocatorRoot : MonoBehaviour
 
 		foreach (MonoBehaviour behav in behavs)
 		{
+			if (!behav.enabled)
+			{
+				continue;
+			}
 			behav.enabled = false;
 			this.pauseObjectsList_.Add(behav);
 		}
