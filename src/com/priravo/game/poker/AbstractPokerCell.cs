@@ -41,7 +41,7 @@ namespace com.priravo.game.poker
 
 		/// <summary>
 		/// Pooled cells subscribe on reuse and unsubscribe on return, as well as at Start and
-		/// destroy; subscribing twice makes the handler run twice.
+		/// destroy; a repeated subscribe keeps a single handler.
 		/// </summary>
 		protected override void onAddBefore ()
 		{
@@ -60,6 +60,7 @@ namespace com.priravo.game.poker
 		private void addClickSameEvent(bool add){
 			if(enableSelectSameHightLight){
 				if (add) {
+					UIPokerSelectCenter.onPokerDown-=onPokerDown;
 					UIPokerSelectCenter.onPokerDown+=onPokerDown;
 				} else {
 					UIPokerSelectCenter.onPokerDown-=onPokerDown;
