@@ -332,6 +332,10 @@ namespace com.priravo.game.poker
                     flyingDic.Remove(pokerCode);
                 }
             }
+            else if (moveObject != null)
+            {
+                moveObject.localScale = Vector3.one;
+            }
         }
 
 
