@@ -190,7 +190,7 @@ namespace com.priravo.game.poker
             if (cell != null)
             {
                 PokerCellInstancePoolChild instCell = cell.GetComponent<PokerCellInstancePoolChild>();
-                if (instCell.backPool())
+                if (instCell != null && instCell.backPool())
                 {
                     return;
                 }
