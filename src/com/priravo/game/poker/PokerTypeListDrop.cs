@@ -48,7 +48,7 @@ namespace com.priravo.game.poker
                 // Only cards whose direct parent is a PokerTypeItem can be dragged; any other drag
                 // is ignored.
                 dragOwnPokerTypeShowItem = dragObject.transform.parent.gameObject.GetComponent<PokerTypeItem>();
-                if (dragOwnPokerTypeShowItem == null)
+                if (dragOwnPokerTypeShowItem == null || !dragOwnPokerTypeShowItem.transform.IsChildOf(pokerTypeList.transform))
                 {
                     return;
                 }
