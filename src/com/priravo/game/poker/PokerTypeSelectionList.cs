@@ -82,6 +82,18 @@ namespace com.priravo.game.poker
         public void setPokerTypeSelection(PokerType selection)
         {
             _setSection(selection);
+            if (currentSelectionPokerType != null)
+            {
+                foreach (Transform child in transform)
+                {
+                    if (getPokerTypeByGameObject(child.gameObject) == currentSelectionPokerType)
+                    {
+                        currentSelectonGameObject = child.gameObject;
+                        break;
+                    }
+                }
+            }
+            updateSelectIcon();
         }
 
         public PokerType getSelectPokerType()
