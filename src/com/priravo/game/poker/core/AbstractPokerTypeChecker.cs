@@ -162,15 +162,15 @@ namespace com.priravo.game.poker.core
             {
                 if (maskPokerType == 0 || (kv.Key & maskPokerType) == maskPokerType)
                 {
-                    // Once a type above the mask is met, minPokerCode is set to 0 for it and for
-                    // every checker after it in the loop, not just that one.
+                    // For a type above the mask, the minimum code is 0 for that checker only.
+                    short code = minPokerCode;
                     if (kv.Key > maskPokerType)
                     {
                         //目标为101类型 玩法为120时 需要修正为101类型可
                         //刮刮乐 若只能胡111牌 假使手里有带AAA413 则会被胡出 因 131>101 
-                        minPokerCode = 0;
+                        code = 0;
                     }
-                    p = kv.Value.check(sortedPokers, ps, minPokerCode, maxPokerTotal, minPokerTotal);
+                    p = kv.Value.check(sortedPokers, ps, code, maxPokerTotal, minPokerTotal);
                     if (p != null)
                     {
                         res[index] = p;
