@@ -11,7 +11,14 @@ namespace com.priravo.game.poker.core
 		private short[] xPoker;
 		private static Dictionary<MajiangSort,bool> sorterDic = new Dictionary<MajiangSort, bool>();
 		public readonly static MajiangSort majiangSorter = new MajiangSort (1, true);
-		public readonly static MajiangSort noXpokersMajiangSorter = new MajiangSort (1, true);
+		public readonly static MajiangSort noXpokersMajiangSorter = withoutXPokers (new MajiangSort (1, true));
+
+		private static MajiangSort withoutXPokers (MajiangSort sorter)
+		{
+			sorterDic.Remove(sorter);
+			sorter.setXPoker(null);
+			return sorter;
+		}
 		public MajiangSort (short minPoker, bool desc):base(minPoker, desc)
 		{
 			// Every new sorter joins the registry and takes the current wild tiles; SetXPokers
