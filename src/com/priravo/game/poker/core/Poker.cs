@@ -78,9 +78,8 @@ namespace com.priravo.game.poker.core
 				i = 0;
 				totalLen = xPokes.Length;
 				for(;i<totalLen;i++){
-					// Unlike the values above, wild values are not shifted by one, so they set bit
-					// v rather than bit v-1.
-					filter|=(1<<(getPokerValue(xPokes[i]) & 0x1f));
+					// Like the values above, wild values are shifted by one, so they set bit v-1.
+					filter|=(1<<((getPokerValue(xPokes[i])-1) & 0x1f));
 				}
 			}
 			return filter;
@@ -100,9 +99,8 @@ namespace com.priravo.game.poker.core
 			// Each copy holds 4*13 normal cards plus 3 specials, so 55. A filtered value below 14
 			// removes 4 cards per copy and a special removes 1.
 			int outputTotal = 55*num;
-			// The loop begins at 0, which maps to bit 31, so setting that bit also lowers the size
-			// although value 0 is never produced.
-			for(short i = 0;i<=POKE_X;i++){
+			// The loop begins at 1, since value 0 is never produced.
+			for(short i = 1;i<=POKE_X;i++){
 				if((filter & getFilterValue(i))!=0){
 					//0-13
 					outputTotal-=num*(i<14?4:1);
@@ -233,8 +231,8 @@ namespace com.priravo.game.poker.core
             
 			for(;i<totalLen;i++){
                 poke = pokes[i];
-                // Any slot can be picked at every step, not only later ones.
-                p = rnd.Next(totalLen);
+                // Only this slot or a later one can be picked at each step.
+                p = i + rnd.Next(totalLen - i);
 				pokes[i] = getPokerCode(getPokerValue(pokes[p]), getPokerStyle(pokes[p]), getPokerID(poke));
 				pokes[p] = getPokerCode(getPokerValue(poke), getPokerStyle(poke), getPokerID(pokes[p]));
             }
