@@ -153,7 +153,7 @@ namespace com.priravo.game.poker.core
                         poker = PokerUtils.getXPoker(xpokers,xOffet);
                         // The getXPoker result is checked against -1 here, so -1 means the
                         // wildcard pool is used up.
-                        if (poker == -1)
+                        if (poker == -1 || beforePoker == 0)
                         {
                             break;
                         }
