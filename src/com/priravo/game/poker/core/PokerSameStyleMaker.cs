@@ -48,6 +48,10 @@ namespace com.priravo.game.poker.core
 			// end is based on the count after wildcards are removed, so only real cards are tried
 			// as starts.
 			end = pokers.Length- minPokerTotal;
+			if(xpokers!=null)
+			{
+				end = Math.Min(pokers.Length - 1, end + xpokers.Length);
+			}
 
 			
             start = 0;
