@@ -38,9 +38,9 @@ namespace com.priravo.game.poker.core
             {
                 return null;
             }
-            // A run starting above minPokerCode needs minPokerTotal more places before the
-            // straight end index.
-            if (minPokerCode != 0 && ps.getPokerIndex(minPokerCode) + minPokerTotal >= ps.getShunEndIndex())
+            // A run starting above minPokerCode needs minPokerTotal more places up to and
+            // including the straight end index.
+            if (minPokerCode != 0 && ps.getPokerIndex(minPokerCode) + minPokerTotal > ps.getShunEndIndex())
             {
                 return null;
             }
