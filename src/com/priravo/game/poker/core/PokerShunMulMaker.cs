@@ -30,7 +30,7 @@ namespace com.priravo.game.poker.core
 			// ranks.
 			int minshunLen  =  minPokerTotal / sameTotal;
     	    
-            if (minPokerCode != 0 && ps.getPokerIndex(minPokerCode) + minshunLen >= ps.getShunEndIndex())
+            if (minPokerCode != 0 && ps.getPokerIndex(minPokerCode) + minshunLen > ps.getShunEndIndex())
             {
                 return null;
             }
