@@ -189,10 +189,10 @@ namespace com.priravo.game.poker.core
                         // 以最大番数
                         if (count != null)
                         {
-                            int currFanJia = count.getHuxi(new PokerType[] { mulPTypes[fjIndex] });
+                            // findResult already holds this combination, so its score counts once.
                             int newFans = count.getHuxi(findResult);
                             // The first complete split is always accepted, even with a score of 0.
-                            if (newFans + currFanJia > bestFans || findResultBest == null)
+                            if (newFans > bestFans || findResultBest == null)
                             {
                                 bestFans = newFans;
                                 findResultBest = findResult;
