@@ -103,8 +103,8 @@ namespace com.priravo.game.poker.core
                 return Poker.getPokerCode(index, 0);
             }
             // Inverse of the wrap in getPokerIndex, always with suit 0. With minPoker 2, index 12
-            // gives (12+2)%13 = 1.
-            int pv = (index + minPoker) % 13;
+            // gives (12+2-1)%13+1 = 1.
+            int pv = (index + minPoker - 1) % 13 + 1;
             return Poker.getPokerCode(pv, 0);
 
         }
