@@ -82,7 +82,7 @@ namespace com.priravo.game.poker.core.checks {
 	  int notContinueNum = 0;
 	  // The scan gives up once more cards were skipped than the hand can spare and still reach
 	  // minTotal.
-	  int maxNotContinueNum = len - _minTotal;
+	  int maxNotContinueNum = len + (xPokers != null ? xPokers.Length : 0) - _minTotal;
 	  short lastPoker = 0;
 	  short currPoker = 0;
 	  bool result = false;
