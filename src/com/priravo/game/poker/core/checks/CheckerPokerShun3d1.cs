@@ -57,11 +57,15 @@ namespace com.priravo.game.poker.core.checks{
                 int nextSTotal = pokers.Length / 3;//从3变到4的时候要注意这里
                 short[] tSortedPokers = PokerUtils.getSubPokers(sortedPokers, pokers);
                 // If the leftovers hold no distinct singles, any leftover cards are used instead.
-                // This assumes at least nextSTotal of them remain.
+                // When fewer than nextSTotal of them remain, no match is returned.
                 short[] sPokers = PokerUtils.getSinglePokers(tSortedPokers, ps, 0, nextSTotal, nextSTotal);
                 if (sPokers == null)
                 {
                     sPokers = tSortedPokers;
+                }
+                if (sPokers == null || sPokers.Length < nextSTotal)
+                {
+                    return null;
                 }
                 short[] pks = new short[pokers.Length + nextSTotal];
                 Array.ConstrainedCopy(pokers, 0, pks, 0, pokers.Length);
