@@ -67,7 +67,7 @@ namespace com.priravo.game.poker.core.checks
 				IPokerTypeChecker ptc = childrenChekers[i];
 				// Children are tried in array order and the first match wins, so earlier children
 				// take priority.
-				pt=ptc.check(sortedPokers, ps);
+				pt=ptc.check(sortedPokers, ps, minPokerCode, maxPokerTotal, _minPokerTotal);
 				
 				if(pt!=null){
 					// Without useThisType the child's own combination number is reported.
@@ -99,8 +99,8 @@ namespace com.priravo.game.poker.core.checks
 			for(; i<len; i++){
 				PokerType[] pta=null;
 				IPokerTypeChecker ptc = childrenChekers[i];
-				// Unlike check, this collects every match from every child and passes the caller's
-				// limits through.
+				// Unlike check, this collects every match from every child; the caller's
+				// limits are passed through as well.
 				if(ptc is IPokerTypeCheckerMul){
 					pta=((IPokerTypeCheckerMul)ptc).checkMul(sortedPokers, ps, minPokerCode, maxPockerTotal, minPokerTotal);
 				}else{
@@ -112,6 +112,9 @@ namespace com.priravo.game.poker.core.checks
 				}
 				
 				if(pta!=null){
+					if(useThisType){
+						foreach(PokerType p in pta){ if(p!=null){ p.type = getPokerType(); } }
+					}
 					allTypes=PokerTypeUtils.merge(allTypes, pta);
 				}
 			}
