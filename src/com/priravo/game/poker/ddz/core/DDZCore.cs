@@ -269,16 +269,20 @@ namespace com.priravo.game.poker.ddz.core
 			{
 				int totalGroup3 = shun3.Length / 3;
 				short[] leftPs = PokerUtils.getSubPokers(pokers, shun3);
-				// If the exact number of singles cannot be found, all leftover cards are copied
-				// instead. More leftovers than totalGroup3 would overflow the result array.
+				// If the exact number of singles cannot be found, the first totalGroup3 leftover
+				// cards are copied instead; with fewer leftovers there is no play.
 				short[] pokers2 = PokerUtils.getSinglePokers(leftPs, sorter, 0, totalGroup3, totalGroup3);
 				if (pokers2 == null)
 				{
+					if (leftPs.Length < totalGroup3)
+					{
+						return null;
+					}
 					pokers2 = leftPs;
 				}
 				short[] shunDui = new short[shun3.Length + totalGroup3];
 				System.Array.ConstrainedCopy(shun3, 0, shunDui, 0, shun3.Length);
-				System.Array.ConstrainedCopy(pokers2, 0, shunDui, shun3.Length, pokers2.Length);
+				System.Array.ConstrainedCopy(pokers2, 0, shunDui, shun3.Length, totalGroup3);
 				return shunDui;
 			}
 			return null;
@@ -775,14 +779,14 @@ namespace com.priravo.game.poker.ddz.core
 				}
 				return ret;
 			}
-			// Any size is accepted here, but the type is always given as the two-pair form even
-			// when a six-card play comes back.
+			// Any size is accepted here; the type follows the length of the play that comes
+			// back.
 			ret = get4And2(selectionPokers, 0, -1);
 			if (ret != null)
 			{
 				if (pType != null)
 				{
-					pType.type = DDZPokerType.POKER4_2DUI;
+					pType.type = ret.Length == 4 + 2 ? DDZPokerType.POKER4_2 : DDZPokerType.POKER4_2DUI;
 					pType.pokers = ret;
 				}
 				return ret;
