@@ -21,7 +21,7 @@ namespace com.priravo.game.poker.message
         public int[] stats;
         public MsgGameAccountMul()
         {
-            this.protocalCode = 1050;
+            this.protocalCode = 1048;
         }
 
         public override void read(ByteBufferV0 inBuf)
