@@ -182,14 +182,14 @@ namespace com.priravo.game.poker.pdk.ui
 
         /// <summary>
         /// Refreshes the user, timer and double marker straight away instead of waiting for events.
-        /// The 0 is passed as the action index.
+        /// The current action index is passed as the action index.
         /// </summary>
         public void setSeat(int seat)
         {
             seatIndex = seat;
             tableStat = GameTable.instance.getTableStat();
             updateShow();
-            onGameStatDataChange(0);
+            onGameStatDataChange(pokerDataInstance.getCurrentActionIndex());
             onJiaBei(seatIndex);
         }
 
