@@ -48,7 +48,7 @@ namespace com.priravo.game.poker.texas
 						// straight flush. Only a result whose first card is value 1 is accepted.
 						pokers=Poker.sort(pokers, sorter2);
 						short[] _a1=PokerUtils.getShun(pokers,pokerTotal,sorter2,true);
-						if(_a1!=null && Poker.getPokerValue(_a1[0])==1)
+						if(DiLongMode && _a1!=null && Poker.getPokerValue(_a1[0])==1)
 								return _a1;
 						return null;
 				}
