@@ -166,6 +166,10 @@ namespace com.priravo.game.poker.thirtween.fujian1
 				
 				// Cards already in the lane are merged with the new ones. A put-in that would go
 				// past three cards is dropped with no change.
+				if(ThirtweenGameData.instance.FirstPokers==null&&select.Length>3)
+				{
+					return;
+				}
 				if(ThirtweenGameData.instance.FirstPokers!=null)
 				{
 					if((ThirtweenGameData.instance.FirstPokers.Length+select.Length)<=3)
