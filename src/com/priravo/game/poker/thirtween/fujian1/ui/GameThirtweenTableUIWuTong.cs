@@ -161,7 +161,7 @@ public class GameThirtweenTableUIWuTong : MonoBehaviour
 		int i = 0;
 		int len = pokerShowBgList.Length;
 		PokerList item = null;
-		if (i < len)
+		for (; i < len; i++)
 		{
 			item = pokerShowBgList[i];
 			if (item != null)
@@ -217,6 +217,7 @@ public class GameThirtweenTableUIWuTong : MonoBehaviour
 		onGameStatChanged(0);
 		// Seat-ready events are listened to only between rounds; the READY state unsubscribes so
 		// mid-comparison status changes don't reset the panels.
+		setStateEvent(false);
 		setStateEvent(true);
 		
 		killRecord = null;
