@@ -130,6 +130,7 @@ namespace com.priravo.game.poker.thirtween.fujian1.ui
             {
                 if (specialPanel != null)
                 {
+                    CancelInvoke("popSpecialPanel");
                     if (specialPanel.gameObject.activeSelf)
                         specialPanel.gameObject.SetActive(false);
                 }
