@@ -111,7 +111,8 @@ namespace com.priravo.game.poker.thirtween.ui {
 			}else{
 				pokerList.setPokers(myPokers);
 				//选中属于我自己的牌也要推荐出牌类型
-				doAnalysisAllPokerType(myPokers);
+				GameThirtween.instance.analysisAllPokerType(myPokers);
+				ThirtweenPokerServiceManager.instance.setPokerList(myPokers);
 			}
 		}
 
