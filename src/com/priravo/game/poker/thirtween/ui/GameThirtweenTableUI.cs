@@ -200,7 +200,7 @@ namespace com.priravo.game.poker.thirtween.ui
                 }
                 // calculateScore2 and calculateSpecialScore can each add up to 6 entries, 12 in
                 // all. killCount has to stay within this length.
-                killRecord = new uint[total];
+                killRecord = new uint[total * 2];
                 killCount = 0;
                 for (;i<4;i++)
                 {
