@@ -257,6 +257,7 @@ namespace com.priravo.game.poker.ui
                 // release on the pressed card is detected.
                 if (sindex != selectIndex||isDown!= lastDownMode)
                 {
+                    bool downChanged = isDown != lastDownMode;
                     selectIndex = sindex;
                     lastDownMode = isDown;
                     // Nothing is selected while a card is being dragged, so a drop does not also
@@ -264,7 +265,8 @@ namespace com.priravo.game.poker.ui
                     if (!DragMgr.isDragging())
                     {
                         Debug.Log("clickSelectMode 当前选择牌索引：" + selectIndex);
-                        if (selectIndex >= 0)
+                        // While held, only the card under the initial press is recorded.
+                        if (selectIndex >= 0 && (!isDown || downChanged))
                         {
                             if (getOrderMode())
                             {
