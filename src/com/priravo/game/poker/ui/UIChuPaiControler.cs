@@ -41,7 +41,7 @@ namespace com.priravo.game.poker.ui
         /// </summary>
         void onDoubleClick(GameObject pokerObj)
         {
-            if (pokerObj!=null)
+            if (enableDoubleChuPai && pokerObj!=null)
             {
                 AbstractPokerCell cell = pokerObj.GetComponent<AbstractPokerCell>();
 
