@@ -18,7 +18,9 @@ public class RouletteGameControler {
         //更新普通下注
         RouletteModel.betDic.addData(bet.id, bet);
         //更新颜色筹码
-        RouletteModel.colorBetDic.addData(bet.color, bet);
+        if (bet.type == MsgRouletteBet.COLOR) {
+            RouletteModel.colorBetDic.addData(bet.color, bet);
+        }
     }
 
     /// <summary> 从当前下注列表里去除      </summary>
