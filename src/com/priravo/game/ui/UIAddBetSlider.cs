@@ -68,9 +68,9 @@ namespace com.priravo.game.ui
 					imageNumer.gameObject.SetActive (!isAllIn);
 				}
 				
-				// Rounds up to a multiple of step, e.g. 23 with step 5 gives 25, which can exceed
+				// Rounds up to a multiple of step, e.g. 23 with step 5 gives 25, capped at
 				// maxValue; step must not be 0.
-				int score = (int)Mathf.Ceil (value / step) * step;
+				int score = Mathf.Min ((int)Mathf.Ceil (value / step) * step, (int)slider.maxValue);
 				imageNumer.setValue (score);
 			}
 		}
