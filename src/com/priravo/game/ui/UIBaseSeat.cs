@@ -53,7 +53,10 @@ namespace com.priravo.game.ui
             inited = true;
             roomID = GameDataCenter.getCurrentRoomID();
             updateShow();
-            checkSetEvent(true);
+            if (useAble)
+            {
+                checkSetEvent(true);
+            }
         }
 
         protected virtual void onClear()
@@ -162,7 +165,14 @@ namespace com.priravo.game.ui
         protected virtual void onUseAbleChange(bool useAble)
         {
             // Event subscription follows the usable flag, so a disabled seat stops listening.
-            checkSetEvent(useAble);
+            if (inited)
+            {
+                checkSetEvent(useAble);
+            }
+            if (useAble)
+            {
+                gameObject.SetActive(true);
+            }
             updateShow();
         }
 
