@@ -71,6 +71,7 @@ namespace com.priravo.game.ui
                 if (null != (prevItem = container.Find(name)))
                 {
                     InstancePoolChild child = prevItem.GetComponent<InstancePoolChild>();
+                    prevItem.DOKill();
                     if (child != null)
                     {
                         child.backPool();
