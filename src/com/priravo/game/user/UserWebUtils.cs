@@ -179,11 +179,11 @@ namespace com.priravo.game.user
             {
                 case CHECK:
                     {
-                        if (data != string.Empty)
+                        var dic = data != string.Empty ? UserWebUtils.getKeyValueDic(data) : null;
+                        if (dic != null && dic.ContainsKey("v") && dic.ContainsKey("u"))
                         {
-                            // getKeyValueDic returns null for a body with no '&'. The indexers
-                            // then throw, as they also do when "v" or "u" is missing.
-                            var dic = UserWebUtils.getKeyValueDic(data);
+                            // getKeyValueDic returns null for a body with no '&'. Such a reply,
+                            // or one without "v" or "u", is skipped.
                             string value = dic["v"];
                             GameConfig.VERSION_FILE = dic["u"];
                             GameConfig.NEW_VERSION = int.Parse(value);
