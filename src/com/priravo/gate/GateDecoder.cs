@@ -351,9 +351,10 @@ namespace com.priravo.gate
 				});
 				break;
 			case GameProtocolCode.STATATICS_CLEAR:
-				// Cleared right away on the network thread, while settlement is queued, so a clear
-				// that arrives after a settlement can run before it.
-				GameStatatics.instance.reset ();
+				// Queued like settlement, so a clear that arrives after a settlement runs after it.
+				LoomRun.QueueOnMainThread(()=>{
+					GameStatatics.instance.reset ();
+				});
 				break;
 
 			case GameProtocolCode.SEAT_TAG_COUNT:
