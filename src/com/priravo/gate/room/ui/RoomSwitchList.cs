@@ -82,7 +82,7 @@ namespace com.priravo.gate.room.ui
                 anim.Play("moveLeft", 0, 0);
             }
             
-            if (currentRoom != null)
+            if (currentRoom != null && currentRoom.childRooms != null && currentRoom.childRooms.Length > 0)
             {
                 currentTableIndex += add;
                 currentTableIndex = (currentRoom.childRooms.Length + currentTableIndex) % currentRoom.childRooms.Length;
