@@ -43,7 +43,7 @@ namespace com.priravo.gate.room.ui
                 GameDataCenter.roomDataCenter.onDataChange += onDataChange;
                 GameDataCenter.roomDataCenter.onDataRemove += onDataChange;
             }
-            else if (isEventAdded)
+            else if (!addEvent && isEventAdded)
             {
                 isEventAdded = false;
                 GameDataCenter.roomDataCenter.onDataChange -= onDataChange;
