@@ -180,6 +180,8 @@ namespace com.priravo.net
             // would read as manually closed.
             close();
 
+            receiveBuffer.Clear();
+
             _mClose = false;
 
             this.ip = ip;
@@ -363,7 +365,14 @@ namespace com.priravo.net
         /// <summary>异步连接socket服务器的回调</summary>
         private void connectHandler(IAsyncResult asynContent)
         {
-            socket.EndConnect(asynContent);
+            try
+            {
+                ((Socket)asynContent.AsyncState).EndConnect(asynContent);
+            }
+            catch (Exception e)
+            {
+                GLog.log(e.ToString());
+            }
 
             if (isConnected)
             {
@@ -376,13 +385,20 @@ namespace com.priravo.net
             }
             else
             {
-                close();
+                close(this);
             }
         }
 
         private void sendBackHandler(IAsyncResult ar)
         {
-            socket.EndSend(ar);
+            try
+            {
+                ((Socket)ar.AsyncState).EndSend(ar);
+            }
+            catch (Exception e)
+            {
+                GLog.log(e.ToString());
+            }
 
             if (GLog.printNetCode)
             {
