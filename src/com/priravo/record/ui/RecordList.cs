@@ -152,9 +152,8 @@ namespace com.priravo.record.ui {
 		/// <param name="a">First record.</param>
 		/// <param name="b">Second record.</param>
 		public int Compare (MsgRecordItem a, MsgRecordItem b){
-			// Descending by startTime; the difference is cast to int, so it is only correct while
-			// the two times are within int range.
-			return (int)(b.startTime - a.startTime);
+			// Descending by startTime.
+			return b.startTime.CompareTo(a.startTime);
 		}
 
 	}
