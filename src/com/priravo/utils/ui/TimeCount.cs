@@ -47,7 +47,7 @@ namespace com.priravo.utils.ui
             double time = RemoteTimer.getRemoteTime();
             if (time > kk)
             {
-                _stop();
+                stop();
                 return;
             }
             count(time);
