@@ -417,8 +417,9 @@ public class TestMajiangWanNian : MonoBehaviour
 		short[] selectPokers = pokerList.getSelectionPokers();
 		if (selectPokers == null || selectPokers.Length == 0)
 		{
-			// After this message the method carries on with the empty or null selection.
+			// After this message the method stops, leaving the wildcard as it was.
 			InfoPop.show("请选中一张牌后再点按钮设置麻将癞子");
+			return;
 		}
 		majiangSorter.setXPoker(XPokerUtils.makeXPokers(selectPokers));
 		// Matching is done against the full tile set in pokers, not only against the tiles shown.
