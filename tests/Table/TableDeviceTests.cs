@@ -140,6 +140,7 @@ namespace Tests.Table
                 voice.AddComponent<VoiceChatUSpeakSender>();
                 VoiceChatTalkController talk = voice.AddComponent<VoiceChatTalkController>();
                 talk.btn = TableTests.Add<Button>("Talk", voice);
+                talk.cancelAble = true;
                 UISpeakVoiceIcon icon = Add<UISpeakVoiceIcon>("Seat1Voice");
                 LoginScene.Set(icon, "seatTotal", 4);
                 LoginScene.Set(icon, "seatDisplayIndex", 1);
@@ -166,6 +167,15 @@ namespace Tests.Table
                     .WriteByteArray(new byte[16000]).ToArray());
                 Assert.True(App.Run(() => lit.activeSelf));
                 Assert.True(voice.GetComponent<AudioSource>().isPlaying);
+
+                // dragged off the button before release: the recording ends and nothing is sent
+                servers.Voice.ClearReceived();
+                button.OnPointerDown(null);
+                App.Run(() => talk.getTimeLength() > 1.5f);
+                button.OnPointerExit(null);
+                button.OnPointerUp(null);
+                Assert.True(App.Run(() => !voice.GetComponent<USpeaker>().isRecodeing(), 10));
+                Assert.False(App.Run(() => servers.Voice.Received.Any(f => f.Code == Messages.CHAT_VOICE_DATA), 50));
             }
             finally
             {
