@@ -36,6 +36,27 @@ namespace Tests.Hall
             Assert.Equal(new[] { "Authorize", "GetAuthInfo", "GetUserInfo" }, ShareSDK.Requests.Select(r => r.kind));
         }
 
+        [Theory]
+        [InlineData(ResponseState.Cancel)]
+        [InlineData(ResponseState.Fail)]
+        public void AWechatLoginThatIsNotAuthorisedTakesTheLoadingViewDown(ResponseState state)
+        {
+            App.Start();
+            ShareSDK.ResetStandIn();
+            ShareSDK.AuthState = state;
+            GameObject root = Hall.Root("wechat");
+            UIWechatLogin wx = root.AddComponent<UIWechatLogin>();
+            wx.ssdk = root.AddComponent<ShareSDK>();
+            GameObject loading = Hall.Add<Image>("loading", root).gameObject;
+            Hall.Set(wx, "loading", loading);
+            root.transform.SetParent(App.Panel("menu").transform);
+            Hall.Show(root);
+            wx.login();
+            Assert.True(loading.activeSelf);
+            Assert.True(App.Run(() => Hall.Alerts().Length > 0));
+            Assert.False(loading.activeSelf);
+        }
+
         [Fact]
         public void PromoterStatsShowAndABindClosesTheBindPanel()
         {
