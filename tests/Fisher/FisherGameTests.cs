@@ -140,6 +140,9 @@ namespace Tests.Fisher
             Assert.Equal(3, All<FishEntity>().Length);
             Assert.True(App.Run(() => All<FishEntity>().Length == 1, 40));
             Assert.Equal(13, All<FishEntity>().Single().GetComponentInChildren<ActiveEntity>().getFishInsId());
+            // the two payouts stack up at the seat; the oldest fades out and the next slides into its slot
+            PlayerBetCoin stacks = App.Find<PlayersManager>().GetPlayer(MySeat).rewardBet;
+            Assert.True(App.Run(() => stacks.activeList.Count == 1 && stacks.activeList[0].transform.localPosition.x == 0));
         }
 
         [Fact]
