@@ -217,6 +217,10 @@ namespace com.priravo.game.poker.thirtween.fujian1
 			{
 				
 				// Same rule for the middle lane, with a limit of five cards.
+				if(ThirtweenGameData.instance.SecondPokers==null&&select.Length>5)
+				{
+					return;
+				}
 				if(ThirtweenGameData.instance.SecondPokers!=null)
 				{
 					if((ThirtweenGameData.instance.SecondPokers.Length+select.Length)<=5)
@@ -263,6 +267,10 @@ namespace com.priravo.game.poker.thirtween.fujian1
 			{
 				
 				// Same rule for the back lane, with a limit of five cards.
+				if(ThirtweenGameData.instance.ThirdPokers==null&&select.Length>5)
+				{
+					return;
+				}
 				if(ThirtweenGameData.instance.ThirdPokers!=null)
 				{
 					if((ThirtweenGameData.instance.ThirdPokers.Length+select.Length)<=5)
