@@ -150,7 +150,11 @@ namespace com.priravo.game.poker.thirtween.fujian1.ui
 			else
 			{
 				pokerList.setPokers(myPokers);
-				doAnalysisAllPokerType(myPokers);
+				if (myPokers==null||myPokers[0]!=0)
+				{
+					GameThirtweenFJ.instance.analysisAllPokerType(myPokers);
+					ThirtweenPokerServiceManager.instance.setPokerList(myPokers);
+				}
 			}
 		}
 		private IEnumerator laterUpdatePokers(short[] myPokers)
