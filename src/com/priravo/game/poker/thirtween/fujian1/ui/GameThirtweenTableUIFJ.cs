@@ -151,6 +151,7 @@ namespace com.priravo.game.poker.thirtween.fujian1.ui
             }
             // The stat listener is attached for each new game and detached when the reveal starts.
             // This keeps ready-state updates from redrawing hands mid-reveal.
+            setStateEvent(false);
             setStateEvent(true);
             killRecord = null;
             killCount = 0;
