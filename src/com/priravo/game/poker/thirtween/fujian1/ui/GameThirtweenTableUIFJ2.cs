@@ -136,6 +136,7 @@ namespace com.priravo.game.poker.thirtween.fujian1.ui
                 }
             }
 
+            setStateEvent(false);
             setStateEvent(true);
             killRecord = null;
             killCount = 0;
