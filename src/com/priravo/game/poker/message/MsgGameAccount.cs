@@ -3,7 +3,7 @@ using com.priravo.net;
 namespace com.priravo.game.poker.message
 {
     /// <summary>
-    /// Read-only message 1050. It shares that code with MsgGameAccountMul.
+    /// Read-only message 1050. MsgGameAccountMul carries 1048.
     /// </summary>
     public class MsgGameAccount:OnlyReadMessage
     {
