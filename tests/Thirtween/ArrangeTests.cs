@@ -113,6 +113,13 @@ namespace Tests.Thirtween
         public void FujianRowsFillPartlyAndTheLastRowTakesTheRest()
         {
             Deal(Fapai);
+            Data.CurrSelectedPokers = S(10, 14, 22, 24);
+            GameThirtweenFJ.instance.putInFirst();
+            Data.CurrSelectedPokers = S(24, 31, 28, 34, 39, 38);
+            GameThirtweenFJ.instance.putInSecond();
+            GameThirtweenFJ.instance.putInThird();
+            Assert.True(Data.FirstPokers == null && Data.SecondPokers == null && Data.ThirdPokers == null);
+            Assert.Equal(13, Data.MyPokerList.Length);
             Data.CurrSelectedPokers = S(10);
             GameThirtweenFJ.instance.putInFirst();
             Assert.Single(Data.FirstPokers);
