@@ -66,6 +66,40 @@ namespace Tests.Thirtween
         }
 
         [Fact]
+        public void AHiddenHandScreenAnalysesANewHandAtOnce()
+        {
+            TableTests.Seat(Fapai);
+            MonoBehaviour[] screens = {
+                With(Add<GamePokerThirtweenUI>("hand13"), ("pokerList", Add<SelectAblePokerList>("list13"))),
+                With(Add<GamePokerThirtweenUIFJ>("handFJ"), ("pokerList", Add<SelectAblePokerList>("listFJ"))),
+                With(Add<GamePokerThirtweenUIWuTong>("handWuTong"), ("pokerList", Add<SelectAblePokerList>("listWuTong"))) };
+            App.Run(null, 2);
+            foreach (var hidden in screens)
+            {
+                foreach (var screen in screens) screen.gameObject.SetActive(screen != hidden);
+                ThirtweenGameData.instance.RecommandPokerType = 0;
+                ThirtweenGameData.instance.MyPokerList = (short[])Fapai.Clone();
+                Assert.NotEqual(0, ThirtweenGameData.instance.RecommandPokerType);
+            }
+        }
+
+        [Fact]
+        public void FujianSpecialPanelPopsOnlyWhileTheHandIsStillSpecial()
+        {
+            var panel = Add<ThirtweenSpecialPokerTypePanelFJ>("specialFJ", false);
+            string[] names = { "dui1Btn", "dui2Btn", "tiao3Btn", "shunBtn", "tongHuaBtn", "huLuBtn", "tieZhiBtn", "tongHuaShunBtn" };
+            With(Add<ThitweenPokerTypeRecommandUIFJ>("recommandFJ"), names.Select(n => (n, (object)Add<Button>(n))).Append(("specialPanel", panel)).ToArray());
+            App.Run(null, 2);
+            ThirtweenGameData.instance.RecommandPokerType = 264766;
+            ThirtweenGameData.instance.RecommandPokerType = 2;
+            App.Run(null, 150);
+            Assert.False(panel.gameObject.activeSelf);
+            ThirtweenGameData.instance.RecommandPokerType = 264766;
+            Assert.True(App.Run(() => panel.gameObject.activeSelf, 150));
+            ThirtweenGameData.instance.RecommandPokerType = 0;
+        }
+
+        [Fact]
         public void WuTongTableSetsTheColourRule()
         {
             var fj = (ThirtweenPokerTypeCheckerFJ)ThirtweenPokerTypeCheckerFJ.instance;
