@@ -151,7 +151,7 @@ namespace com.priravo.game.poker.ddz.ui
             seatIndex = seat;
             tableStat = GameTable.instance.getTableStat();
             updateShow();
-            onGameStatDataChange(0);
+            onGameStatDataChange(GamePokerData.getCurrent().getCurrentActionIndex());
             this.onJiaBei(seatIndex);
         }
         public void setDiZhu(bool isDz)
