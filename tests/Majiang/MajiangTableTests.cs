@@ -1,6 +1,7 @@
 using com.priravo.game;
 using com.priravo.game.majiang.ui;
 using com.priravo.game.poker;
+using com.priravo.game.poker.ui;
 using Example;
 using GameServer;
 using Tests.Harness;
@@ -38,6 +39,33 @@ namespace Tests.Majiang
             Assert.True(App.Run(() => GamePokerData.getCurrent().getSeatPlayerStat(0) == 2));
             ui.gang();
             Assert.Equal("128 4096:1B 1B 1B 1B", MajiangTable.NextCombination(servers));
+        }
+        [Fact]
+        public void DoubleClickingATilePlaysItOnlyWhenTheTableAllowsIt()
+        {
+            UIChuPaiControler chuPai = null;
+            UIDoubleClick tile = null;
+            Servers servers = MajiangTable.Open(root =>
+            {
+                chuPai = LoginScene.Child(root, "chuPai").AddComponent<UIChuPaiControler>();
+                tile = LoginScene.Child(root, "tile").AddComponent<UIDoubleClick>();
+            });
+            short[] hand = Mj("1W 2W 3W 4T 5T 6T 7B 8B 9B 东 东 5W 5W 南");
+            MajiangTable.Pokers(servers, 0, 0, hand);
+            servers.Game.Push(1015, new MessageWriter().WriteInt(GameDataCenter.getUserID()).WriteInt(0).WriteDouble(0).WriteInt(0)
+                .WriteByte(0).WriteInt(1).WriteInt(0).WriteShortArray(null).WriteInt(0).WriteInt(0).WriteIntArray(new[] { 512, 0, 0, 0 }).ToArray());
+            Assert.True(App.Run(() => GamePokerData.getCurrent().getSeatPlayerStat(0) == 512));
+            tile.gameObject.AddComponent<OneImagePokerCell>().setPokerCode(hand[13]);
+
+            LoginScene.Set(chuPai, "enableDoubleChuPai", false);
+            tile.onClick();
+            tile.onClick();
+            App.Run(null, 10);
+            Assert.DoesNotContain(servers.Game.Received, f => f.Code == 1020);
+            LoginScene.Set(chuPai, "enableDoubleChuPai", true);
+            tile.onClick();
+            tile.onClick();
+            Assert.NotNull(servers.Game.WaitFor(f => f.Code == 1020));
         }
             [Fact]
         public void TingHighlightsTheDiscardsThatLeaveAReadyHandAndSendsThePick()
