@@ -4,6 +4,7 @@ using com.priravo.game.poker.ui;
 using Example;
 using Tests.Harness;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -40,6 +41,32 @@ namespace Tests.Cards
             list.setSelectedPokers(new short[] { 12, 13 });
             screen.testPokerType(DDZPokerType.DUI);
             Assert.Equal(new short[] { 12, 13 }, shown.getPokers());
+        }
+
+        [Fact]
+        public void InClickModeACardIsChosenOnlyWhenPressedAndReleasedOnIt()
+        {
+            LoginScene.Child(root, "events").AddComponent<EventSystem>();
+            var hand = List<SelectAblePokerList>("hand");
+            LoginScene.Set(hand, "clickSelectMode", true);
+            App.Run(null, 2);
+            hand.setPokers(new short[] { 12, 16, 20 });
+            // cards step 18.5 apart from x -55: the first under x -40, the second under x -20
+            PressAndRelease(-40, -20);
+            Assert.Null(hand.getSelectionPokers());
+            PressAndRelease(-20, -20);
+            Assert.Equal(new short[] { 16 }, hand.getSelectionPokers());
+        }
+
+        private static void PressAndRelease(float pressX, float releaseX)
+        {
+            Input.mousePosition = new Vector3(pressX, 0, 0);
+            Input.SetMouseButton(0, true);
+            App.Run(null, 2);
+            Input.mousePosition = new Vector3(releaseX, 0, 0);
+            App.Run(null, 2);
+            Input.SetMouseButton(0, false);
+            App.Run(null, 3);
         }
     }
 }
