@@ -103,5 +103,24 @@ namespace Tests.Lobby
             Assert.True(App.Run(() => GameSocket.instance.isConnected && servers.Game.Sessions.Any(s => s.Account == u1)));
             Assert.True(App.InScene("hall"));
         }
+
+        [Fact]
+        public void ARefusedConnectTimesOutAndTheRetryReachesTheHall()
+        {
+            Servers servers = App.Start();
+            var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            closed.Start();
+            int refusingPort = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            LocalGameData.instance.token = servers.Accounts.IssueToken(servers.Accounts.Find("u1"));
+            LocalGameData.instance.ip = "127.0.0.1";
+            LocalGameData.instance.port = refusingPort;
+            GameEventCenter.instance.setLoginMenuStat(GLoginMenuStat.FAST_START);
+            App.Run(null, 100);
+            Assert.False(GameSocket.instance.isConnected);
+            LocalGameData.instance.port = servers.Game.Port;
+            // The retry follows the 5 s connect timeout.
+            Assert.True(App.Run(() => App.InScene("hall"), 20000));
+        }
     }
 }
