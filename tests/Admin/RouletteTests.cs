@@ -59,6 +59,21 @@ namespace Tests.Admin
         }
 
         [Fact]
+        public void ANumberBetFromTheServerLeavesTheColourBetAlone()
+        {
+            Servers servers = EnterRoulette();
+            PushStat(servers, 1);
+            var (panel, steps, _) = Panel();
+            steps[0].add();
+            panel.confirm();
+            Assert.True(App.Run(() => RouletteModel.colorBetDic.getCount() == 1));
+            servers.Game.Push(BET, new MessageWriter().WriteInt(99).WriteInt(300).WriteByte(0).WriteIntArray(new[] { 7 }).ToArray());
+            Assert.True(App.Run(() => RouletteModel.betDic.getData(99) != null));
+            Assert.Equal(100, RouletteModel.colorBetDic.getData(0).money);
+            Assert.Equal(1f, steps[0].getValue());
+        }
+
+        [Fact]
         public void OutsideTheBetStatNothingIsSentAndAnAlertShows()
         {
             Servers servers = EnterRoulette();
