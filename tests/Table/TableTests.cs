@@ -79,6 +79,9 @@ namespace Tests.Table
             Assert.True(players[0].activeSelf);
             Assert.True(buttons[2].activeSelf);
             Assert.False(players[2].activeSelf);
+            App.Run(null, 2);
+            servers.Game.Push(Messages.TABLE_INFO, TableReplies.TableInfo(777001, 600, [901, 902, 0, 0]));
+            Assert.True(App.Run(() => players[1].activeSelf && !buttons[1].activeSelf));
             item.toSeat(2);
             Assert.True(App.Run(() => App.InScene("pdk")));
             MessageReader entry = servers.Game.WaitFor(210).Reader();
