@@ -154,6 +154,7 @@ namespace Tests.Admin
             Assert.Equal(new[] { "3", "1", "4", "1", "5" }, texts.Select(t => t.text));
 
             UnityEngine.Object.Destroy(note.gameObject);
+            Assert.True(App.Run(() => note == null));
             servers.Game.Push(GAME_DATA, Data(8));
             Assert.True(App.Run(() => RouletteModel.gameData.colorOpenTotals[0] == 8));
             Assert.Equal("3", texts[0].text);
