@@ -126,7 +126,7 @@ namespace com.priravo.game.poker.core
 					effectiveStyles--;
 				}
 			}
-			i = 0;
+			i = 1;
 			
 			for(;i<=9;i++){
 				if((numIgnoreFilter & getFilterValue(i))!=0){
