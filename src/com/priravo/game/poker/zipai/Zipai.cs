@@ -47,9 +47,9 @@ namespace com.priravo.game.poker.zipai
 				}
 			}
 			
-			// This loop starts at 0 while the fill loop below starts at value 1. total and the
-			// fill must agree, or vec ends partly unfilled.
-			for (short i = 0; i <= PICE_TOTAL; i++) 
+			// This loop starts at value 1, as the fill loop below does, so total and the fill
+			// agree.
+			for (short i = 1; i <= PICE_TOTAL; i++) 
 			{
 				if((numIgnoreFilter & Poker.getFilterValue(i)) != 0){
 					total -= num * (styleNum * 1);
