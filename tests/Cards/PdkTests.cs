@@ -30,6 +30,7 @@ namespace Tests.Cards
         [InlineData(1, new short[] { 16, 21, 26, 28, 35 }, PDKPokerType.SHUN, new short[] { 12, 17, 22, 27, 28 }, 0)]
         [InlineData(1, new short[] { 32 }, PDKPokerType.SINGLE, new short[] { 12, 13, 14, 15 }, PDKPokerType.POKER4)]
         [InlineData(1, new short[] { 32 }, PDKPokerType.SINGLE, new short[] { 8 }, PDKPokerType.SINGLE)]
+        [InlineData(1, new short[] { 52, 53, 4, 5 }, PDKPokerType.SHUN_2, new short[] { 12, 13, 16, 17 }, 0)]
         public void AFollowingPlayMustBeatTheLastOneWithTheSameType(int round, short[] big, int bigType, short[] selection, int sentType)
         {
             Servers servers = CardTable.Join(PDK_GAME);
