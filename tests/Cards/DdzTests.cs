@@ -59,6 +59,15 @@ namespace Tests.Cards
         }
 
         [Fact]
+        public void TriplesAndPairsCanBeatAPlaneWithWings()
+        {
+            Servers servers = CardTable.Join(DDZ_GAME);
+            CardTable.Hand(servers, 20, 21, 22, 24, 25, 26, 28, 29, 32, 33, 36, 37);
+            CardTable.MyTurn(servers, 1, new short[] { 12, 13, 14, 16, 17, 18, 23, 27 }, DDZPokerType.SHUN_3D1);
+            Assert.True(DDZChuPai.instance.checkCanChuPai());
+        }
+
+        [Fact]
         public void LeadingTheHintIsTheSmallestPlay()
         {
             Servers servers = CardTable.Join(DDZ_GAME);
