@@ -47,6 +47,7 @@ namespace Tests.Thirtween
         [Theory]
         [InlineData(new[] { 26, 29, 32 }, 256)]
         [InlineData(new[] { 9, 29, 37 }, 1024)]
+        [InlineData(new[] { 9, 29, 64 }, 1024)]
         [InlineData(new[] { 48, 52, 4 }, 16384)]
         public void ThreeCardRunsAndFlushes(int[] cards, int type)
         {
