@@ -158,7 +158,7 @@ public class LocalServer : MonoBehaviour
         // 34.
         if (ActiveVO.BONUS_DOUBLE == fishData.bonus)
         {
-            fishid = (int)Mathf.FloorToInt(fishid / 1000);
+            fishid = Mathf.FloorToInt(fishid / 1000);
         }
 
         ActiveVO avo;

@@ -18,7 +18,7 @@ namespace com.priravo.utils {
 			// Uses the same 08:00 origin, so a timestamp and DateTimeToUnixTimestamp round-trip,
 			// with Kind Unspecified.
 			DateTime origin = new DateTime(1970, 1, 1, 8, 0, 0);
-			return origin.AddSeconds((double)timestamp);
+			return origin.AddSeconds(timestamp);
 		}
 	    
 		/// <summary>

@@ -31,7 +31,7 @@ namespace com.priravo.utils.ui
         {
             if (numShow != null)
             {
-                numShow.text = com.priravo.utils.TimeUtils.getTimeDHMS(com.priravo.utils.TimeUtils.UnixTimestampToDateTime((long)num));
+                numShow.text = com.priravo.utils.TimeUtils.getTimeDHMS(com.priravo.utils.TimeUtils.UnixTimestampToDateTime(num));
             }
         }
     }

@@ -314,7 +314,7 @@ namespace com.priravo.game.poker.core
 				short pokerStyle = Poker.getPokerStyle(array[0]);
 				i++;
 				int j = i;
-				if (minPokerCode <= 0 || (int)ps.getPokerPower(array[0]) > (int)ps.getPokerPower(minPokerCode))
+				if (minPokerCode <= 0 || ps.getPokerPower(array[0]) > ps.getPokerPower(minPokerCode))
 				{
 					while (j < num)
 					{
@@ -452,7 +452,7 @@ namespace com.priravo.game.poker.core
 				int num = sortedPokers.Length;
 				while (i < num)
 				{
-					if (!ps.isXpoker(sortedPokers[i]) && (int)ps.getPokerPower(sortedPokers[i]) > (int)ps.getPokerPower(minPokerCode))
+					if (!ps.isXpoker(sortedPokers[i]) && ps.getPokerPower(sortedPokers[i]) > ps.getPokerPower(minPokerCode))
 					{
 						return new short[]
 						{
@@ -535,7 +535,7 @@ namespace com.priravo.game.poker.core
 			{
 				if (!ps.isXpoker(sortedPokers[0]))
 				{
-					if (minPokerCode == 0 || (int)ps.getPokerPower(sortedPokers[0]) > (int)ps.getPokerPower(minPokerCode))
+					if (minPokerCode == 0 || ps.getPokerPower(sortedPokers[0]) > ps.getPokerPower(minPokerCode))
 					{
 						return new short[]
 						{
@@ -556,7 +556,7 @@ namespace com.priravo.game.poker.core
 			{
 				if (!ps.isXpoker(sortedPokers[i]))
 				{
-					if (minPokerCode == 0 || (int)ps.getPokerPower(sortedPokers[i]) > (int)ps.getPokerPower(minPokerCode))
+					if (minPokerCode == 0 || ps.getPokerPower(sortedPokers[i]) > ps.getPokerPower(minPokerCode))
 					{
 						num4 = ps.getPokerIndex(sortedPokers[i]);
 						if (pokerCode == 0 || num4 != ps.getPokerIndex(pokerCode))
@@ -774,7 +774,7 @@ namespace com.priravo.game.poker.core
 			while (i < num)
 			{
 				int pokerV = values[i];
-				array[i] = Poker.getPokerCode(pokerV, (int)style);
+				array[i] = Poker.getPokerCode(pokerV, style);
 				i++;
 			}
 			return array;
@@ -905,7 +905,7 @@ namespace com.priravo.game.poker.core
 			while (num2 < num3)
 			{
 				short pokerStyle = Poker.getPokerStyle(pokers[num2]);
-				if ((int)pokerStyle == (int)style)
+				if (pokerStyle == style)
 				{
 					array[num] = pokers[num2];
 					num++;
@@ -933,7 +933,7 @@ namespace com.priravo.game.poker.core
 			while (i < num2)
 			{
 				short pokerStyle = Poker.getPokerStyle(pokers[i]);
-				if ((int)pokerStyle == (int)style)
+				if (pokerStyle == style)
 				{
 					num++;
 				}
@@ -959,13 +959,13 @@ namespace com.priravo.game.poker.core
 			while (num2 < num3)
 			{
 				short pokerStyle = Poker.getPokerStyle(pokers[num2]);
-				if ((filterStyles & 1 << (int)pokerStyle) == 0)
+				if ((filterStyles & 1 << pokerStyle) == 0)
 				{
-					if ((int)pokerStyle < array.Length)
+					if (pokerStyle < array.Length)
 					{
-						if (!array[(int)pokerStyle])
+						if (!array[pokerStyle])
 						{
-							array[(int)pokerStyle] = true;
+							array[pokerStyle] = true;
 							num++;
 						}
 					}

@@ -56,7 +56,7 @@ namespace com.priravo.game.poker.core
 			short pokerStyle = Poker.getPokerStyle(pokerCode);
 			// Example: suit 2 gives 1011 in binary, so the wild card stands for the same value in
 			// every other suit.
-			int styles = ~(1 << (int)pokerStyle) & 15;
+			int styles = ~(1 << pokerStyle) & 15;
 			return Poker.getPokerCode(pokerValue, 0, (short)styles);
 		}
 
@@ -64,7 +64,7 @@ namespace com.priravo.game.poker.core
 		{
 			int pokerValue = Poker.getPokerValue(pokerCode);
 			short pokerStyle = Poker.getPokerStyle(pokerCode);
-			int num = ~(1 << (int)pokerStyle) & 15;
+			int num = ~(1 << pokerStyle) & 15;
 			num |= XPokerUtils.getXPokerTypeMask(ignoreTypes);
 			return Poker.getPokerCode(pokerValue, 0, (short)num);
 		}
@@ -177,7 +177,7 @@ namespace com.priravo.game.poker.core
 			{
 				short pokerStyle = Poker.getPokerStyle(pokers[i]);
 				short pokerValue2 = Poker.getPokerValue(pokers[i]);
-				if ((int)pokerValue == (int)pokerValue2)
+				if (pokerValue == pokerValue2)
 				{
 					pokerStyle = Poker.getPokerStyle(pokers[i]);
 					int xpokerStylesMask = XPokerUtils.getXPokerStylesMask(new short[]

@@ -121,7 +121,7 @@ namespace com.priravo.game.poker.ddz
 
                 // Types are single bit flags, except the two combined values checked for the bomb
                 // clips. Unlisted types stay silent.
-                int pokerType = (int)msg.pokerType;
+                int pokerType = msg.pokerType;
 
                 if (msg.pokerType == 0)
                 {

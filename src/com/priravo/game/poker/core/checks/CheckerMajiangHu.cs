@@ -79,7 +79,7 @@ namespace com.priravo.game.poker.core.checks {
 		// A multi-result checker supplies its own candidate list; otherwise findAllMode decides
 		// how candidates for the first group are enumerated.
 		if (firstChecker is IPokerTypeCheckerMul) {
-		  firstTypes = ((IPokerTypeCheckerMul) (object)firstChecker).checkMul (sortedPokers, ps);
+		  firstTypes = ((IPokerTypeCheckerMul) firstChecker).checkMul (sortedPokers, ps);
 		} else {
 		  switch (findAllMode) {
 		  case CheckerMajiangHu.FindAllMode.findAllNoIntersection:

@@ -38,7 +38,7 @@ namespace com.priravo.game.poker.core.checks{
                 return null;
             }
 
-            short[] pokers = PokerShunMaker.getShun(sortedPokers, (int)shunTotal, ps, tongHuaMode, maxPokerTotal, minPokerCode, true);
+            short[] pokers = PokerShunMaker.getShun(sortedPokers, shunTotal, ps, tongHuaMode, maxPokerTotal, minPokerCode, true);
             if (pokers != null){
                 return new PokerType { pokers = pokers, type = _pokerType };
             }

@@ -87,7 +87,7 @@ namespace com.priravo.game.poker.ddz.ui
                 {
                     beiIcon.SetActive(false);
                 }
-                if (num != -1 && (int)GamePokerData.getCurrent().getCurrentGameStat() == 8 && GamePokerData.getCurrent().getCurrentActionIndex() == -1)
+                if (num != -1 && GamePokerData.getCurrent().getCurrentGameStat() == 8 && GamePokerData.getCurrent().getCurrentActionIndex() == -1)
                 {
                     timerCount.stop();
                 }
