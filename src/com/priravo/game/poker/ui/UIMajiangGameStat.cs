@@ -116,7 +116,7 @@ namespace com.priravo.game.poker.ui
             if (current!=null)
             {
                 // Game stat 14 also has no deadline.
-                if (current.getActionTimeTotal()<0 || current.getCurrentGameStat()==14)//无时间限制
+                if (current.getActionTimeTotal()<0 || current.getCurrentGameStat()==PokerGameStat.WAIT)//无时间限制
                 {
                     vibrate(false);
                 }

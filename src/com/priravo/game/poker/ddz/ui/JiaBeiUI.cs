@@ -32,7 +32,7 @@ namespace com.priravo.game.poker.ddz.ui
         {
             // Visible only during doubling state 8, and rebuilt from stored choices each time it
             // opens.
-            if (GamePokerData.getCurrent().getCurrentGameStat() == 8)
+            if (GamePokerData.getCurrent().getCurrentGameStat() == PokerDdzGameStat.JIA_BEI)
             {
                 this.gameObject.SetActive(true);
                 init();

@@ -87,7 +87,7 @@ namespace com.priravo.game.poker.ddz.ui
                 {
                     beiIcon.SetActive(false);
                 }
-                if (num != -1 && GamePokerData.getCurrent().getCurrentGameStat() == 8 && GamePokerData.getCurrent().getCurrentActionIndex() == -1)
+                if (num != -1 && GamePokerData.getCurrent().getCurrentGameStat() == PokerDdzGameStat.JIA_BEI && GamePokerData.getCurrent().getCurrentActionIndex() == -1)
                 {
                     timerCount.stop();
                 }
@@ -117,7 +117,7 @@ namespace com.priravo.game.poker.ddz.ui
         }
         void onGameStatDataChange(int actoinIndex)
         {
-            if (GamePokerData.getCurrent().getCurrentGameStat() == 14)
+            if (GamePokerData.getCurrent().getCurrentGameStat() == PokerDdzGameStat.WAIT)
             {
                 this.init();
                 return;
