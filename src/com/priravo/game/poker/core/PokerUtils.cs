@@ -33,8 +33,8 @@ namespace com.priravo.game.poker.core
 			// are stripped in one pass.
 			short[] specifiedPokers = PokerUtils.getSpecifiedPokers(pokers, Poker.getFilters(ps.getPokerX(), new short[]
 			{
-				14,
-				15
+				Poker.JOKER1,
+				Poker.JOKER2
 			}));
 			if (specifiedPokers != null)
 			{
@@ -55,8 +55,8 @@ namespace com.priravo.game.poker.core
 			}
 			short[] specifiedPokers = PokerUtils.getSpecifiedPokers(pokers, Poker.getFilters(new short[]
 			{
-				14,
-				15
+				Poker.JOKER1,
+				Poker.JOKER2
 			}));
 			if (specifiedPokers != null)
 			{
@@ -98,13 +98,13 @@ namespace com.priravo.game.poker.core
 			}
 			i = 0;
 			num = pokers.Length;
-			int num2 = 0;
+			int count = 0;
 			while (i < num)
 			{
 				if (!dictionary.ContainsKey(pokers[i]))
 				{
-					array[num2] = pokers[i];
-					num2++;
+					array[count] = pokers[i];
+					count++;
 				}
 				i++;
 			}
@@ -128,23 +128,23 @@ namespace com.priravo.game.poker.core
 			}
 			i = 0;
 			num = pokers.Length;
-			int num2 = 0;
+			int count = 0;
 			while (i < num)
 			{
 				if (!dictionary.ContainsKey(pokers[i]))
 				{
-					array[num2] = pokers[i];
-					num2++;
+					array[count] = pokers[i];
+					count++;
 				}
 				i++;
 			}
-			if (array.Length == num2)
+			if (array.Length == count)
 			{
 				return array;
 			}
-			short[] array2 = new short[num2];
-			Array.ConstrainedCopy(array, 0, array2, 0, num2);
-			return array2;
+			short[] trimmed = new short[count];
+			Array.ConstrainedCopy(array, 0, trimmed, 0, count);
+			return trimmed;
 		}
 
 		/// <summary>
@@ -182,9 +182,9 @@ namespace com.priravo.game.poker.core
 			}
 			if (num > 0)
 			{
-				short[] array2 = new short[num];
-				Array.ConstrainedCopy(array, 0, array2, 0, array2.Length);
-				return array2;
+				short[] trimmed = new short[num];
+				Array.ConstrainedCopy(array, 0, trimmed, 0, trimmed.Length);
+				return trimmed;
 			}
 			return null;
 		}
@@ -207,15 +207,15 @@ namespace com.priravo.game.poker.core
 			if (num > 0)
 			{
 				short[] array = new short[num];
-				int num2 = 0;
+				int offset = 0;
 				if (pokers1 != null)
 				{
-					Array.ConstrainedCopy(pokers1, 0, array, num2, pokers1.Length);
-					num2 += pokers1.Length;
+					Array.ConstrainedCopy(pokers1, 0, array, offset, pokers1.Length);
+					offset += pokers1.Length;
 				}
 				if (pokers2 != null)
 				{
-					Array.ConstrainedCopy(pokers2, 0, array, num2, pokers2.Length);
+					Array.ConstrainedCopy(pokers2, 0, array, offset, pokers2.Length);
 				}
 				return array;
 			}
@@ -242,17 +242,17 @@ namespace com.priravo.game.poker.core
 				{
 					int i = 0;
 					int num = pokers.Length;
-					int num2 = -1;
+					int index = -1;
 					while (i < num)
 					{
 						if (pokers[i] == insertPoker)
 						{
-							num2 = i;
+							index = i;
 							break;
 						}
 						i++;
 					}
-					if (num2 == -1)
+					if (index == -1)
 					{
 						return null;
 					}
@@ -261,23 +261,23 @@ namespace com.priravo.game.poker.core
 					short[] array = new short[pokers.Length + insertPokers.Length];
 					if (before)
 					{
-						Array.ConstrainedCopy(insertPokers, 0, array, num2, insertPokers.Length);
-						if (num2 > 0)
+						Array.ConstrainedCopy(insertPokers, 0, array, index, insertPokers.Length);
+						if (index > 0)
 						{
-							Array.ConstrainedCopy(pokers, 0, array, 0, num2);
+							Array.ConstrainedCopy(pokers, 0, array, 0, index);
 						}
-						if (num2 < pokers.Length)
+						if (index < pokers.Length)
 						{
-							Array.ConstrainedCopy(pokers, num2, array, num2 + insertPokers.Length, pokers.Length - num2);
+							Array.ConstrainedCopy(pokers, index, array, index + insertPokers.Length, pokers.Length - index);
 						}
 					}
 					else
 					{
-						Array.ConstrainedCopy(insertPokers, 0, array, num2 + 1, insertPokers.Length);
-						Array.ConstrainedCopy(pokers, 0, array, 0, num2 + 1);
-						if (num2 < pokers.Length - 1)
+						Array.ConstrainedCopy(insertPokers, 0, array, index + 1, insertPokers.Length);
+						Array.ConstrainedCopy(pokers, 0, array, 0, index + 1);
+						if (index < pokers.Length - 1)
 						{
-							Array.ConstrainedCopy(pokers, num2 + 1, array, num2 + insertPokers.Length + 1, pokers.Length - num2 - 1);
+							Array.ConstrainedCopy(pokers, index + 1, array, index + insertPokers.Length + 1, pokers.Length - index - 1);
 						}
 					}
 					return array;
@@ -296,8 +296,8 @@ namespace com.priravo.game.poker.core
 			int num = pokers.Length;
 			int i = 0;
 			// Starting points past this index cannot leave enough cards to reach minPokerTotal.
-			int num2 = pokers.Length - minPokerTotal;
-			int num3 = 0;
+			int lastStart = pokers.Length - minPokerTotal;
+			int count = 0;
 			short[] array;
 			if (maxPokerTotal == -1)
 			{
@@ -307,10 +307,10 @@ namespace com.priravo.game.poker.core
 			{
 				array = new short[maxPokerTotal];
 			}
-			while (i <= num2)
+			while (i <= lastStart)
 			{
 				array[0] = pokers[i];
-				num3 = 1;
+				count = 1;
 				short pokerStyle = Poker.getPokerStyle(array[0]);
 				i++;
 				int j = i;
@@ -322,21 +322,21 @@ namespace com.priravo.game.poker.core
 						j++;
 						if (Poker.getPokerStyle(pokerCode) == pokerStyle)
 						{
-							array[num3] = pokers[j - 1];
-							num3++;
+							array[count] = pokers[j - 1];
+							count++;
 							// With maxPokerTotal -1 this never fires, and the scan runs to the end
 							// of the hand.
-							if (num3 >= minPokerTotal && num3 == maxPokerTotal)
+							if (count >= minPokerTotal && count == maxPokerTotal)
 							{
 								return array;
 							}
 						}
 					}
-					if (num3 >= minPokerTotal)
+					if (count >= minPokerTotal)
 					{
-						short[] array2 = new short[num3];
-						Array.ConstrainedCopy(array, 0, array2, 0, num3);
-						return array2;
+						short[] trimmed = new short[count];
+						Array.ConstrainedCopy(array, 0, trimmed, 0, count);
+						return trimmed;
 					}
 				}
 			}
@@ -488,9 +488,9 @@ namespace com.priravo.game.poker.core
 			}
 			if (num > 0)
 			{
-				short[] array2 = new short[num];
-				Array.ConstrainedCopy(array, 0, array2, 0, num);
-				return array2;
+				short[] trimmed = new short[num];
+				Array.ConstrainedCopy(array, 0, trimmed, 0, num);
+				return trimmed;
 			}
 			return null;
 		}
@@ -504,23 +504,23 @@ namespace com.priravo.game.poker.core
 		{
 			short[] array = new short[sortedPokers.Length];
 			int num = 0;
-			for (short[] array2 = PokerUtils.getSamePoker(sortedPokers, ps, sameNum, sameNum, minPokerCode); array2 != null; array2 = PokerUtils.getSamePoker(sortedPokers, ps, sameNum, sameNum, minPokerCode))
+			for (short[] group = PokerUtils.getSamePoker(sortedPokers, ps, sameNum, sameNum, minPokerCode); group != null; group = PokerUtils.getSamePoker(sortedPokers, ps, sameNum, sameNum, minPokerCode))
 			{
-				Array.ConstrainedCopy(array2, 0, array, num, array2.Length);
-				num += array2.Length;
+				Array.ConstrainedCopy(group, 0, array, num, group.Length);
+				num += group.Length;
 				if (maxPokerNum >= minPokerNum && num >= maxPokerNum)
 				{
-					short[] array3 = new short[num];
-					Array.ConstrainedCopy(array, 0, array3, 0, num);
-					return array3;
+					short[] trimmed = new short[num];
+					Array.ConstrainedCopy(array, 0, trimmed, 0, num);
+					return trimmed;
 				}
-				sortedPokers = PokerUtils.getSubPokers(sortedPokers, array2);
+				sortedPokers = PokerUtils.getSubPokers(sortedPokers, group);
 			}
 			if (num >= minPokerNum)
 			{
-				short[] array4 = new short[num];
-				Array.ConstrainedCopy(array, 0, array4, 0, num);
-				return array4;
+				short[] trimmed = new short[num];
+				Array.ConstrainedCopy(array, 0, trimmed, 0, num);
+				return trimmed;
 			}
 			return null;
 		}
@@ -546,30 +546,30 @@ namespace com.priravo.game.poker.core
 				return null;
 			}
 			int i = 0;
-			int num2;
-			int num3 = 0;
-			num2 = sortedPokers.Length;
-			short[] array = new short[num2];
+			int length;
+			int count = 0;
+			length = sortedPokers.Length;
+			short[] array = new short[length];
 			short pokerCode = 0;
-			int num4 = 0;
-			while (i < num2)
+			int pokerIndex = 0;
+			while (i < length)
 			{
 				if (!ps.isXpoker(sortedPokers[i]))
 				{
 					if (minPokerCode == 0 || ps.getPokerPower(sortedPokers[i]) > ps.getPokerPower(minPokerCode))
 					{
-						num4 = ps.getPokerIndex(sortedPokers[i]);
-						if (pokerCode == 0 || num4 != ps.getPokerIndex(pokerCode))
+						pokerIndex = ps.getPokerIndex(sortedPokers[i]);
+						if (pokerCode == 0 || pokerIndex != ps.getPokerIndex(pokerCode))
 						{
-							if (i + 1 == num2 || num4 != ps.getPokerIndex(sortedPokers[i + 1]))
+							if (i + 1 == length || pokerIndex != ps.getPokerIndex(sortedPokers[i + 1]))
 							{
-								array[num3] = sortedPokers[i];
-								num3++;
-								if (maxPokerNum >= minPokerNum && num3 == maxPokerNum)
+								array[count] = sortedPokers[i];
+								count++;
+								if (maxPokerNum >= minPokerNum && count == maxPokerNum)
 								{
-									short[] array2 = new short[num3];
-									Array.ConstrainedCopy(array, 0, array2, 0, num3);
-									return array2;
+									short[] trimmed = new short[count];
+									Array.ConstrainedCopy(array, 0, trimmed, 0, count);
+									return trimmed;
 								}
 							}
 						}
@@ -580,11 +580,11 @@ namespace com.priravo.game.poker.core
 				}
 				i++;
 			}
-			if (num3 >= minPokerNum)
+			if (count >= minPokerNum)
 			{
-				short[] array3 = new short[num3];
-				Array.ConstrainedCopy(array, 0, array3, 0, num3);
-				return array3;
+				short[] trimmed = new short[count];
+				Array.ConstrainedCopy(array, 0, trimmed, 0, count);
+				return trimmed;
 			}
 			return null;
 		}
@@ -621,23 +621,23 @@ namespace com.priravo.game.poker.core
 		public static bool contianer(short[] socPokers, short[] addPokers)
 		{
 			int i = 0;
-			int num;
-			int num2;
-			int num3 = socPokers.Length;
-			num = addPokers.Length;
+			int addTotal;
+			int j;
+			int socTotal = socPokers.Length;
+			addTotal = addPokers.Length;
 			bool result = false;
-			while (i < num)
+			while (i < addTotal)
 			{
-				num2 = 0;
+				j = 0;
 				result = false;
-				while (num2 < num3)
+				while (j < socTotal)
 				{
-					if (socPokers[num2] == addPokers[i])
+					if (socPokers[j] == addPokers[i])
 					{
 						result = true;
 						break;
 					}
-					num2++;
+					j++;
 				}
 				if (!result)
 				{
@@ -651,23 +651,23 @@ namespace com.priravo.game.poker.core
 		public static bool contianerSame(short[] socPokers, short[] addPokers, IPokerAccount ps)
 		{
 			int i = 0;
-			int num;
-			int num2;
-			int num3 = socPokers.Length;
-			num = addPokers.Length;
+			int addTotal;
+			int j;
+			int socTotal = socPokers.Length;
+			addTotal = addPokers.Length;
 			bool result = false;
-			while (i < num)
+			while (i < addTotal)
 			{
-				num2 = 0;
+				j = 0;
 				result = false;
-				while (num2 < num3)
+				while (j < socTotal)
 				{
-					if (ps.isSame(socPokers[num2], addPokers[i]))
+					if (ps.isSame(socPokers[j], addPokers[i]))
 					{
 						result = true;
 						break;
 					}
-					num2++;
+					j++;
 				}
 				if (!result)
 				{
@@ -710,12 +710,12 @@ namespace com.priravo.game.poker.core
 				short[] array = bPokers;
 				while (i < num)
 				{
-					short[] array2 = PokerUtils.findFirstSame(array, aPokers[i], ps);
-					if (array2 == null)
+					short[] found = PokerUtils.findFirstSame(array, aPokers[i], ps);
+					if (found == null)
 					{
 						return false;
 					}
-					array = PokerUtils.getSubPokers(array, array2);
+					array = PokerUtils.getSubPokers(array, found);
 					i++;
 				}
 				return true;
@@ -748,15 +748,15 @@ namespace com.priravo.game.poker.core
 		{
 			int i = startIndex;
 			int num = socPokers.Length;
-			int num2 = 0;
+			int count = 0;
 			short[] array = new short[minTotal];
 			while (i < num)
 			{
 				if (ps.isSame(socPokers[i], searchPoker))
 				{
-					array[num2] = socPokers[i];
-					num2++;
-					if (num2 == minTotal)
+					array[count] = socPokers[i];
+					count++;
+					if (count == minTotal)
 					{
 						return array;
 					}
@@ -790,26 +790,26 @@ namespace com.priravo.game.poker.core
 				return null;
 			}
 			short[] array = new short[pokers.Length];
-			int num;
-			int num2 = num = 0;
-			int num4 = array.Length;
+			int count;
+			int i = count = 0;
+			int length = array.Length;
 			Dictionary<short, bool> dictionary = new Dictionary<short, bool>();
-			while (num2 < num4)
+			while (i < length)
 			{
-				short clearPokerCode = Poker.getClearPokerCode(pokers[num2]);
+				short clearPokerCode = Poker.getClearPokerCode(pokers[i]);
 				if (!dictionary.ContainsKey(clearPokerCode))
 				{
 					dictionary.Add(clearPokerCode, true);
-					array[num] = pokers[num2];
-					num++;
+					array[count] = pokers[i];
+					count++;
 				}
-				num2++;
+				i++;
 			}
-			if (num > 0)
+			if (count > 0)
 			{
-				short[] array2 = new short[num];
-				Array.ConstrainedCopy(array, 0, array2, 0, num);
-				return array2;
+				short[] trimmed = new short[count];
+				Array.ConstrainedCopy(array, 0, trimmed, 0, count);
+				return trimmed;
 			}
 			return null;
 		}
@@ -821,26 +821,26 @@ namespace com.priravo.game.poker.core
 				return null;
 			}
 			short[] array = new short[pokers.Length];
-			int num;
-			int num2 = num = 0;
-			int num4 = array.Length;
+			int count;
+			int i = count = 0;
+			int length = array.Length;
 			Dictionary<short, bool> dictionary = new Dictionary<short, bool>();
-			while (num2 < num4)
+			while (i < length)
 			{
-				short pokerCode = pokers[num2];
+				short pokerCode = pokers[i];
 				if (!dictionary.ContainsKey(pokerCode))
 				{
 					dictionary.Add(pokerCode, true);
-					array[num] = pokers[num2];
-					num++;
+					array[count] = pokers[i];
+					count++;
 				}
-				num2++;
+				i++;
 			}
-			if (num > 0)
+			if (count > 0)
 			{
-				short[] array2 = new short[num];
-				Array.ConstrainedCopy(array, 0, array2, 0, num);
-				return array2;
+				short[] trimmed = new short[count];
+				Array.ConstrainedCopy(array, 0, trimmed, 0, count);
+				return trimmed;
 			}
 			return null;
 		}
@@ -855,29 +855,29 @@ namespace com.priravo.game.poker.core
 				return null;
 			}
 			short[] array = new short[pokers.Length];
-			int num;
-			int num2 = num = 0;
-			int num4 = array.Length;
+			int count;
+			int i = count = 0;
+			int length = array.Length;
 			Dictionary<short, bool> dictionary = new Dictionary<short, bool>();
-			while (num2 < num4)
+			while (i < length)
 			{
-				short pokerCode = pokers[num2];
+				short pokerCode = pokers[i];
 				if (!dictionary.ContainsKey(pokerCode))
 				{
 					if (pokerCode != 0)
 					{
 						dictionary.Add(pokerCode, true);
 					}
-					array[num] = pokers[num2];
-					num++;
+					array[count] = pokers[i];
+					count++;
 				}
-				num2++;
+				i++;
 			}
-			if (num > 0)
+			if (count > 0)
 			{
-				short[] array2 = new short[num];
-				Array.ConstrainedCopy(array, 0, array2, 0, num);
-				return array2;
+				short[] trimmed = new short[count];
+				Array.ConstrainedCopy(array, 0, trimmed, 0, count);
+				return trimmed;
 			}
 			return null;
 		}
@@ -888,8 +888,7 @@ namespace com.priravo.game.poker.core
 		/// </summary>
 		public static int getNextPokerNum(int num, int maxNum, int nextPre)
 		{
-			int num2 = maxNum;
-			return (num - 1 + nextPre + num2) % num2 + 1;
+			return (num - 1 + nextPre + maxNum) % maxNum + 1;
 		}
 
 		public static short[] getFilterPokersByStyle(short[] pokers, short style)
@@ -899,24 +898,24 @@ namespace com.priravo.game.poker.core
 				return null;
 			}
 			short[] array = new short[pokers.Length];
-			int num;
-			int num2 = num = 0;
-			int num3 = array.Length;
-			while (num2 < num3)
+			int count;
+			int i = count = 0;
+			int length = array.Length;
+			while (i < length)
 			{
-				short pokerStyle = Poker.getPokerStyle(pokers[num2]);
+				short pokerStyle = Poker.getPokerStyle(pokers[i]);
 				if (pokerStyle == style)
 				{
-					array[num] = pokers[num2];
-					num++;
+					array[count] = pokers[i];
+					count++;
 				}
-				num2++;
+				i++;
 			}
-			if (num > 0)
+			if (count > 0)
 			{
-				short[] array2 = new short[num];
-				Array.ConstrainedCopy(array, 0, array2, 0, num);
-				return array2;
+				short[] trimmed = new short[count];
+				Array.ConstrainedCopy(array, 0, trimmed, 0, count);
+				return trimmed;
 			}
 			return null;
 		}
@@ -927,19 +926,19 @@ namespace com.priravo.game.poker.core
 			{
 				return 0;
 			}
-			int num = 0;
+			int count = 0;
 			int i = 0;
-			int num2 = pokers.Length;
-			while (i < num2)
+			int length = pokers.Length;
+			while (i < length)
 			{
 				short pokerStyle = Poker.getPokerStyle(pokers[i]);
 				if (pokerStyle == style)
 				{
-					num++;
+					count++;
 				}
 				i++;
 			}
-			return num;
+			return count;
 		}
 
 		/// <summary>
@@ -952,27 +951,27 @@ namespace com.priravo.game.poker.core
 			{
 				return 0;
 			}
-			int num = 0;
-			int num2 = 0;
-			int num3 = pokers.Length;
-			bool[] array = new bool[4];
-			while (num2 < num3)
+			int count = 0;
+			int i = 0;
+			int length = pokers.Length;
+			bool[] seenStyles = new bool[4];
+			while (i < length)
 			{
-				short pokerStyle = Poker.getPokerStyle(pokers[num2]);
+				short pokerStyle = Poker.getPokerStyle(pokers[i]);
 				if ((filterStyles & 1 << pokerStyle) == 0)
 				{
-					if (pokerStyle < array.Length)
+					if (pokerStyle < seenStyles.Length)
 					{
-						if (!array[pokerStyle])
+						if (!seenStyles[pokerStyle])
 						{
-							array[pokerStyle] = true;
-							num++;
+							seenStyles[pokerStyle] = true;
+							count++;
 						}
 					}
 				}
-				num2++;
+				i++;
 			}
-			return num;
+			return count;
 		}
 	}
 }
