@@ -64,9 +64,9 @@ namespace com.priravo.game.poker.core
 		{
 			int pokerValue = Poker.getPokerValue(pokerCode);
 			short pokerStyle = Poker.getPokerStyle(pokerCode);
-			int num = ~(1 << pokerStyle) & 15;
-			num |= XPokerUtils.getXPokerTypeMask(ignoreTypes);
-			return Poker.getPokerCode(pokerValue, 0, (short)num);
+			int styles = ~(1 << pokerStyle) & 15;
+			styles |= XPokerUtils.getXPokerTypeMask(ignoreTypes);
+			return Poker.getPokerCode(pokerValue, 0, (short)styles);
 		}
 
 		public static short makeXPoker(int pokerV, short[] ignoreStyles, short[] ignoreTypes)
@@ -81,15 +81,15 @@ namespace com.priravo.game.poker.core
 			{
 				return 0;
 			}
-			int num = 0;
+			int mask = 0;
 			int i = 0;
-			int num2 = styles.Length;
-			while (i < num2)
+			int length = styles.Length;
+			while (i < length)
 			{
-				num |= 1 << (int)(styles[i] & 31);
+				mask |= 1 << (int)(styles[i] & 31);
 				i++;
 			}
-			return num;
+			return mask;
 		}
 
 		public static int getXPokerTypeMask(short[] types)
@@ -98,15 +98,15 @@ namespace com.priravo.game.poker.core
 			{
 				return 0;
 			}
-			int num = 0;
+			int mask = 0;
 			int i = 0;
-			int num2 = types.Length;
-			while (i < num2)
+			int length = types.Length;
+			while (i < length)
 			{
-				num |= 1 << (int)(4 + types[i] & 31);
+				mask |= 1 << (int)(TYPE_MASK_BITW + types[i] & 31);
 				i++;
 			}
-			return num;
+			return mask;
 		}
 
 		public static int getXPokerStylesMask(params short[] styles)
@@ -155,16 +155,16 @@ namespace com.priravo.game.poker.core
 				return null;
 			}
 			int pokerID = Poker.getPokerID(xPoker);
-			int num = 0;
+			int typeMask = 0;
 			if (type > -1)
 			{
-				num = XPokerUtils.getXPokerTypesMask(new short[]
+				typeMask = XPokerUtils.getXPokerTypesMask(new short[]
 				{
 					type
 				});
 			}
 			// A wild card whose ID has the bit for this type set is skipped for that type.
-			if (num != 0 && (pokerID & num) == num)
+			if (typeMask != 0 && (pokerID & typeMask) == typeMask)
 			{
 				return null;
 			}
@@ -172,8 +172,8 @@ namespace com.priravo.game.poker.core
 			short[] array = new short[pokers.Length];
 			int i;
 			int j;
-			int num2;
-			for (i = (num2 = 0), j = pokers.Length; i < j; i++)
+			int count;
+			for (i = (count = 0), j = pokers.Length; i < j; i++)
 			{
 				short pokerStyle = Poker.getPokerStyle(pokers[i]);
 				short pokerValue2 = Poker.getPokerValue(pokers[i]);
@@ -188,16 +188,16 @@ namespace com.priravo.game.poker.core
 					// wild card's ID.
 					if ((xpokerStylesMask & pokerID) == 0)
 					{
-						array[num2] = pokers[i];
-						num2++;
+						array[count] = pokers[i];
+						count++;
 					}
 				}
 			}
-			if (num2 > 0)
+			if (count > 0)
 			{
-				short[] array2 = new short[num2];
-				Array.ConstrainedCopy(array, 0, array2, 0, num2);
-				return array2;
+				short[] trimmed = new short[count];
+				Array.ConstrainedCopy(array, 0, trimmed, 0, count);
+				return trimmed;
 			}
 			return null;
 		}
