@@ -37,15 +37,15 @@ public class LocFly : MonoBehaviour
     /// </summary>
     protected virtual void init()
     {
-        int num = 0;
-        int num2 = flys.Length;
-        initLocs = new Vector3[num2];
-        initRots = new Quaternion[num2];
-        while (num < num2)
+        int i = 0;
+        int length = flys.Length;
+        initLocs = new Vector3[length];
+        initRots = new Quaternion[length];
+        while (i < length)
         {
-            initLocs[num] = flys[num].localPosition;
-            initRots[num] = flys[num].localRotation;
-            num++;
+            initLocs[i] = flys[i].localPosition;
+            initRots[i] = flys[i].localRotation;
+            i++;
         }
     }
 

@@ -176,29 +176,29 @@ namespace com.priravo.location
         {
             int mySeat = GameTable.instance.getMySeatIndex();
 
-            foreach (var item in seatDic.Keys)
+            foreach (var seat in seatDic.Keys)
             {
-                if (item == mySeat)
+                if (seat == mySeat)
                 {
                     //自己不计算
                     continue;
                 }
 
-                foreach (var item2 in seatDic.Keys)
+                foreach (var otherSeat in seatDic.Keys)
                 {
-                    if (item == item2)
+                    if (seat == otherSeat)
                     {
                         continue;
                     }
 
-                    if (mySeat == item2)
+                    if (mySeat == otherSeat)
                     {
                         continue;
                     }
-                    double distance = GetDistance(seatDic[item].user.latitude, seatDic[item].user.longitude,
-                        seatDic[item2].user.latitude, seatDic[item2].user.longitude);
+                    double distance = GetDistance(seatDic[seat].user.latitude, seatDic[seat].user.longitude,
+                        seatDic[otherSeat].user.latitude, seatDic[otherSeat].user.longitude);
 
-                    seatDic[item].setDistance(seatDic[item2].user, distance);
+                    seatDic[seat].setDistance(seatDic[otherSeat].user, distance);
                 }
             }
         }

@@ -100,9 +100,9 @@ namespace com.priravo.game.poker
             AbstractPokerCell[] cells = getCells(code);
             if (cells != null)
             {
-                for (int i2 = 0, cellTotal = cells.Length; i2 < cellTotal; i2++)
+                for (int i = 0, cellTotal = cells.Length; i < cellTotal; i++)
                 {
-                    AbstractPokerCell cell = cells[i2];
+                    AbstractPokerCell cell = cells[i];
                     update(cell, addMode);
                 }
             }

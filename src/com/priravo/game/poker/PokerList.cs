@@ -445,28 +445,28 @@ namespace com.priravo.game.poker
             Transform tmp = null;
             bool orderFlag = verticalMode;
             int tmpIndex = 0;
-            int i2 = 0;
+            int i = 0;
 
             int count = transform.childCount;
             if (pokers != null)
             {
-                for (int i = pokers.Length; i2 < i; i2++)
+                for (int pokerTotal = pokers.Length; i < pokerTotal; i++)
                 {
                     if (orderFlag)
                     {
                         // In vertical mode the data fill runs backwards, so the first card lands
                         // at the highest slot.
-                        tmpIndex = i - i2 - 1;
+                        tmpIndex = pokerTotal - i - 1;
                     }
                     else
                     {
-                        tmpIndex = i2;
+                        tmpIndex = i;
                     }
 
                     GameObject tmpGo = null;
-                    if (i2 < count)
+                    if (i < count)
                     {
-                        tmp = transform.GetChild(i2);
+                        tmp = transform.GetChild(i);
                         tmpGo = tmp.gameObject;
                     }
                     else
@@ -480,7 +480,7 @@ namespace com.priravo.game.poker
                     int index = tmpIndex;
                     if (!order)
                     {
-                        index = i - tmpIndex - 1;
+                        index = pokerTotal - tmpIndex - 1;
                     }
                     cell.setPokerCode(pokers[index]);
 
@@ -506,7 +506,7 @@ namespace com.priravo.game.poker
                         {
                             // Centered layout puts slot k at step × (k − (n−1)/2). With n = 3 and
                             // step 10, slots sit at −10, 0 and 10.
-                            rt.localPosition = new Vector3(tmpHSelUp, (space * tmpIndex - space * (i - 1) / 2f));
+                            rt.localPosition = new Vector3(tmpHSelUp, (space * tmpIndex - space * (pokerTotal - 1) / 2f));
                         }
                         else if (yCenterMode == 1)
                         {
@@ -514,7 +514,7 @@ namespace com.priravo.game.poker
                         }
                         else if (yCenterMode == -1)
                         {
-                            rt.localPosition = new Vector3(tmpHSelUp, (tmpIndex) * space - space * (i - 1) - cellHeight / 2f);
+                            rt.localPosition = new Vector3(tmpHSelUp, (tmpIndex) * space - space * (pokerTotal - 1) - cellHeight / 2f);
                         }
                     }
                     else
@@ -525,7 +525,7 @@ namespace com.priravo.game.poker
                         }
                         if (xCenterMode == 0)
                         {
-                            rt.localPosition = new Vector3((space * (tmpIndex) - space * (i - 1) / 2f), tmpSelUp);
+                            rt.localPosition = new Vector3((space * (tmpIndex) - space * (pokerTotal - 1) / 2f), tmpSelUp);
                         }
                         else if (xCenterMode == 1)
                         {
@@ -535,7 +535,7 @@ namespace com.priravo.game.poker
                         }
                         else if (xCenterMode == -1)
                         {
-                            rt.localPosition = new Vector3((tmpIndex) * space - space * (i - 1) - cellWidth / 2f, tmpSelUp);
+                            rt.localPosition = new Vector3((tmpIndex) * space - space * (pokerTotal - 1) - cellWidth / 2f, tmpSelUp);
                         }
                     }
 
@@ -547,14 +547,14 @@ namespace com.priravo.game.poker
 
             try
             {
-                if (i2 < count)
+                if (i < count)
                 {
                     //回收池
-                    Transform[] tmpArray = new Transform[count - i2];
+                    Transform[] tmpArray = new Transform[count - i];
                     int tmpIndex2 = 0;
-                    for (; i2 < count; i2++)
+                    for (; i < count; i++)
                     {
-                        tmp = transform.GetChild(i2);
+                        tmp = transform.GetChild(i);
                         tmpArray[tmpIndex2] = tmp;
                         tmpIndex2++;
                     }

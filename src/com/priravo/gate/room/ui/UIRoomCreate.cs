@@ -55,41 +55,41 @@ namespace com.priravo.gate.room.ui
 			}
 			int i = 0;
 			int num = this.dataToggles.Length;
-			PDPBoolean32 pDPBoolean = new PDPBoolean32();
+			PDPBoolean32 toggleBits = new PDPBoolean32();
 			// Toggle i sets bit i, and null toggles count as off.
 			while (i < num)
 			{
-				pDPBoolean.setBoolean(i, this.dataToggles[i] != null && this.dataToggles[i].isOn);
+				toggleBits.setBoolean(i, this.dataToggles[i] != null && this.dataToggles[i].isOn);
 				i++;
 			}
-			int[] array = pDPBoolean.toArray();
+			int[] array = toggleBits.toArray();
 			MsgUserInfo myUser = GameDataCenter.getMyUser();
 			string value = myUser.name + GlobalLgConfig.P_ROOM_NAME_LAST;
-			int num2 = this.createRoomID;
+			int roomID = this.createRoomID;
 			// A positive createRoomID in the inspector overrides the room toggles.
-			if (num2 <= 0)
+			if (roomID <= 0)
 			{
-				num2 = this.getRoomID();
+				roomID = this.getRoomID();
 			}
 			MsgRoomCreate obj;
 			// Batch mode takes the slider value, truncated, when it exceeds 1. Example: 3.7
 			// creates 3 rooms. Otherwise it creates 1.
 			if (this.daiKaiFangMode != null && this.daiKaiFangMode.isOn)
 			{
-				int num3 = 1;
+				int roomTotal = 1;
 				if (this.batchKaiFang != null && this.batchKaiFang.value > 1f)
 				{
-					num3 = (int)this.batchKaiFang.value;
+					roomTotal = (int)this.batchKaiFang.value;
 				}
-				obj = new MsgRoomCreateMulBat(num3, num2, 0, value, value, text, -1, array, false);
+				obj = new MsgRoomCreateMulBat(roomTotal, roomID, 0, value, value, text, -1, array, false);
 			}
-			else if (num2 == 0)
+			else if (roomID == 0)
 			{
 				obj = new MsgRoomCreate(0, value, value, text, -1, array, true);
 			}
 			else
 			{
-				obj = new MsgRoomCreateMul(num2, 0, value, value, text, -1, array, true);
+				obj = new MsgRoomCreateMul(roomID, 0, value, value, text, -1, array, true);
 			}
 			GameSocket.instance.send(obj);
 		}

@@ -29,10 +29,10 @@ namespace com.priravo.game.poker.core.checks
 
 		public PokerType check(short[] sortedPokers, IPokerAccount ps, short minPokerCode, int maxPokerTotal, int _minPokerTotal)
 		{
-			bool flag = this.checkConditions(this.andCheckers, 1, sortedPokers, ps);
-			bool flag2 = this.checkConditions(this.orCheckers, 0, sortedPokers, ps);
-			bool flag3 = this.checkConditions(this.notCheckers, -1, sortedPokers, ps);
-			if (flag && flag2 && flag3)
+			bool andPassed = this.checkConditions(this.andCheckers, 1, sortedPokers, ps);
+			bool orPassed = this.checkConditions(this.orCheckers, 0, sortedPokers, ps);
+			bool notPassed = this.checkConditions(this.notCheckers, -1, sortedPokers, ps);
+			if (andPassed && orPassed && notPassed)
 			{
 				return new PokerType();
 			}

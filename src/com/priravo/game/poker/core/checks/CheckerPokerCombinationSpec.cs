@@ -78,11 +78,11 @@ namespace com.priravo.game.poker.core.checks {
 	  }
 	  if(n >= minTotal) {
 		// The result is trimmed to the cards actually found.
-		short[] result2 = new short[n];
-		Array.ConstrainedCopy(result, 0 , result2, 0, n);
+		short[] foundPokers = new short[n];
+		Array.ConstrainedCopy(result, 0 , foundPokers, 0, n);
 		return new PokerType() {
 		  type = _pokerType,
-		  pokers = result2
+		  pokers = foundPokers
 		};
 	  }
 	  return null;
