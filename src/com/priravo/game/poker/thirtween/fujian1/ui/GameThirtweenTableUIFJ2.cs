@@ -256,8 +256,8 @@ namespace com.priravo.game.poker.thirtween.fujian1.ui
 	            dtime += Time.deltaTime;
 				// A non-zero tempInterval stretches only the next step. It is cleared as soon as
 				// that step runs, and afterwards the regular 0.7 s interval applies again.
-				float __interval = (tempInterval != 0 ? tempInterval : interval );
-				if(dtime > __interval)
+				float stepInterval = (tempInterval != 0 ? tempInterval : interval );
+				if(dtime > stepInterval)
 				{
 	                tempInterval = 0f;
 					onFrame();
@@ -426,10 +426,10 @@ namespace com.priravo.game.poker.thirtween.fujian1.ui
 			else if(state == GameThirtweenTableUIFJ2.SHOW_FIRST)
             {
                 sortIndexs = sortShowIndex(0);
-                int __next = fillSeatPoker(seatIndex, 1);
-                if (__next > -1 && __next < seatDisplayTotal)
+                int nextIndex = fillSeatPoker(seatIndex, 1);
+                if (nextIndex > -1 && nextIndex < seatDisplayTotal)
                 {
-                    seatIndex = __next;
+                    seatIndex = nextIndex;
                 }
                 else
                 {
@@ -455,10 +455,10 @@ namespace com.priravo.game.poker.thirtween.fujian1.ui
 			else if(state == GameThirtweenTableUIFJ2.SHOW_SECOND)
             {
                 sortIndexs = sortShowIndex(1);
-                int __next = fillSeatPoker(seatIndex, 2);
-                if (__next > -1 && __next < seatDisplayTotal)
+                int nextIndex = fillSeatPoker(seatIndex, 2);
+                if (nextIndex > -1 && nextIndex < seatDisplayTotal)
                 {
-                    seatIndex = __next;
+                    seatIndex = nextIndex;
                 }
                 else
                 {
@@ -483,10 +483,10 @@ namespace com.priravo.game.poker.thirtween.fujian1.ui
 			else if(state == GameThirtweenTableUIFJ2.SHOW_THIRD)
             {
                 sortIndexs = sortShowIndex(2);
-                int __next = fillSeatPoker(seatIndex, 3);
-                if (__next > -1 && __next < seatDisplayTotal)
+                int nextIndex = fillSeatPoker(seatIndex, 3);
+                if (nextIndex > -1 && nextIndex < seatDisplayTotal)
                 {
-                    seatIndex = __next;
+                    seatIndex = nextIndex;
                 }
                 else
                 {
@@ -1083,12 +1083,12 @@ namespace com.priravo.game.poker.thirtween.fujian1.ui
         private int fillSeatPoker(int _seatIndex, int dun)
         {
 			// Indexes through sortIndexs, so sortShowIndex has to run before each row's reveal.
-			int __p = sortIndexs[_seatIndex];
-            ComparePokerUI ui = compares[__p];
+			int displayIndex = sortIndexs[_seatIndex];
+            ComparePokerUI ui = compares[displayIndex];
             if(ui != null){
-                if (isSeatTaken(__p))
+                if (isSeatTaken(displayIndex))
                 {
-                    int index = SeatUtils.getDataIndexByDisplayIndex(__p, GameTable.instance.getMySeatIndex(), seatDisplayTotal);
+                    int index = SeatUtils.getDataIndexByDisplayIndex(displayIndex, GameTable.instance.getMySeatIndex(), seatDisplayTotal);
                     MsgPokerCombination[] combs = PokerCominationData.instance.getSeatPokerCombinations(index);
                     foreach (MsgPokerCombination comb in combs)
                     {
@@ -1096,7 +1096,7 @@ namespace com.priravo.game.poker.thirtween.fujian1.ui
                         // in a row reveal.
                         if (comb.tag == 0)
                         {
-                            specialPokerIndexs[__p] = 1;
+                            specialPokerIndexs[displayIndex] = 1;
                             break;
                         }
                         if (comb.tag == dun)
@@ -1128,8 +1128,8 @@ namespace com.priravo.game.poker.thirtween.fujian1.ui
         {
             if (sortIndexs != null && seatIndex + 1 < sortIndexs.Length)
             {
-                int __p = sortIndexs[seatIndex + 1];
-                if (isSeatTaken(__p))
+                int displayIndex = sortIndexs[seatIndex + 1];
+                if (isSeatTaken(displayIndex))
                 {
                     return seatIndex + 1;
                 }
