@@ -55,8 +55,7 @@ public class UIWWWTextString : MonoBehaviour
         int endIndex = data.IndexOf(endtage);
         try
         {
-            string str = data.Substring(startIndex, endIndex - startIndex);
-            return str;
+            return data.Substring(startIndex, endIndex - startIndex);
         }
         catch (System.Exception)
         {

@@ -91,8 +91,7 @@ namespace com.priravo.game.poker.zipai
 					// retyped as this maker's type.
 					if(handPokers == null || handPokers.Length == 0){
 						pType.type = getPokerType();
-						PokerType[] returnResult = new PokerType[]{pType};
-						return returnResult;
+						return new PokerType[]{pType};
 					}
 					
 					//遍历剩下的牌型搞出来一共的牌型

@@ -48,8 +48,7 @@ namespace com.priravo.gate.room.ui
                 string value = inputText.text;
                 try
                 {
-                    int num = int.Parse(value);
-                    return num;
+                    return int.Parse(value);
                 }
                 catch (System.Exception ex)
                 {
