@@ -128,7 +128,7 @@ public class AdminSetPropPanel : MonoBehaviour {
 
     public void publishProp(int roomID)
     {
-        MsgOneInt msg = new MsgOneInt(10028, roomID);
+        MsgOneInt msg = new MsgOneInt(AdminProtocalCode.ROOM_SETTING_UPDATE_BROADCAST, roomID);
         GameSocket.instance.send(msg); 
     }
 }

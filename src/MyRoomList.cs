@@ -43,6 +43,6 @@ public class MyRoomList : MonoBehaviour
     public void getData()
     {
         //开始发送请求自己房间列表
-        GameSocket.instance.send(new EmptyMessage(190));
+        GameSocket.instance.send(new EmptyMessage(GameProtocolCode.ROOM_MY_CREATE_LIST));
     }
 }

@@ -19,7 +19,7 @@ public class PlayBackCodePanel : MonoBehaviour {
 				// are not sent.
 				int code = int.Parse(input.text.Trim());
 				if(code > 0){
-					GameSocket.instance.send (new MsgOneInt(940, code));
+					GameSocket.instance.send (new MsgOneInt(GameProtocolCode.PLAYBACK_GET_SHARE, code));
 				}
 			}catch(System.Exception e){
 				GLog.error(e);

@@ -19,7 +19,7 @@ public class TalkPanel : MonoBehaviour
             if (content != string.Empty)
             {
                 input.text = string.Empty;
-                GameSocket.instance.send(new MsgOneString(221, content));
+                GameSocket.instance.send(new MsgOneString(GameProtocolCode.TABLE_CHAT_TEXT, content));
             }
         }
     }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using com.priravo.net;
 using com.priravo;
+using com.priravo.game.poker.message;
 /// <summary>
 /// Sends message 4100 carrying the bet amount and this component's dao index.
 /// </summary>
@@ -10,6 +11,6 @@ public class UIDaoBet : MonoBehaviour {
     private int daoIndex;
 
     public void addBet(int bet) {
-       GameSocket.instance.send(new MsgTwoInt(4100,bet,daoIndex));
+       GameSocket.instance.send(new MsgTwoInt(PokerProtocalCode.TUI_TONG_ZHI_XIA_DAO,bet,daoIndex));
     }
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using com.priravo.net;
+using com.priravo.game.poker.message;
 
 /// <summary>
 /// Sends a dealer bid of the given rate to the server under message code 1080.
@@ -8,6 +9,6 @@ public class UIQiangZhuang : MonoBehaviour
 {
 	public void qiangZhuang(int rate)
 	{
-		GameSocket.instance.send(new MsgOneInt(1080, rate));
+		GameSocket.instance.send(new MsgOneInt(PokerProtocalCode.POKER_QIANG_ZHUANG, rate));
 	}
 }

@@ -17,7 +17,7 @@ namespace com.priravo.playback
                         // Any input that does not parse to an int, including overflow, ends in the
                         // error alert rather than a send.
                         int shareID = int.Parse(ids);
-                        GameSocket.instance.send(new MsgOneInt(940, shareID));
+                        GameSocket.instance.send(new MsgOneInt(GameProtocolCode.PLAYBACK_GET_SHARE, shareID));
                     }
                     catch (Exception)
                     {

@@ -32,7 +32,7 @@ namespace com.priravo.record
         public static void GetAllDetailedInfo(int type, int mode)
         {
             // Same body as the match list request, sent as code 806 with totalled always false.
-            GameSocket.instance.send(new MsgGetMatchList(806, type, mode, false));
+            GameSocket.instance.send(new MsgGetMatchList(GameProtocolCode.GAME_GET_RECORD_DETAIL, type, mode, false));
         }
 
         public static void resetMatch()

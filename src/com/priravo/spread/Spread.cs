@@ -108,7 +108,7 @@ namespace com.priravo.spread
             // Shows any cached data now. The reply to request 554 arrives later and is shown
             // through the data change event.
             setData(userID);
-            GameSocket.instance.send(new MsgOneInt(554, userID));
+            GameSocket.instance.send(new MsgOneInt(GameProtocolCode.SPREAD_INFO_V2, userID));
         }
     }
     

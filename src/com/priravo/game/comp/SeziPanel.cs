@@ -2,6 +2,7 @@ using UnityEngine;
 using com.priravo.net;
 using com.priravo.utils;
 using com.priravo.game.poker;
+using com.priravo.game.poker.message;
 
 namespace com.priravo.game.comp
 {
@@ -102,7 +103,7 @@ namespace com.priravo.game.comp
                 // Starts the roll locally before the server answers. -1 means all dice roll.
                 throwSeZi(-1);
             }
-            GameSocket.instance.send(new MsgOneInt(1102, SeziDataCenter.instance.getSendTag()));
+            GameSocket.instance.send(new MsgOneInt(PokerProtocalCode.SEZI_THROW, SeziDataCenter.instance.getSendTag()));
         }
 
         public void throwSeZi(int seziTotalNum)

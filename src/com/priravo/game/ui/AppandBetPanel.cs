@@ -1,6 +1,7 @@
 using UnityEngine;
 using com.priravo.net;
 using com.priravo.game.poker;
+using com.priravo.game.poker.message;
 
 namespace com.priravo.game.ui
 {
@@ -23,7 +24,7 @@ namespace com.priravo.game.ui
         public void appandBet(int bet)
         {
             // Sends the chosen extra bet as message 1066.
-            GameSocket.instance.send(new MsgOneInt(1066, bet));
+            GameSocket.instance.send(new MsgOneInt(PokerProtocalCode.POKER_BET_APPAND, bet));
         }
 
         private void setEvent(bool b)

@@ -68,7 +68,7 @@ namespace com.priravo.game.ui{
 			if (GameSocket.instance.isConnected) {
 				// Tells the server about focus changes: 0 when focused, 1 when losing focus;
 				// skipped while disconnected.
-				GameSocket.instance.send( new MsgOneInt( (short)11, hasFocus? 0 : 1));
+				GameSocket.instance.send( new MsgOneInt( GameProtocolCode.LEAVE, hasFocus? 0 : 1));
 			}
 		}
 

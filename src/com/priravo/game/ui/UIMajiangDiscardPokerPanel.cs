@@ -1,6 +1,7 @@
 using UnityEngine;
 using com.priravo.game.poker.core;
 using com.priravo.game.poker;
+using com.priravo.game.poker.message;
 using com.priravo.game.poker.core.checks;
 using com.priravo.net;
 using UnityEngine.UI;
@@ -99,7 +100,7 @@ namespace com.priravo.game.ui
 		}
 		
 		public void sendSwitchPokers(short[] sPokers){
-			GameSocket.instance.send(new MsgShortArray((short)3006,sPokers));
+			GameSocket.instance.send(new MsgShortArray(PokerProtocalCode.MAJIANG_SWITCH_POKER,sPokers));
 		}
 		
 		private void setEvent(bool b){

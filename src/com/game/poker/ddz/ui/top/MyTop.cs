@@ -22,7 +22,7 @@ namespace com.game.poker.ddz.ui.top
             {
                 myTopItemShow.setData(top.getData(GameDataCenter.getMyUser().userID));
             }
-            GameSocket.instance.send(new MsgOneInt(508, topType));
+            GameSocket.instance.send(new MsgOneInt(GameProtocolCode.TOP_GETMY, topType));
         }
         void OnDestroy()
         {
