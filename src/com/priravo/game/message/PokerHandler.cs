@@ -23,13 +23,13 @@ namespace com.priravo.game.message
 			
 			
 			switch(code){
-			case 1006:
+			case PokerProtocalCode.X_POKERS:
 				MsgXPokers msgXp = new MsgXPokers();
 				msgXp.read(inBuff);
 
 				PokerGameControler.setXPoker(msgXp.gameType, msgXp.xPokers);
 				break;
-			case 1008:
+			case PokerProtocalCode.NEW_GAME:
 				GLog.log("newGame!");
 				// Bit 1 of the test level skips the new-game reset.
 				if((GameTestConfig.testNewGameLevel & 1) == 1){
@@ -40,36 +40,36 @@ namespace com.priravo.game.message
 					GamePokerData.getCurrent ().newGame ();
 				}
 				break;
-			case 1015:
+			case PokerProtocalCode.GAME_STAT:
 				MsgPokerGameStat stats = new MsgPokerGameStat ();
 				stats.read (inBuff);
 				LoomRun.QueueOnMainThread (() => {
 					GamePokerData.getCurrent ().setGameStat (stats);
 				});
 				break;
-			case 2012:
+			case PokerProtocalCode.DDZ_JIAO_FEN_UI_STAT:
 				MsgOneInt jfUIStats = new MsgOneInt(code);
 				jfUIStats.read(inBuff);
 				LoomRun.QueueOnMainThread(() => {
 					DDZGameData.instance.setJiaoFenUIStats(jfUIStats.getValue());
 				});
 				break;
-			case 1020:
+			case PokerProtocalCode.CHU_PAI:
 				MsgPokerChuPai msgPokerChuPai = new MsgPokerChuPai ();
 				msgPokerChuPai.read (inBuff);
 				GamePokerData.getCurrent ().setChuPaiData (msgPokerChuPai);
 				break;
-			case 1026:
+			case PokerProtocalCode.CLEAR_CHU_PAI:
 				GamePokerData.getCurrent ().clearLastChupai ();
 				break;
-			case 1010:
+			case PokerProtocalCode.UPDATE_POKERS:
 				MsgPokerUpdatePokers msgPokerUpdatePokers = new MsgPokerUpdatePokers ();
 				msgPokerUpdatePokers.read (inBuff);
 				GLog.log ("+seatIndex:" + msgPokerUpdatePokers.seatIndex + " UPDATE_POKERS:" + msgPokerUpdatePokers.seatIndex + " "+ msgPokerUpdatePokers.getPokers()+ " tag:" + msgPokerUpdatePokers.tag +  " total:"+msgPokerUpdatePokers.pokersTotal);
 				
 				// Tag 11 marks the cards the current player is being checked on, tag 0 sets the
 				// cards for a seat, and any other tag goes to the tagged-cards store.
-				if (msgPokerUpdatePokers.tag == 11) {
+				if (msgPokerUpdatePokers.tag == TagPokersDataCenter.TAG_CURRENT_CHECK_DO) {
 					GamePokerData.getCurrent().setCurrentCheckDoPokers(msgPokerUpdatePokers);
 				} else {
 					// When no card values are sent, for example for cards hidden from this client,
@@ -85,25 +85,25 @@ namespace com.priravo.game.message
 					}
 				}
 				break;
-			case 1011:
+			case PokerProtocalCode.UPDATE_POKERS_COUNT:
 				MsgIntArray msgPokerCounts = new MsgIntArray (code);
 				msgPokerCounts.read (inBuff);
 				PokerStatDataCenter.SetPokerCount (msgPokerCounts.getValue());
 				break;
-			case 1012:
+			case PokerProtocalCode.UPDATE_POKERS_STAT:
 				MsgIntArray pokerCountJuJue = new MsgIntArray (code);
 				pokerCountJuJue.read (inBuff);
 				int[] pokerJuJueArr = pokerCountJuJue.getValue ();
 				
 				PokerStatDataCenter.SetPokerStat (pokerJuJueArr);
 				break;
-			case 1013:
+			case PokerProtocalCode.UPDATE_POKERS_WEIPAI_SEAT:
 				MsgIntArray pokerCountWeiPai = new MsgIntArray (code);
 				pokerCountWeiPai.read (inBuff);
 
 				PokerStatDataCenter.SetPokerWeiPaiSeat (pokerCountWeiPai.getValue ());
 				break;
-			case 1050:
+			case PokerProtocalCode.GAME_ACCOUNT:
 				MsgGameAccount msgGameAccount = new MsgGameAccount ();
 				msgGameAccount.read (inBuff);
 				LoomRun.QueueOnMainThread (() => {
@@ -111,28 +111,28 @@ namespace com.priravo.game.message
 				});
 				break;
 			
-			case 1048:
+			case PokerProtocalCode.GAME_ACCOUNT_MUL:
 				MsgGameAccountMul msgGameAccountMul = new MsgGameAccountMul ();
 				msgGameAccountMul.read (inBuff);
 				LoomRun.QueueOnMainThread (() => {
 					GamePokerData.getCurrent ().setGameAccountMul (msgGameAccountMul);
 				});
 				break;
-			case 1052:
+			case PokerProtocalCode.PK_RESULT:
 				MsgPKResult pk = new MsgPKResult ();
 				pk.read (inBuff);
 				LoomRun.QueueOnMainThread (() => {
 					GamePokerData.getCurrent().setPKResult(pk);
 				});
 				break;
-			case 1060:
+			case PokerProtocalCode.POKER_BET_INFO:
 				MsgPokerBetTableInfo betInfo = new MsgPokerBetTableInfo ();
 				betInfo.read (inBuff);
 				LoomRun.QueueOnMainThread (() => {
 					PokerBetDataCenter.instance.addData (betInfo.roomID, betInfo);
 				});
 				break;
-			case 1022:
+			case PokerProtocalCode.COMBINATION:
 				MsgPokerCombination msg = new MsgPokerCombination ();
 				msg.read (inBuff);
 				// The combination stores expect a card array of pokerTotal length, even when the
@@ -142,12 +142,12 @@ namespace com.priravo.game.message
 				}
 				PokerCominationData.instance.setData (msg);
 				break;
-			case 1024:
+			case PokerProtocalCode.COMBINATION_REMOVE:
 				MsgPokerCombinationRemove rMsg = new MsgPokerCombinationRemove ();
 				rMsg.read (inBuff);
 				PokerCominationData.instance.removeData (rMsg);
 				break;
-			case 1023:
+			case PokerProtocalCode.COMBINATION_UI_NOTE:
 				MsgPokerCombination cmoMsg = new MsgPokerCombination ();
 				cmoMsg.read (inBuff);
 				if(cmoMsg.pokers == null){
@@ -155,48 +155,48 @@ namespace com.priravo.game.message
 				}
 				PokerCominationData.uiNoteInstance.setData (cmoMsg);
 				break;
-			case 1025:
+			case PokerProtocalCode.COMBINATION_REMOVE_UI_NOTE:
 				MsgPokerCombinationRemove removeMsg = new MsgPokerCombinationRemove ();
 				removeMsg.read (inBuff);
 				PokerCominationData.uiNoteInstance.removeData (removeMsg);
 				break;
-			case 1021:
+			case PokerProtocalCode.COMBINATION_RESET_UI_NOTE:
 				PokerCominationData.uiNoteInstance.reset ();
 				break;
-			case 1064:
+			case PokerProtocalCode.POKER_BET_APPAND_STAT:
 				MsgOneInt stast = new MsgOneInt(code);
 				stast.read(inBuff);
 				PokerAppandBetDataCenter.instance.setStats(stast.getValue());
 				break;
-			case 1066:
+			case PokerProtocalCode.POKER_BET_APPAND:
 				MsgTwoInt data = new MsgTwoInt(code);
 				data.read(inBuff);
 				PokerAppandBetDataCenter.instance.addData(data.getValue(), data.getValue2());
 				break;
-			case 3002:
+			case PokerProtocalCode.MAJIANG_QUE_UI_STAT:
 				MsgOneInt queMenStast = new MsgOneInt(code);
 				queMenStast.read(inBuff);
 				MajiangQueMenDataCenter.instance.setStats(queMenStast.getValue());
 				break;
-			case 3000:
+			case PokerProtocalCode.MAJIANG_QUE:
 				MsgTwoInt queMenAddData = new MsgTwoInt(code);
 				queMenAddData.read(inBuff);
 				MajiangQueMenDataCenter.instance.addData(queMenAddData.getValue(), queMenAddData.getValue2());
 				break;
-			case 3003:
+			case PokerProtocalCode.MAJIANG_SWITCH_POKER_START:
 				MajiangSwitchPokerDataCenter.instance.start();
 				break;
-			case 3004:
+			case PokerProtocalCode.MAJIANG_SWITCH_POKER_UI_STAT:
 				MsgOneInt switchPokerStast = new MsgOneInt(code);
 				switchPokerStast.read(inBuff);
 				MajiangSwitchPokerDataCenter.instance.setStats(switchPokerStast.getValue());
 				break;
-			case 3006:
+			case PokerProtocalCode.MAJIANG_SWITCH_POKER:
 				MsgTwoInt switchPokerAddData = new MsgTwoInt(code);
 				switchPokerAddData.read(inBuff);
 				MajiangSwitchPokerDataCenter.instance.addData(switchPokerAddData.getValue(), switchPokerAddData.getValue2());
 				break;
-			case 1100:
+			case PokerProtocalCode.SEZI_UI_STAT:
 				MsgTwoInt seziUiStats = new MsgTwoInt(code);
 				seziUiStats.read(inBuff);
 				// Both values are read before queueing, so the main-thread lambda uses only locals
@@ -208,7 +208,7 @@ namespace com.priravo.game.message
 					SeziDataCenter.instance.setSendTag(tag);
 				});
 				break;
-			case 1102:
+			case PokerProtocalCode.SEZI_THROW:
 				MsgOneInt sezi = new MsgOneInt(code);
 				sezi.read(inBuff);
 				int throwTotal = sezi.getValue();
@@ -216,12 +216,12 @@ namespace com.priravo.game.message
 					SeziDataCenter.instance.setThrowTotal(throwTotal);
 				});
 				break;
-			case 1104:
+			case PokerProtocalCode.SEZI_RESULT:
 				MsgTwoInt seziData = new MsgTwoInt(code);
 				seziData.read(inBuff);
 				SeziDataCenter.instance.addData(seziData.getValue(), seziData.getValue2());
 				break;
-			case 3100:
+			case PokerProtocalCode.MAJIANG_CONFIG_HU_CHECKER_INDEX:
 				MsgOneInt fFV = new MsgOneInt(code);
 				fFV.read(inBuff);
 				int hcIndex = fFV.getValue();
@@ -229,7 +229,7 @@ namespace com.priravo.game.message
 				// directly.
 				MajiangConfig.HuCheckIndex = hcIndex;
 				break;
-			case 3101:
+			case PokerProtocalCode.MAJIANG_GS_FILTER31:
 				MsgOneInt filter = new MsgOneInt(code);
 				filter.read(inBuff);
 				int f33 = filter.getValue();
@@ -237,14 +237,14 @@ namespace com.priravo.game.message
 					com.priravo.game.poker.ui.GanShuUIFilterMajiangHuPaiChecker.setFilter31(f33);
 				});
 				break;
-			case 1070:
+			case PokerProtocalCode.POKER_MAX_ADD_BET:
 				MsgOneInt maxBetMsg = new MsgOneInt (code);
 				maxBetMsg.read (inBuff);
 				LoomRun.QueueOnMainThread (() => {
 					com.priravo.game.poker.PokerBetDataCenter.instance.setAddBetMax(maxBetMsg.getValue ());
 				});
 				break;
-			case 1072:
+			case PokerProtocalCode.POKER_ADD_BET_STEP:
 				MsgOneInt betStepMsg = new MsgOneInt (code);
 				betStepMsg.read (inBuff);
 				
@@ -252,7 +252,7 @@ namespace com.priravo.game.message
 					com.priravo.game.poker.PokerBetDataCenter.instance.setBetStep(betStepMsg.getValue ());
 				});
 				break;
-			case 1074:
+			case PokerProtocalCode.POKER_ADD_BET_CONFIG:
 				MsgIntArray addBetConfigsMsg = new MsgIntArray (code);
 				addBetConfigsMsg.read (inBuff);
 				
