@@ -19,9 +19,9 @@ namespace com.priravo.playback
             switch (code)
             {
                 // Nothing is read from the buffer for this code.
-                case 900://回放状态回复
+                case GameProtocolCode.PLAYBACK_START://回放状态回复
                     break;
-                case 908://起点
+                case GameProtocolCode.PLAYBACK_START_TIME_POINT://起点
                     {
                         com.priravo.net.MsgOneLong msg = new com.priravo.net.MsgOneLong(code);
                         msg.read(inBuff);
@@ -29,7 +29,7 @@ namespace com.priravo.playback
                         PlaybackDataCenter.getInstance().setStartTimePoint(msg.getValue());
                     }
                     break;
-                case 910:
+                case GameProtocolCode.PLAYBACK_END_TIME_POINT:
                     {
                         com.priravo.net.MsgOneLong msg = new com.priravo.net.MsgOneLong(code);
                         msg.read(inBuff);
@@ -37,7 +37,7 @@ namespace com.priravo.playback
                         PlaybackDataCenter.getInstance().setEndTimePoint(msg.getValue());
                     }
                     break;
-                case 912:
+                case GameProtocolCode.PLAYBACK_TIME_POINT:
                     {
                         com.priravo.net.MsgOneInt msg = new com.priravo.net.MsgOneInt(code);
                         msg.read(inBuff);
@@ -45,7 +45,7 @@ namespace com.priravo.playback
                         PlaybackDataCenter.getInstance().setTimePoint(msg.getValue());
                     }
                     return;
-                case 920://回访请求状态
+                case GameProtocolCode.PLAYBACK_INTO_ROOM://回访请求状态
                     {
                         com.priravo.net.MsgOneInt msgui = new com.priravo.net.MsgOneInt(code);
                         msgui.read(inBuff);
@@ -54,7 +54,7 @@ namespace com.priravo.playback
                         GameDataCenter.userIntoRoom(msgui.getValue(), GameDataCenter.getUserID());
                     }
                     break;
-                case 902:
+                case GameProtocolCode.PLAYBACK_PAUSE:
                     {
                         com.priravo.net.MsgOneInt msg = new com.priravo.net.MsgOneInt(code);
                         msg.read(inBuff);

@@ -5,6 +5,7 @@ namespace com.priravo.game.poker
 	using com.priravo.game.poker.ddz.message;
 	using com.priravo.net;
 	using com.priravo.game.poker.ddz;
+	using com.priravo.game.poker.message;
 
 	public class PokerDdzHandler : ChannelHandleContext
 	{
@@ -18,21 +19,21 @@ namespace com.priravo.game.poker
 		{
 			switch (code)
 			{
-				case 2010://叫分
+				case PokerProtocalCode.DDZ_JIAO_FEN://叫分
 					// Each case builds its own message, so each queued closure holds a different
 					// object.
 					MsgPokerDdzJiaoFen msg = new MsgPokerDdzJiaoFen();
 					msg.read(inBuff);
 					LoomRun.QueueOnMainThread(() => { GameDdz.instance.setJiaoFen(msg); });
 					break;
-				case 2030://加倍
+				case PokerProtocalCode.DDZ_JIA_BEI://加倍
 					{
 						MsgPokerDdzJiaBei jbMsg = new MsgPokerDdzJiaBei();
 						jbMsg.read(inBuff);
 						LoomRun.QueueOnMainThread(() => { GameDdz.instance.setJiaBei(jbMsg); });
 					}
 					break;
-				case 2020://游戏状态
+				case PokerProtocalCode.DDZ_GAME_STAT://游戏状态
 					{
 						MsgPokerDdzGameStat dMsg = new MsgPokerDdzGameStat();
 						dMsg.read(inBuff);

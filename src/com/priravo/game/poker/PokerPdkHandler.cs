@@ -1,5 +1,6 @@
 using com.priravo.game.poker.pdk;
 using com.priravo.game.poker.pdk.message;
+using com.priravo.game.poker.message;
 using com.priravo.net;
 
 namespace com.priravo.game.poker {
@@ -28,7 +29,7 @@ namespace com.priravo.game.poker {
 					});
 					break;
 
-				case 2020:
+				case PokerProtocalCode.PDK_GAME_STAT:
 					MsgPokerPdkGameStat dMsg = new MsgPokerPdkGameStat();
 					dMsg.read(inBuff);
 
