@@ -128,6 +128,43 @@ namespace Tests.Table
         }
 
         [Fact]
+        public void AFailedFixSendsTheErrorMarkAndASeatWithoutALocationIsLeftOutOfTheDistances()
+        {
+            Input.location.ClearFix();
+            Input.location.FailAfterSeconds = 0f;
+            try
+            {
+                Servers servers = App.LoginToHall();
+                TableReplies.Tables tables = TableReplies.Of(servers.Game);
+                tables.Others.Add((901, "p2", 30.0, 120.0));
+                tables.Others.Add((902, "p3", GPSManager.GPS_ERR, GPSManager.GPS_ERR));
+                tables.Others.Add((903, "p4", 30.05, 120.0));
+                GameControler.instance.toRoom(555555, 0);
+                Assert.True(App.Run(() => App.InScene("pdk")));
+                Add<GPSManager>("GPS");
+                Text[] mess = new Text[4];
+                for (int i = 0; i < 4; i++)
+                {
+                    LocationSeat seat = Add<LocationSeat>("Seat" + i);
+                    LoginScene.Set(seat, "seatTotal", 4);
+                    LoginScene.Set(seat, "seatDisplayIndex", i);
+                    mess[i] = Add<Text>("Mess", seat.gameObject);
+                    LoginScene.Set(seat, "mess", mess[i]);
+                }
+                Assert.True(App.Run(() => mess[1].text.StartsWith("p4")));
+                Assert.Equal(GPSManager.GPS_ERR, servers.Game.WaitFor(330).Reader().ReadDouble());
+                Assert.Equal("p4 -5", mess[1].text);
+                Assert.Equal("p2 -5", mess[3].text);
+                Assert.Equal("无法获取位置", mess[2].text);
+                Assert.Equal("无法获取位置", mess[0].text);
+            }
+            finally
+            {
+                Input.location.FailAfterSeconds = 20f;
+            }
+        }
+
+        [Fact]
         public void PushToTalkSendsAClipAndAClipFromAnotherSeatPlaysThere()
         {
             Servers servers = AtTable();
@@ -147,8 +184,9 @@ namespace Tests.Table
                 GameObject lit = new GameObject("Icon");
                 lit.transform.SetParent(icon.transform);
                 LoginScene.Set(icon, "icon", lit);
-                servers.Game.Push(225, new MessageWriter().WriteBool(true).WriteString("127.0.0.1").WriteInt(servers.Voice.Port)
-                    .WriteInt(555555).WriteInt(1).WriteInt(0).ToArray());
+                byte[] Config(bool on) => new MessageWriter().WriteBool(on).WriteString("127.0.0.1").WriteInt(servers.Voice.Port)
+                    .WriteInt(555555).WriteInt(1).WriteInt(0).ToArray();
+                servers.Game.Push(225, Config(true));
                 Assert.True(App.Run(() => servers.Voice.Received.Any(f => f.Code == Messages.CHAT_ENTER_TABLE)));
                 App.Run(null, 10);
 
@@ -176,6 +214,13 @@ namespace Tests.Table
                 button.OnPointerUp(null);
                 Assert.True(App.Run(() => !voice.GetComponent<USpeaker>().isRecodeing(), 10));
                 Assert.False(App.Run(() => servers.Voice.Received.Any(f => f.Code == Messages.CHAT_VOICE_DATA), 50));
+
+                // voice turned off by the config and on again enters the table anew
+                servers.Game.Push(225, Config(false));
+                App.Run(null, 10);
+                servers.Voice.ClearReceived();
+                servers.Game.Push(225, Config(true));
+                Assert.True(App.Run(() => servers.Voice.Received.Any(f => f.Code == Messages.CHAT_ENTER_TABLE)));
             }
             finally
             {

@@ -93,16 +93,19 @@ namespace com.priravo.location
                 maxWait--;
             }
 
-            // On timeout or failure nothing is uploaded and the location service is left running.
+            // On timeout or failure the sentinel is uploaded, as with location services off, and
+            // the location service is left running.
             if (maxWait < 1)
             {
                 outMessText("服务初始化超时");
+                uploadLocationInfo();
                 yield break;
             }
 
             if (Input.location.status == LocationServiceStatus.Failed)
             {
                 outMessText("无法确定设备位置");
+                uploadLocationInfo();
                 yield break;
             }
 
@@ -192,6 +195,11 @@ namespace com.priravo.location
                     }
 
                     if (mySeat == otherSeat)
+                    {
+                        continue;
+                    }
+                    // A seat that reported the error sentinel has no distance to show or to give.
+                    if (!seatDic[seat].GPS_SUCCESS || !seatDic[otherSeat].GPS_SUCCESS)
                     {
                         continue;
                     }
