@@ -113,6 +113,7 @@ public class VoiceChat : MonoBehaviour
 		}
 		if(!msg.voiceAble){
 			exitRoom();
+			waitVoiceDataInitToConn();
 		}
 	}
 	
