@@ -89,6 +89,19 @@ namespace Tests.Table
         }
 
         [Fact]
+        public void ASeatButtonLeavesItsSeatInTheSelector()
+        {
+            AtTable();
+            UISeatSelector selector = Add<UISeatSelector>("Selector");
+            UISeatSelectBtn button = Add<UISeatSelectBtn>("Seat2");
+            LoginScene.Set(button, "seatTotal", 4);
+            LoginScene.Set(button, "seatDisplayIndex", 2);
+            LoginScene.Set(button, "seatSelector", selector);
+            button.onClick();
+            Assert.Equal(2, selector.getCurrentSelectSeatIndex());
+        }
+
+        [Fact]
         public void ReadyUnreadyAndLeaveBackToTheHall()
         {
             Servers servers = AtTable();

@@ -14,9 +14,8 @@ namespace com.priravo.game.ui
         }
         public void onClick()
         {
-            // Invokes the selector's event directly, so currentSelectSeatIndex is not updated
-            // here.
-            this.seatSelector.onSelectSeat.Invoke(this.getSeatIndex());
+            // Goes through the selector, which stores the index before it invokes its event.
+            this.seatSelector.selectSeat(this.getSeatIndex());
         }
 	}
 }
