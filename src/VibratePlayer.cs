@@ -81,7 +81,9 @@ public class VibratePlayer:MonoBehaviour
 						if (vibrating) {
 								if (vibrateTotal == -1 || vibrateTotal > vibrateNum) {
 										StartCoroutine (_startVibrate (sec));
-								}   
+								} else {
+										vibrating = false;
+								}
 						}
 				}
 		}

@@ -43,6 +43,12 @@ namespace Tests.Misc
             panel.Vibrate();
             App.Run(null, 120);
             Assert.Equal(before + vibrated, Handheld.VibrateCount);
+            // a counted run ends by itself, so the next one vibrates again
+            panel.player.startVibrate(1);
+            App.Run(null, 120);
+            panel.player.startVibrate(1);
+            App.Run(null, 120);
+            Assert.Equal(before + vibrated + 2, Handheld.VibrateCount);
             UnityEngine.Object.Destroy(panel.player.gameObject);
         }
 
