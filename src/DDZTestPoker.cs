@@ -237,15 +237,15 @@ public class DDZTestUI:MonoBehaviour{
 	
 	public void tiShi(){
 		short[] showPokers;
-		short[] selectionPokers=pokerList.getPokers();
-		// selectionMode is true whenever the list holds cards, so the whole-hand fallback is used
-		// only for an empty leading hint.
+		short[] selectionPokers=pokerList.getSelectionPokers();
+		// With cards selected the hint works on them; otherwise it falls back to the whole hand.
 		bool selectionMode=selectionPokers!=null;
 		if(selectionMode){
 			showPokers=selectionPokers;
 		}else{
 			showPokers=pokerList.getPokers();
 		}
+		if(showPokers==null)return;
 		short[] pokers=new short[showPokers.Length];
 		Array.ConstrainedCopy(showPokers,0,pokers,0,showPokers.Length);
 		Poker.sort(pokers,DDZSorter.sorter3toA);

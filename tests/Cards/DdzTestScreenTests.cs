@@ -44,6 +44,25 @@ namespace Tests.Cards
         }
 
         [Fact]
+        public void TheHintWorksOnTheSelectionAndAnEmptyHandShowsNothing()
+        {
+            var hand = List<PokerList>("hand");
+            var shown = List<PokerList>("shown");
+            DDZTestUI ui = LoginScene.Child(root, "ui").AddComponent<DDZTestUI>();
+            ui.pokerList = hand;
+            ui.showPokerList = shown;
+            ui.isNewRound = true;
+            App.Run(null, 2);
+            ui.tiShi();
+            Assert.Null(shown.getPokers());
+            // 3 3 4 5 6 7 8 with the pair of 3s selected
+            hand.setPokers(new short[] { 12, 13, 16, 20, 24, 28, 32 });
+            hand.setSelectedPokers(new short[] { 12, 13 });
+            ui.tiShi();
+            Assert.Equal(new short[] { 12, 13 }, shown.getPokers());
+        }
+
+        [Fact]
         public void InClickModeACardIsChosenOnlyWhenPressedAndReleasedOnIt()
         {
             LoginScene.Child(root, "events").AddComponent<EventSystem>();
