@@ -1,4 +1,5 @@
 using com.priravo.game.poker;
+using com.priravo.game.poker.core;
 using com.priravo.game.poker.pdk;
 using com.priravo.game.poker.pdk.core;
 using GameServer;
@@ -38,6 +39,25 @@ namespace Tests.Cards
             PDKChuPai.instance.setSelectionPokers(selection);
             PDKChuPai.instance.chuPai();
             Assert.Equal(sentType, CardTable.Sent(servers)?.type ?? 0);
+        }
+
+        [Fact]
+        public void FourWildCardsAgainstAPairRunTheRestCannotBeatStillOfferTheBomb()
+        {
+            // the four 9s are wild; the 3 alone cannot beat 6677
+            PDKSorter.xPoker = new short[] { 36 };
+            try
+            {
+                PokerType[] types = null;
+                Task check = Task.Run(() => types = PDKPokerTypeChecker.instance.check(new short[] { 24, 25, 28, 29 }, PDKPokerType.SHUN_2,
+                    new short[] { 12, 36, 37, 38, 39 }, PDKSorter.sorter3toA));
+                Assert.True(check.Wait(5000));
+                Assert.Contains(types, t => t.type == PDKPokerType.POKER4);
+            }
+            finally
+            {
+                PDKSorter.xPoker = null;
+            }
         }
 
         [Fact]

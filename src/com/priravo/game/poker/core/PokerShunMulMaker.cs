@@ -141,8 +141,9 @@ namespace com.priravo.game.poker.core
                     else
                     {
 
+                        // A start with no real card ends the scan, as in PokerShunMaker.
                         poker = PokerUtils.getXPoker(xpokers,xOffet);
-						if (poker == -1)
+						if (poker == -1 || beforePoker == 0)
                         {
                             break;
                         }
