@@ -109,10 +109,11 @@ public class RouletteGameControler {
         if (RouletteModel.lastBetDic.getCount() > 0) {
             MsgRouletteBet[] bets = RouletteModel.lastBetDic.getArray();
             for (int i = 0, count = bets.Length; i < count; i++) {
-                // Id 0 sends the bet as a new record, as the constructors do. This changes the
-                // objects stored in lastBetDic.
-                bets[i].id = 0;
-                sendBet(bets[i]);
+                // A copy with id 0 goes as a new record, as the constructors make it, so the
+                // stored bets keep their ids.
+                MsgRouletteBet bet = bets[i].type == MsgRouletteBet.COLOR
+                    ? new MsgRouletteBet(bets[i].money, bets[i].color) : new MsgRouletteBet(bets[i].money, bets[i].nums);
+                sendBet(bet);
             }
         }
     }
