@@ -97,6 +97,21 @@ namespace Tests.Table
             Assert.Equal(1, game.inits);
         }
 
+        /// <summary>One location seat per seat index, each with its message text.</summary>
+        private static Text[] LocationSeats(int total)
+        {
+            Text[] mess = new Text[total];
+            for (int i = 0; i < total; i++)
+            {
+                LocationSeat seat = Add<LocationSeat>("Seat" + i);
+                LoginScene.Set(seat, "seatTotal", total);
+                LoginScene.Set(seat, "seatDisplayIndex", i);
+                mess[i] = Add<Text>("Mess", seat.gameObject);
+                LoginScene.Set(seat, "mess", mess[i]);
+            }
+            return mess;
+        }
+
         [Fact]
         public void GpsFixIsSentAndOtherPlayersShowTheirDistance()
         {
@@ -110,15 +125,7 @@ namespace Tests.Table
             Assert.True(App.Run(() => App.InScene("pdk")));
             GPSManager gps = Add<GPSManager>("GPS");
             gps.maxSeatNum = 3;
-            Text[] mess = new Text[3];
-            for (int i = 0; i < 3; i++)
-            {
-                LocationSeat seat = Add<LocationSeat>("Seat" + i);
-                LoginScene.Set(seat, "seatTotal", 3);
-                LoginScene.Set(seat, "seatDisplayIndex", i);
-                mess[i] = Add<Text>("Mess", seat.gameObject);
-                LoginScene.Set(seat, "mess", mess[i]);
-            }
+            Text[] mess = LocationSeats(3);
             Assert.True(App.Run(() => mess[1].text.StartsWith("p3")));
             Assert.Equal("p3 -5", mess[1].text);
             Assert.Equal("p2 -5", mess[2].text);
@@ -142,15 +149,7 @@ namespace Tests.Table
                 GameControler.instance.toRoom(555555, 0);
                 Assert.True(App.Run(() => App.InScene("pdk")));
                 Add<GPSManager>("GPS");
-                Text[] mess = new Text[4];
-                for (int i = 0; i < 4; i++)
-                {
-                    LocationSeat seat = Add<LocationSeat>("Seat" + i);
-                    LoginScene.Set(seat, "seatTotal", 4);
-                    LoginScene.Set(seat, "seatDisplayIndex", i);
-                    mess[i] = Add<Text>("Mess", seat.gameObject);
-                    LoginScene.Set(seat, "mess", mess[i]);
-                }
+                Text[] mess = LocationSeats(4);
                 Assert.True(App.Run(() => mess[1].text.StartsWith("p4")));
                 Assert.Equal(GPSManager.GPS_ERR, servers.Game.WaitFor(330).Reader().ReadDouble());
                 Assert.Equal("p4 -5", mess[1].text);
